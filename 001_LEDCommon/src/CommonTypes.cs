@@ -1,0 +1,7 @@
+namespace LEDCommon {
+    /// <summary>
+    /// 通用类型
+    /// </summary>
+    class CommonTypes {
+    }
+}
