@@ -123,7 +123,7 @@ namespace LEDCommon
         /// <param name="value">数值</param>
         /// <param name="num">类型字节数，如float 4个字节，int 2个字节，uint8 1个字节</param>
         /// <returns>字节数组</returns>
-        public static byte[] IntToBytes(int value, int num, DataType dataType)
+        public static byte[] IntToBytes(this int value, int num, DataType dataType = DataType.LittleEndian)
         {
             Byte[] src = new Byte[num];
 
@@ -642,7 +642,7 @@ namespace LEDCommon
         /// </summary>
         /// <param name="bts">需要转换的字节数组</param>
         /// <returns></returns>
-        public static string BytesToHex(byte[] bts)
+        public static string BytesToHex(this byte[] bts)
         {
             string str = null;
 
@@ -808,7 +808,7 @@ namespace LEDCommon
         /// </summary>
         /// <param name="bitCout">比特位数</param>
         /// <returns>具有灰度值为Ture，否则为False</returns>
-        public static bool HasGrayLevel(int bitCout)
+        public static bool HasGrayLevel(this int bitCout)
         {
             return (bitCout > 1) ? true : false;
         }

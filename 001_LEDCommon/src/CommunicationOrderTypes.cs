@@ -48,5 +48,28 @@ namespace LEDCommon
         ReadWifiSTA = 0x33,                             //读取Wifi工作模式
         DownloadZikuTotalBags = 0x34,       //字库文件下载整包
         DownloadZikuPerBag = 0x35,              //字库文件下载每包  
+
+        /// <summary>
+        /// Other names the card functions, forms and the U-disk file use for the codes above.
+        /// Each is the same code, so the completion events keyed by ToString() stay one per code.
+        /// </summary>
+        CheckCard = CheckOnline, CheckCardOnlineFunc = CheckOnline,
+        AskInfoCardFunc = ReadCardInfo,
+        ReadConfigCardFunc = ReadConfig,
+        WriteConfig = OnlineConfig, WriteConfigCardFunc = OnlineConfig, WriteAndReadCfg = OnlineConfig,
+        ReadDisplayCardFunc = ReadDisplayConfig,
+        WriteDisplayConfig = SetDisplayConfig, WriteDisplayCardFunc = SetDisplayConfig, WriteAndReadDisplay = SetDisplayConfig,
+        PowerOn = OpenScreen, PowerOff = CloseScreen,
+        SetPowerPeriod = ScreenOnOffTiming, WriteAndReadTimeConfig = ScreenOnOffTiming,
+        ReadPowerPeriod = ReadScreenOnOffPeriod,
+        SetBrightnessPeriod = ScreenBrightnessTiming, WriteAndReadScreenBrightnessTimeSchedule = ScreenBrightnessTiming,
+        ReadBrightnessPeriod = ReadScreenBrightnessPeriod,
+        ChangeUserPWD = SetUserPWD, ChangeWifiSSID = SetWifiSSID,
+        ReadEthernet = ReadEthernetParameter, SetEthernet = SetEthernetParameter,
+        SendProgramTotalBags = ProgramTotalBags, SendPackageCount = ProgramTotalBags, WriteAndReadProgramJM = ProgramTotalBags,
+        SendProgram = ProgramPerBag, SendPackageVerify = ProgramPerBag,
+        SendUpdateTotalBags = CodeUpdateTotalBags, CodeUpdateInit = CodeUpdateTotalBags,
+        SendUpdate = CodeUpdatePerBag, CodeUpdateData = CodeUpdatePerBag,
+        Recover = AbnormalRecover,
     }
 }

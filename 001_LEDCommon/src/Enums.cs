@@ -25,7 +25,8 @@ namespace LEDCommon
         Duikai, //原版：视频静态图像左右各放一份用于对开
         LeftRight, //原版：动态图像加静态图象左右布局
         Promotion,// 原版：no use
-        Flash  //原版: no use
+        Flash,  //原版: no use
+        LocalFile //本地GIF/视频文件
     }
 
 
@@ -40,7 +41,11 @@ namespace LEDCommon
         /// </summary>
         SingleColor,    //单色屏.
         DoubleColor,   //双色屏.
-        TripleColor   //三色屏.
+        TripleColor,   //三色屏.
+        // Other names the code uses for the same three types.
+        Single = SingleColor, MONO = SingleColor, Red = SingleColor,
+        Double = DoubleColor, BICOLOR = DoubleColor, BiColor = DoubleColor,
+        Seven = TripleColor, FULLCOLOR = TripleColor, FullColor = TripleColor, clrFull = TripleColor
     }
 
     /// <summary>
@@ -49,7 +54,8 @@ namespace LEDCommon
     public enum DataPolar
     {
         Negative, //不变极性.
-        Positive   //对调极性.
+        Positive,   //对调极性.
+        Normal = Negative, NORMAL = Negative
     }
 
     /// <summary>
@@ -59,7 +65,10 @@ namespace LEDCommon
     {
         SingleLine,//单单
         DoubleLine,//双双
-        TripleLine	//对屏的所有输出数据倒序
+        TripleLine,	//对屏的所有输出数据倒序
+        Single = SingleLine, eSingleLine = SingleLine,
+        Double = DoubleLine, eDoubleLine = DoubleLine,
+        Treble = TripleLine, TrebleLine = TripleLine
     };
 
     /// <summary>
@@ -68,7 +77,8 @@ namespace LEDCommon
     public enum OEPolar
     {
         OELow,    //OE效果.
-        OEHigh   //OE效果取反.
+        OEHigh,   //OE效果取反.
+        Normal = OELow
     }
     /// <summary>
     /// 双色屏每条线编码方式.
@@ -78,7 +88,9 @@ namespace LEDCommon
         Style1,   //R--G
         Style2,  //G--R
         Style3,   //LR(Left photo is show on Right)
-        Style4   //RL(Right photo is show on Left)
+        Style4,   //RL(Right photo is show on Left)
+        // The play-data helpers name the styles by their line layout, in the same order.
+        Date1_Time23 = Style1, Date1_Week23 = Style2, Date12_Time3 = Style3, Date12_Week3 = Style4
     }
     /// <summary>
     /// 输入数据类型.
@@ -86,7 +98,11 @@ namespace LEDCommon
     public enum DataType
     {
         BigEndian,  //大端对齐输入.
-        LittleEndian //小端对齐输入.
+        LittleEndian, //小端对齐输入.
+        // The card protocol's integers (frame fields, package numbers) are little-endian.
+        Byte = LittleEndian, Unsigned = LittleEndian, Int = LittleEndian,
+        // Big byte first, then little.
+        BigLittle = BigEndian
     }
     ///<summary>
     /// 数据输出流程.
@@ -94,7 +110,8 @@ namespace LEDCommon
     public enum Decode
     {
         Exit138,  //使用 138译码器.
-        No138 // No HC138
+        No138, // No HC138
+        decode138 = Exit138
     }
 
     /// <summary>
@@ -186,6 +203,40 @@ namespace LEDCommon
         Flicker = 44, //闪烁
 
         TransparentFg = 249, //前景透明
+
+        // Names the previewer and pages use for the effects above.
+        None = ImmediatelyShow,
+        MoveUp = Up, MoveDown = Down, MoveLeft = Left, MoveRight = Right,
+        Slidingscreen_Up = SlidingscreenUp, Slidingscreen_Down = SlidingscreenDown,
+        Slidingscreen_Left = SlidingscreenLeft, Slidingscreen_Right = SlidingscreenRight,
+        Side_To_Center_Horizontal = SideToCenterH, Side_To_Center_Vertical = SideToCenterV, Side_To_Center_Both = SideToCenterBoth,
+        // The previewer plays each of these towards the corner named first.
+        Slidingscreen_Bottom_Right_To_Top_Left = SlidingscreenBottomRight, Slidingscreen_Bottom_Left_To_Top_Right = SlidingscreenTopRight,
+        Slidingscreen_Top_Left_To_Bottom_Right = SlidingscreenTopLeft, Slidingscreen_Top_Right_To_Bottom_Left = SlidingscreenBottomLeft,
+        Louvre_Window_Up = UpLouvrewindow, Louvre_Window_Down = DownLouvrewindow,
+        Louvre_Window_Left = LeftLouvrewindow, Louvre_Window_Right = RightLouvrewindow,
+        Slidingscreen_Bottom_Right_45 = SlidingscreenBottomRight45, Slidingscreen_Top_Right_45 = SlidingscreenTopRight45,
+        Slidingscreen_Top_Left_45 = SlidingscreenTopLeft45, Slidingscreen_Bottom_Left_45 = SlidingscreenBottomLeft45,
+        Stretch_LeftToRight = LeftStretch, Stretch_RightToLeft = RightStretch,
+        Stretch_UpToBottom = DownStretch, Stretch_BottomToUp = UpStretch,
+        Scroll_Open = OpenScroll, Scroll_Close = CloseScroll,
+        Laser_LeftToRight = LaserLeft, Laser_RightToLeft = LaserRight, Laser_UpToBottom = LaserUp, Laser_BottomToUp = LaserDown,
+        闪烁 = Flicker,
+
+        // Effects with codes of their own after Flicker.
+        O_MoveUp = 45, //移入后保留
+        O_MoveLeft = 46,
+        O_MoveRight = 47,
+        O_None = 48,
+        Cursor = 49, //光标
+        StackUp = 50, //向上堆积
+        StackDown = 51, //向下堆积
+        Marquee = 52, //跑马灯
+        InitMarquee = 53,
+        Scroll = 54, //滚动
+        ScrollDot = 55,
+        Span = 56,
+        镜头 = 57,
     }
 
     /// <summary>
@@ -226,7 +277,10 @@ namespace LEDCommon
     {
         Left,   //左对齐.
         Center,  //中对齐.
-        Right   //右对齐.
+        Right,   //右对齐.
+        LeftAlign = Left, eHTextLftVTextTop = Left,
+        CenterAlign = Center, Middle = Center, eHTextCenVTextCen = Center,
+        RightAlign = Right, eHTextRigVTextBom = Right
     };
 
 
@@ -247,7 +301,8 @@ namespace LEDCommon
     {
         Left, //左间隔
         Right, //右间隔
-        Down //隔行
+        Down, //隔行
+        Afterward = Down
     };
 
     /// <summary>
@@ -283,7 +338,9 @@ namespace LEDCommon
     {
         Static,//无渐变效果.
         Clockwise,//顺时针渐变效果.
-        CounterClockwise//逆时针渐变效果.
+        CounterClockwise,//逆时针渐变效果.
+        RoundClockwise = Clockwise,
+        RoundCounterClockwise = CounterClockwise
     }
 
     /// <summary>
@@ -292,7 +349,13 @@ namespace LEDCommon
     public enum PreviewType
     {
         Foreground,
-        Background
+        Background,
+        // These previewers draw on the foreground surface, which PreviewMgr creates for PreviewFore.
+        Main = Foreground, PreviewFore = Foreground, PreviewEffect = Foreground, TwoG = Foreground,
+        Partition, //边框
+        DateTime, //日期时间
+        Constraint, //背景动画:拉伸
+        KeepAspectRatio //背景动画:保持比例
     }
 
     /// <summary>
@@ -311,7 +374,8 @@ namespace LEDCommon
         ShiftOut34 = 0x01,//底层退出滚动方向:从34退出
         ShiftOut12 = 0x02,//底层退出滚动方向:从12退出
         ShiftOut14 = 0x03,//底层退出滚动方向:从14退出
-        NoShiftOut = 0x04//底层退出滚动方向: 无需移位退出.
+        NoShiftOut = 0x04,//底层退出滚动方向: 无需移位退出.
+        Freeze = NoClear //停留不清屏
     }
 
     /// <summary>

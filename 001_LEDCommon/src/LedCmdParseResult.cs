@@ -46,6 +46,33 @@ namespace LEDCommon
         [Description("DataCheckError")]
         DataCheckError,
         [Description("OtherError")]
-        Other
+        Other,
+
+        /// <summary>
+        /// The card's status byte as the card functions name it: ProcNo0 is success (Ok, 0x68),
+        /// ProcNo2 and ProcNo4 the erase and general failures, ProcNo1 an interim reply.
+        /// A card simulator takes its status bytes from these members.
+        /// </summary>
+        DataValidatedProcNo0 = Ok,
+        DataValidatedProcNo1 = 0x01,
+        DataValidatedProcNo2 = EraseFlashFail,
+        DataValidatedProcNo4 = Fail,
+        /// <summary>
+        /// 包校验错误，数据为需重发的包序号
+        /// </summary>
+        DataValidatedPacketError = 0x33,
+        DataValidatedProcNo46 = 0x46,
+        DataValidatedProcNo47 = 0x47,
+        DataValidatedProcNo48 = 0x48,
+        DataValidatedProcNo49 = 0x49,
+        /// <summary>
+        /// The reply checks made on the PC side, the same values as the names above.
+        /// </summary>
+        Invalid_Data = IncompleteCmd,
+        Fj_Mismatch = FJError,
+        ReturnCommandMismatch = CmdError,
+        DataLength_Error = DataLenError,
+        Check_Fail = DataCheckError,
+        Unknown_Error = Other
     }
 }

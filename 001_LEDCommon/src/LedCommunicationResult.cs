@@ -11,6 +11,9 @@ namespace LEDCommon
         Success, //成功
         Fail, //失败
         TimeOut, //通讯超时
-        Cancel // 用户中断
+        Cancel, // 用户中断
+        ExceptionOccured, //发送异常或超时
+        Ok = Success, ComSuccess = Success,
+        UserCanceled = Cancel
     };
 }

@@ -23,7 +23,7 @@ namespace LEDCommon {
         /// </summary>
         /// <param name="text">返回的描述文字</param>
         /// <param name="data">返回的数据字节码</param>
-        public ResultData(string text, byte[] data) {
+        public ResultData(string text, byte[] data = null) {
             Text = text;
             // The array reference is stored as given, so later changes made by the caller are seen
             // here.
@@ -54,7 +54,7 @@ namespace LEDCommon {
         /// </summary>
         /// <param name="result">返回结果状态</param>
         /// <param name="resultData">返回的数据和描述</param>
-        public LedCommunicationResultArgs(LedCommunicationResult result, ResultData resultData) {
+        public LedCommunicationResultArgs(LedCommunicationResult result, ResultData resultData = null) {
             Result = result;
             this.ResultData = resultData;
         }

@@ -7,6 +7,7 @@ using System.Net;
 using System.Threading;
 using LEDCommon;
 using System.Runtime.InteropServices;
+using System.Configuration;
 
 namespace LEDCommunication
 {
@@ -26,8 +27,10 @@ namespace LEDCommunication
 
         /// <summary>
         /// A new endpoint is built on every access and ignores any value passed to BeginConnect.
+        /// The Wi-Fi card's address comes from the app settings WifiCardIP and WifiCardPort,
+        /// default 192.168.4.1:4612.
         /// </summary>
-        public IPEndPoint RemoteEp { get { return new IPEndPoint(IPAddress.Parse("192.168.4.1"), 4612); } }
+        public IPEndPoint RemoteEp { get { return new IPEndPoint(IPAddress.Parse(ConfigurationManager.AppSettings["WifiCardIP"] ?? "192.168.4.1"), int.Parse(ConfigurationManager.AppSettings["WifiCardPort"] ?? "4612")); } }
         private bool isTcpClientConnect = false;
         public bool IsTcpClientConnect { get { return isTcpClientConnect; } set { isTcpClientConnect = value; } }
         private Func<object, object, object, object> outFunc;

@@ -5,6 +5,7 @@ using System.Text;
 using System.Net.Sockets;
 using LEDCommon;
 using System.Net;
+using System.Configuration;
 
 namespace LEDCommunication
 {
@@ -14,26 +15,29 @@ namespace LEDCommunication
 
         private IPEndPoint localEp;
         public bool IsClientConnect { get { return isClientConnect; } set { isClientConnect = value; } }
+        /// <summary>
+        /// The listen endpoint when none was set: app settings ServerListenIP and ServerListenPort,
+        /// default port 6666 on all interfaces (0.0.0.0).
+        /// </summary>
+        private static IPEndPoint DefaultLocalEp { get { return new IPEndPoint(IPAddress.Parse(ConfigurationManager.AppSettings["ServerListenIP"] ?? "0.0.0.0"), int.Parse(ConfigurationManager.AppSettings["ServerListenPort"] ?? "6666")); } }
         public IPEndPoint LocalEp
         {
             get
             {
-                // Port 6666 on all interfaces is the default when no endpoint was set.
-                return localEp == null ? new IPEndPoint(IPAddress.Any, 6666) : localEp;
+                return localEp == null ? DefaultLocalEp : localEp;
             }
             set
             {
-                localEp = value == null ? new IPEndPoint(IPAddress.Any, 6666) : value;
+                localEp = value == null ? DefaultLocalEp : value;
             }
         }
         private IPEndPoint remoteEp;
         public IPEndPoint RemoteEp { get { return remoteEp; } set { remoteEp = value; } }
         /// <summary>
-        /// Reads the field, not the property, but both fall back to 6666 and IPAddress.Any the same
-        /// way.
+        /// Reads the field, not the property, but both fall back to DefaultLocalEp the same way.
         /// </summary>
-        public int ListenPort { get { return localEp == null ? 6666 : localEp.Port; } }
-        public IPAddress ListenIP { get { return localEp == null ? IPAddress.Any : localEp.Address; } }
+        public int ListenPort { get { return localEp == null ? DefaultLocalEp.Port : localEp.Port; } }
+        public IPAddress ListenIP { get { return localEp == null ? DefaultLocalEp.Address : localEp.Address; } }
         /// <summary>
         /// Returns null rather than an empty list when no client is connected.
         /// </summary>

@@ -241,5 +241,17 @@ namespace LEDTypes
         korean = 4,
         japanese = 5,
         german = 6,
+        // The language menu writes and matches these names as text (ToString), so each keeps a
+        // value of its own: an alias could print as the other name.
+        SimpleChinese = 7,
+        English = 8,
+        TraditionalChinese = 9,
+        Russian = 10,
+        Korean = 11,
+        Japanese = 12,
+        German = 13,
+        simplified = 14,
+        tradictional = 15,
+        Russion = 16,
     }
 }

@@ -294,6 +294,8 @@ namespace LEDTypes
         Foreground,
         Background,
         Downmost,
+        Middle,
+        Only,
     }
 
     public enum RtfLineMode

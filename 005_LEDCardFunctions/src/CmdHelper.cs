@@ -1,5 +1,5 @@
 using LEDCommon;
-using LEDCommunications;
+using LEDCommunication;
 using LEDTypes;
 using System;
 using System.Collections.Generic;

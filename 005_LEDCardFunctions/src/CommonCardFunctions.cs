@@ -49,7 +49,7 @@ namespace LEDCardFunctions
         {
             iCardFunction.SetCommunication(comm);
         }
-        public static void Connect(out string error)
+        public static void Connect(ref string error)
         {
             iCardFunction.Connect(out error);
         }

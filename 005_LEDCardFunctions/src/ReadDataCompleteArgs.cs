@@ -1,5 +1,5 @@
 using System;
-using LEDCommunications;
+using LEDCommunication;
 using System.Collections.Generic;
 using LEDCommon;
 namespace LEDCardFunctions

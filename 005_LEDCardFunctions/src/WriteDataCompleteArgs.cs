@@ -1,5 +1,5 @@
 using System;
-using LEDCommunications;
+using LEDCommunication;
 using LEDCommon;
 using System.Collections.Generic;
 namespace LEDCardFunctions

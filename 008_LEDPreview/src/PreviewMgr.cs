@@ -299,7 +299,7 @@ namespace LEDPreview
                         while (iter.MoveNext())
                         {
                             if (iter.Current.Rect.Contains(x, y)
-                                && iter.Current.PvType == PreviewType.PreviewEffect && iter.Current.Effect == EffectType.Transparent)
+                                && iter.Current.PvType == PreviewType.PreviewEffect && iter.Current.Effect == Effect.TransparentFg)
                             {
                                 forePicTransparent = true;
                                 break;

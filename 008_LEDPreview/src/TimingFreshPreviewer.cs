@@ -83,6 +83,15 @@ namespace LEDPreview
             set { bgPic = value; }
         }
 
+        /// <summary>
+        /// This previewer draws in place with no entry effect, so it never asks for a transparent
+        /// foreground.
+        /// </summary>
+        public Effect Effect
+        {
+            get { return Effect.ImmediatelyShow; }
+        }
+
         public void Start()
         {
 

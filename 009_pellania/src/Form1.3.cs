@@ -104,12 +104,12 @@ namespace pellania
         /// </summary>
         private void AddImgTxtClick(object sender, EventArgs e)
         {
-            LEDScreen screen;
-            LEDProgram program;
-            TreeNode programNode;
+            LEDScreen screen = null;
+            LEDProgram program = null;
+            TreeNode programNode = null;
             // Every add handler does nothing when no screen, program and program node can be
             // resolved from the current tree selection.
-            GetCurrentSelectedScreenAndProgram(out screen, out program, out programNode);
+            GetCurrentSelectedScreenAndProgram(ref screen, ref program, ref programNode);
             if (screen != null && program != null && null != programNode)
             {
                 var zone_xinwen = new Zone_Richview(program.DragLimitInfo, UpdateImgTxtPosAndSizeToTextBox);
@@ -142,10 +142,10 @@ namespace pellania
         /// </summary>
         private void AddSubtitleClick(object sender, EventArgs e)
         {
-            LEDScreen screen;
-            LEDProgram program;
-            TreeNode programNode;
-            GetCurrentSelectedScreenAndProgram(out screen, out program, out programNode);
+            LEDScreen screen = null;
+            LEDProgram program = null;
+            TreeNode programNode = null;
+            GetCurrentSelectedScreenAndProgram(ref screen, ref program, ref programNode);
             if (screen != null && program != null && null != programNode)
             {
                 var zone_zimu = new Zone_SubTitle(program.DragLimitInfo, UpdateSubtitlePosAndSizeToTextBox, UpdateNavigation, (int) screen.AutofitPictureSpeed);
@@ -177,10 +177,10 @@ namespace pellania
         /// </summary>
         private void AddMagicClick(object sender, EventArgs e)
         {
-            LEDScreen screen;
-            LEDProgram program;
-            TreeNode programNode;
-            GetCurrentSelectedScreenAndProgram(out screen, out program, out programNode);
+            LEDScreen screen = null;
+            LEDProgram program = null;
+            TreeNode programNode = null;
+            GetCurrentSelectedScreenAndProgram(ref screen, ref program, ref programNode);
             if (screen != null && program != null && null != programNode)
             {
                 var zone_bianhua = new Zone_Animation(program.DragLimitInfo, UpdateAnimationPosAndSizeToTextBox, Properties.Resources.SwfTextParamTemplate);
@@ -202,10 +202,10 @@ namespace pellania
         /// </summary>
         private void AddTimeClick(object sender, EventArgs e)
         {
-            LEDScreen screen;
-            LEDProgram program;
-            TreeNode programNode;
-            GetCurrentSelectedScreenAndProgram(out screen, out program, out programNode);
+            LEDScreen screen = null;
+            LEDProgram program = null;
+            TreeNode programNode = null;
+            GetCurrentSelectedScreenAndProgram(ref screen, ref program, ref programNode);
             if (screen != null && program != null && null != programNode)
             {
                 var zone_date_time = new Zone_DateTime(program.DragLimitInfo, UpdateDateTimePosAndSizeToTextbox);
@@ -230,10 +230,10 @@ namespace pellania
         /// </summary>
         private void AddWatchClick(object sender, EventArgs e)
         {
-            LEDScreen screen;
-            LEDProgram program;
-            TreeNode programNode;
-            GetCurrentSelectedScreenAndProgram(out screen, out program, out programNode);
+            LEDScreen screen = null;
+            LEDProgram program = null;
+            TreeNode programNode = null;
+            GetCurrentSelectedScreenAndProgram(ref screen, ref program, ref programNode);
             if (screen != null && program != null && null != programNode)
             {
                 var zone_bianpan = new Zone_Watch(program.DragLimitInfo, UpdateWatchPosAndSizeToTextbox);

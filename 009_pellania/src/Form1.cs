@@ -268,7 +268,7 @@ namespace pellania
         /// an earlier one left here.
         /// </summary>
         internal static WifiManager WifiMgr = null;
-        private S_Clipbord clipbord = null;
+        private S_Clipbord clipbord = new S_Clipbord();
         private static ContextMenuStrip bz = null;
 
         /// <summary>

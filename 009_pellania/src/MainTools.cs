@@ -105,8 +105,8 @@ namespace pellania
           else
           {
             IPAddress udpRemoteServerIP;
-            udpRemoteServerIP=IPAddress.Parse("255.255.255.255");
-            IPEndPoint ipep = new IPEndPoint(udpRemoteServerIP, 4612);
+            udpRemoteServerIP=IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["UdpBroadcastIP"] ?? "255.255.255.255");
+            IPEndPoint ipep = new IPEndPoint(udpRemoteServerIP, int.Parse(System.Configuration.ConfigurationManager.AppSettings["UdpBroadcastPort"] ?? "4612"));
             Form1.UdpClientComm.RemoteEp = ipep;
             Form1.UdpClientComm.Init(null);
             result = true;

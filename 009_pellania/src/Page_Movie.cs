@@ -5,7 +5,6 @@ using LEDLib;
 using LEDCommon;
 using System.Drawing;
 using LEDPlayData;
-using pellania.Helper;
 
 namespace pellania
 {
@@ -429,7 +428,7 @@ namespace pellania
                 // This assumes the parent tree node's Tag holds an LEDProgram; a missing parent or
                 // another Tag type throws.
                 LEDProgram program = (LEDProgram)animation.Node.Parent.Tag;
-                Helper.MainTools.PartitionXTextChanged(animation.DisplayCtrl, program, numericUpDownX);
+                MainTools.PartitionXTextChanged(animation.DisplayCtrl, program, numericUpDownX);
                 // Moving the area only needs UpdateRect, while a size change below goes through
                 // ClientChange.
                 animation.UpdateRect();
@@ -447,7 +446,7 @@ namespace pellania
             if (animation != null && es.Enabled)
             {
                 LEDProgram program = (LEDProgram)animation.Node.Parent.Tag;
-                Helper.MainTools.PartitionYTextChanged(animation.DisplayCtrl, program, numericUpDownY);
+                MainTools.PartitionYTextChanged(animation.DisplayCtrl, program, numericUpDownY);
                 animation.UpdateRect();
             }
         }
@@ -462,7 +461,7 @@ namespace pellania
             if (animation != null && es.Enabled)
             {
                 LEDProgram program = (LEDProgram)animation.Node.Parent.Tag;
-                Helper.MainTools.PartitionWidthTextChanged(animation.DisplayCtrl, program, numericUpDownWidth,(int) numericUpDownX.Value);
+                MainTools.PartitionWidthTextChanged(animation.DisplayCtrl, program, numericUpDownWidth,(int) numericUpDownX.Value);
                 animation.ClientChange();
             }
         }
@@ -477,7 +476,7 @@ namespace pellania
             if (animation != null && es.Enabled)
             {
                 LEDProgram program = (LEDProgram)animation.Node.Parent.Tag;
-                Helper.MainTools.PartitionHeightTextChanged(animation.DisplayCtrl, program, numericUpDownHeight,(int)numericUpDownY.Value);
+                MainTools.PartitionHeightTextChanged(animation.DisplayCtrl, program, numericUpDownHeight,(int)numericUpDownY.Value);
                 animation.ClientChange();
             }
         }

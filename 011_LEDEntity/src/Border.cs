@@ -3,9 +3,6 @@ using System.Drawing;
 using System.Web;
 using System.Windows.Forms;
 using LEDCommon;
-using LEDCommon.Base;
-using LEDCommon.Common;
-using LEDCommon.Eventbus;
 using LEDTypes;
 using LEDPlayData;
 

@@ -507,6 +507,9 @@ namespace LEDEntity
             // Every program and partition Tag must implement IZoomObserver, or the call throws.
             foreach (TreeNode progNode in node.Nodes)
             {
+                // The program lays out its partitions with the zoom kept in its drag limits, so the
+                // new zoom is handed down before it rescales.
+                (progNode.Tag as LEDProgram).DragInfoZoomNum = zoomNum;
                 (progNode.Tag as IZoomObserver).Zoom();
                 foreach (TreeNode partNode in progNode.Nodes)
                 {
@@ -517,6 +520,45 @@ namespace LEDEntity
 
         private void UIParamToParam()
         {
+        }
+
+        [NonSerialized]
+        private ProgressbarStatus progressbarStatus;
+        /// <summary>
+        /// Busy state shown while the partitions of this screen are parsed in the background.
+        /// </summary>
+        public ProgressbarStatus ProgressbarStatus
+        {
+            get
+            {
+                if (progressbarStatus == null)
+                {
+                    progressbarStatus = new ProgressbarStatus(this);
+                }
+                return progressbarStatus;
+            }
+        }
+
+        /// <summary>
+        /// Mono's BinaryFormatter drops the child nodes of a TreeNode, so the program nodes are
+        /// also kept in this list while serializing and put back when they are missing.
+        /// </summary>
+        private List<TreeNode> programNodes;
+
+        [System.Runtime.Serialization.OnSerializing]
+        private void OnSerializing(System.Runtime.Serialization.StreamingContext context)
+        {
+            programNodes = node == null ? null : new List<TreeNode>(System.Linq.Enumerable.Cast<TreeNode>(node.Nodes));
+        }
+
+        [System.Runtime.Serialization.OnDeserialized]
+        private void OnDeserialized(System.Runtime.Serialization.StreamingContext context)
+        {
+            if (node != null && node.Nodes.Count == 0 && programNodes != null)
+            {
+                node.Nodes.AddRange(programNodes.ToArray());
+            }
+            programNodes = null;
         }
 
         public void ChangeName(Func<string, string> getNameFunc)

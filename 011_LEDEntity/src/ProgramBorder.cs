@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using LEDCommon;
-using LEDCommon.Common;
 using LEDPreview;
 using LEDTypes;
 using LEDTools;

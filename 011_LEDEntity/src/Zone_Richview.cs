@@ -8,14 +8,12 @@ namespace LEDEntity
     using System.Collections;
     using System.Collections.Generic;
     using LEDCommon;
-    using LEDCommon.Properties;
     using LEDLib;
     using LEDPlayData;
     using LEDPreview;
     using LEDTools;
     using LEDTypes;
     using LEDEffect;
-    using LEDTypes.Properties;
     using System.Xml;
 
     /// <summary>

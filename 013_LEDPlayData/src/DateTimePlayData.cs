@@ -419,7 +419,7 @@ namespace LEDPlayData
                 // the raw JetLag byte.
                 LEDCommon.JetLag jetlag = default(LEDCommon.JetLag);
                 int hour = 0;
-                BITools.FromJetLag(this.JetLag, ref jetlag, ref hour);
+                BITools.FromJetLag(this.JetLag, out jetlag, out hour);
                 // The bitmap is disposed unused. The call is made for the element positions the
                 // helper exposes afterwards. The preview gets only the year, hour and week
                 // colours; month, day, minute and second colours reach the data alone.
@@ -573,7 +573,7 @@ namespace LEDPlayData
             int hour = 0;
             using (Graphics g = Graphics.FromImage(backgroumd))
             {
-                BITools.FromJetLag(this.JetLag, ref jetlag, ref hour);
+                BITools.FromJetLag(this.JetLag, out jetlag, out hour);
                 using (Bitmap dt = DateTimePlayDataHelper.GetDateTimeBmp(new Rectangle(attr.info.x, attr.info.y, attr.info.width, attr.info.height),
                     this.LineMode, false, jetlag, hour, this.DateFormat2, this.TimeFormat2, this.WeekFormat2, this.LibFont, this.ShowDate, this.ShowTime, ShowWeek,
                     YearColor, HourColor, WeekColor,DblLineStyle,Align))

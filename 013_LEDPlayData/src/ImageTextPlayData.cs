@@ -221,9 +221,9 @@ namespace LEDPlayData
                 if (frame.effect == (int)Effect.StackDown || frame.effect == (int)Effect.StackUp)
                 {
                     x = 0; //x强制赋值为0
-                    byte[,] bmpGrayData = LedPlayDataHelper.GetHorizontallyCombinedBmpData(frame.bmps, x, attr.info.height);
+                    byte[][] bmpGrayData = LedPlayDataHelper.GetHorizontallyCombinedBmpData(frame.bmps, x, attr.info.height);
 
-                    int[] grayLevels = LedPlayDataHelper.GetGrayLevelBits(screen.ScreenGray);
+                    byte[] grayLevels = LedPlayDataHelper.GetGrayLevelBits(screen.ScreenGray);
 
                     byte data;
                     // One plane is written per gray-level bit, so the data grows with the gray
@@ -231,7 +231,7 @@ namespace LEDPlayData
                     foreach (int i in grayLevels)
                     {
                         data = (byte)i;
-                        buf = LedPlayDataHelper.ImageToData(bmpGrayData, BITools.HasGrayLevel(screen.ScreenGray), data, screen.ScreenColor, display.datapolar, display.colorsequence, rThreshold, gThreshold, bThreshold);
+                        buf = LedPlayDataHelper.ImageToData(bmpGrayData, BITools.HasGrayLevel(screen.ScreenGray), data, screen.ScreenColor, display.datapolar, display.colorsequence, rThreshold, gThreshold, bThreshold, false, x);
                         ms.Write(buf, 0, buf.Length);
                     }
                 }
@@ -241,7 +241,7 @@ namespace LEDPlayData
                     // inside the helper instead of per plane.
                     foreach (Bitmap b in frame.bmps)
                     {
-                        buf = LedPlayDataHelper.ImageToData(b, screen.ScreenGray, screen.ScreenColor, display.datapolar, display.colorsequence, rThreshold, gThreshold, bThreshold);
+                        buf = LedPlayDataHelper.ImageToData(b, screen.ScreenGray, screen.ScreenColor, display.datapolar, display.colorsequence, rThreshold, gThreshold, bThreshold, false, x);
                         ms.Write(buf, 0, buf.Length);
                     }
                 }
@@ -250,13 +250,13 @@ namespace LEDPlayData
                     //每张图片根据当前设置的灰度级别分别写入图像数据
                     foreach (Bitmap b in frame.bmps)
                     {
-                        int[] grayLevels = LedPlayDataHelper.GetGrayLevelBits(screen.ScreenGray);
+                        byte[] grayLevels = LedPlayDataHelper.GetGrayLevelBits(screen.ScreenGray);
 
                         byte data;
                         foreach (int i in grayLevels)
                         {
                             data = (byte)i;
-                            buf = LedPlayDataHelper.ImageToData(b, BITools.HasGrayLevel(screen.ScreenGray), data, screen.ScreenColor, display.datapolar, display.colorsequence, rThreshold, gThreshold, bThreshold);
+                            buf = LedPlayDataHelper.ImageToData(b, BITools.HasGrayLevel(screen.ScreenGray), data, screen.ScreenColor, display.datapolar, display.colorsequence, rThreshold, gThreshold, bThreshold, false, x);
                             ms.Write(buf, 0, buf.Length);
                         }
                     }
