@@ -10,7 +10,6 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Threading;
 using System.Xml;
-using NPOI.HSSF.UserModel;
 using pellania.Properties;
 using LEDTypes;
 using LEDEffect;

@@ -1,8 +1,6 @@
 namespace pellania
 {
     using LEDCommon;
-    using LEDCommon.ExceptionInfo;
-    using LEDCommunications;
     using LEDEffect;
     using LEDEntity;
     using LEDLib;
@@ -11,8 +9,6 @@ namespace pellania
     using LEDTypes;
     using LEDUpdate;
     using LEDWifi;
-    using NPOI.HSSF.Util;
-    using NPOI.HSSF.UserModel;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

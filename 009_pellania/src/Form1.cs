@@ -269,6 +269,7 @@ namespace pellania
         /// </summary>
         internal static WifiManager WifiMgr = null;
         private S_Clipbord clipbord = new S_Clipbord();
+        private PackFileHelper PackFileHelper = new PackFileHelper();
         private static ContextMenuStrip bz = null;
 
         /// <summary>

@@ -7,8 +7,6 @@ using System.Threading;
 using System.IO;
 using LEDTools;
 using Tools=LEDTools.Tools;
-using LEDCOMMFunc;
-using IODirectory;
 using System.Linq;
 
 

@@ -165,7 +165,7 @@ namespace pellania
     /// the border is kept clear on both sides. Example: display 128, area 64, border 2 gives X in
     /// 2..62. Text that is not a number falls back to the border value.
     /// </summary>
-    public static void PartitionXTextChanged(Control partitionDisplayCtrl, LEDProgram programObj, NumericUpDown xCtrl)
+    public static void PartitionXTextChanged(this Control partitionDisplayCtrl, LEDProgram programObj, NumericUpDown xCtrl)
     {
         var max = Tools.GetActualSize(programObj.DisplayCtrl.Width, programObj.ZoomNum) - Tools.GetActualSize(partitionDisplayCtrl.Width, programObj.ZoomNum) - ((Border)programObj.BorderObj).BorderHeight;
         int tmp;
@@ -189,7 +189,7 @@ namespace pellania
         xCtrl.Value = tmp;
     }
 
-    public static void PartitionYTextChanged(Control partitionDisplayCtrl, LEDProgram programObj, NumericUpDown yCtrl)
+    public static void PartitionYTextChanged(this Control partitionDisplayCtrl, LEDProgram programObj, NumericUpDown yCtrl)
     {
         var max = Tools.GetActualSize(programObj.DisplayCtrl.Height, programObj.ZoomNum) - Tools.GetActualSize(partitionDisplayCtrl.Height, programObj.ZoomNum) - ((Border)programObj.BorderObj).BorderHeight;
         int tmp;
@@ -214,7 +214,7 @@ namespace pellania
     /// Caps width at what remains right of curX inside the border. Example: display 128, curX 100,
     /// border 2 gives at most 26.
     /// </summary>
-    public static void PartitionWidthTextChanged(Control partitionDisplayCtrl, LEDProgram programObj, NumericUpDown widthCtrl, int curX)
+    public static void PartitionWidthTextChanged(this Control partitionDisplayCtrl, LEDProgram programObj, NumericUpDown widthCtrl, int curX)
     {
         int maxWidth = Tools.GetActualSize(programObj.DisplayCtrl.Width, programObj.ZoomNum) - curX - ((Border)programObj.BorderObj).BorderHeight;
         int tmpWidth;
@@ -242,7 +242,7 @@ namespace pellania
         widthCtrl.Value = Convert.ToInt32(str);
     }
 
-    public static void PartitionHeightTextChanged(Control partitionDisplayCtrl, LEDProgram programObj, NumericUpDown heightCtrl, int curY)
+    public static void PartitionHeightTextChanged(this Control partitionDisplayCtrl, LEDProgram programObj, NumericUpDown heightCtrl, int curY)
     {
         int maxHeight = Tools.GetActualSize(programObj.DisplayCtrl.Height, programObj.ZoomNum) - curY - ((Border)programObj.BorderObj).BorderHeight;
         int tmpHeight;

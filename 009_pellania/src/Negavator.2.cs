@@ -84,12 +84,15 @@ namespace pellania
             this.buttonXNextPage.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.buttonXNextPage, "buttonXNextPage");
             this.buttonXNextPage.Name = "buttonXNextPage";
+            this.buttonXNextPage.Click += new System.EventHandler(this.buttonXNextPage_Click);
             this.buttonXNextPage.UseVisualStyleBackColor = false;
             // 
             // textBoxXCurrentPage
             // 
             resources.ApplyResources(this.textBoxXCurrentPage, "textBoxXCurrentPage");
             this.textBoxXCurrentPage.Name = "textBoxXCurrentPage";
+            this.textBoxXCurrentPage.TextChanged += new System.EventHandler(this.textBoxXCurrentPage_TextChanged);
+            this.textBoxXCurrentPage.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxXCurrentPage_KeyPress);
             // 
             // labelX2
             // 
@@ -104,6 +107,7 @@ namespace pellania
             this.buttonXLastPage.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.buttonXLastPage, "buttonXLastPage");
             this.buttonXLastPage.Name = "buttonXLastPage";
+            this.buttonXLastPage.Click += new System.EventHandler(this.buttonXLastPage_Click);
             this.buttonXLastPage.UseVisualStyleBackColor = false;
             // 
             // labelX1
@@ -119,6 +123,7 @@ namespace pellania
             this.buttonXFirstPage.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.buttonXFirstPage, "buttonXFirstPage");
             this.buttonXFirstPage.Name = "buttonXFirstPage";
+            this.buttonXFirstPage.Click += new System.EventHandler(this.buttonXFirstPage_Click);
             this.buttonXFirstPage.UseVisualStyleBackColor = false;
             // 
             // buttonXPrevPage
@@ -127,6 +132,7 @@ namespace pellania
             this.buttonXPrevPage.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.buttonXPrevPage, "buttonXPrevPage");
             this.buttonXPrevPage.Name = "buttonXPrevPage";
+            this.buttonXPrevPage.Click += new System.EventHandler(this.buttonXPrevPage_Click);
             this.buttonXPrevPage.UseVisualStyleBackColor = false;
             // 
             // pictureBox1

@@ -1,6 +1,5 @@
 using LEDEntity;
 using LEDPlayData;
-using LEDPlayData.Background;
 using LEDTools;
 using LEDCommon;
 using System;

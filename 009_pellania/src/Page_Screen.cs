@@ -7,7 +7,6 @@ using LEDEntity;
 using LEDCommon;
 using LEDTools;
 using LEDCardFunctions;
-using LEDCommunications;
 using LEDTypes;
 
 namespace pellania

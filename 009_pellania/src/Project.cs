@@ -16,6 +16,7 @@ using System.Collections;
 using LEDCommon;
 using LEDCommunication;
 using LEDCardFunctions;
+using LEDLib;
 
 
 

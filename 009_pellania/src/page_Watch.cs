@@ -1029,7 +1029,7 @@ namespace pellania
 			int num = 0;
 			// Splits the stored jet-lag byte into its type and its hour count, the reverse of
 			// Tools.GetJetLag in RetrieveUIParam.
-			LEDCommon.BITools.FromJetLag((int)this.watchObj.JetLag, ref jl, ref num);
+			LEDCommon.BITools.FromJetLag((int)this.watchObj.JetLag, out jl, out num);
 			this.comboBoxExJetLagType.SelectedIndex = (int)jl;
 			this.textBoxXJetLagValue.Text = num.ToString();
 			this.textBoxXString.Text = this.watchObj.Text;

@@ -372,8 +372,26 @@ namespace LEDEntity
                     int w = (int)Math.Ceiling(g.MeasureString(gl.c.ToString(), gl.font, PointF.Empty, sf).Width);
                     if (wrapWidth > 0 && line.glyphs.Count > 0 && line.width + w > wrapWidth)
                     {
+                        // Breaks after the last space when the line has one, so words stay whole;
+                        // text without spaces (e.g. Chinese) breaks at the character.
+                        int cut = line.glyphs.FindLastIndex(x => x.c == ' ') + 1;
+                        Line next = new Line();
+                        if (cut > 0 && cut < line.glyphs.Count && gl.c != ' ')
+                        {
+                            for (int i = cut; i < line.glyphs.Count; i++)
+                            {
+                                next.glyphs.Add(line.glyphs[i]);
+                                next.widths.Add(line.widths[i]);
+                                next.width += line.widths[i] + wordSpace;
+                                next.height = Math.Max(next.height, (int)Math.Ceiling(line.glyphs[i].font.GetHeight(g)));
+                                line.width -= line.widths[i] + wordSpace;
+                            }
+                            next.align = line.align;
+                            line.glyphs.RemoveRange(cut, line.glyphs.Count - cut);
+                            line.widths.RemoveRange(cut, line.widths.Count - cut);
+                        }
                         lines.Add(line);
-                        line = new Line();
+                        line = next;
                     }
                     if (line.glyphs.Count == 0)
                     {

@@ -232,15 +232,15 @@ namespace LEDEntity
         }
 
         /// <summary>
-        /// 界面显示第一张画面；还没有画面时为带分区名的空白图
+        /// 界面显示动画中间的一张画面(动画多从空白开始)；还没有画面时为带分区名的空白图
         /// </summary>
         protected override void GenerateShowBmp()
         {
             Bitmap currElement = null;
-            foreach (Bitmap bmp in GetPictures())
+            Bitmap[] pictures = new List<Bitmap>(GetPictures()).ToArray();
+            if (pictures.Length > 0)
             {
-                currElement = BmpTools.AutoAdjustBmp(bmp, RectWithoutBorder.Size);
-                break;
+                currElement = BmpTools.AutoAdjustBmp(pictures[pictures.Length / 2], RectWithoutBorder.Size);
             }
             if (currElement == null)
             {
