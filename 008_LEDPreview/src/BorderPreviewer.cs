@@ -167,13 +167,13 @@ namespace LEDPreview
         }
 
         /// <summary>
-        /// Wakes the managing thread, marks this worker as waiting to be freed, then blocks until
+        /// Marks this worker as waiting to be freed before waking the managing thread, then blocks until
         /// released unless Running is already false.
         /// </summary>
         private void SignalAndWait()
         {
-            syncEvent.SyncMgrThreadEvent.Set();
             syncEvent.NeedSetWorkThreadFree = true;
+            syncEvent.SyncMgrThreadEvent.Set();
             if (Running)
             {
                 syncEvent.SyncWorkThreadEvent.WaitOne();

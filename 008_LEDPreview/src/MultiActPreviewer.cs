@@ -382,17 +382,16 @@ namespace LEDPreview
         }
 
         /// <summary>
-        /// Gives the managing thread one drawing step: it wakes that thread, marks the worker as
-        /// waiting, and blocks until the managing thread releases it. When Running is false it does
-        /// not block, so shutdown cannot hang here.
+        /// Gives the managing thread one drawing step: it marks the worker as waiting (before the
+        /// wake-up, so the managing thread always sees it), wakes that thread, and blocks until
+        /// the managing thread releases it. When Running is false it does not block, so shutdown
+        /// cannot hang here.
         /// </summary>
         private void SignalAndWait()
         {
             Thread.Sleep(3); 
-            syncEvent.SyncMgrThreadEvent.Set();               //通知管理者线程准备空循环事件
-            // This flag is set after the wake-up signal, so the managing thread may check it
-            // before it is true.
             syncEvent.NeedSetWorkThreadFree = true;
+            syncEvent.SyncMgrThreadEvent.Set();               //通知管理者线程准备空循环事件
             if (Running)
             {
                 syncEvent.SyncWorkThreadEvent.WaitOne();      //等待来自管理者线程的空循环结束信号

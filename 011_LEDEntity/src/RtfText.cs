@@ -155,7 +155,7 @@ namespace LEDEntity
                     rtb.SelectAll();
                     rtb.SelectionFont = new Font(Tools.GetDefaultFontname(), (float)int.Parse(ConfigurationManager.AppSettings["DftFontSize"]));
                     rtb.SelectionColor = Color.Red;
-                    rtb.SaveFile(path);
+                    rtb.SaveFile(path, RichTextBoxStreamType.RichText);
                 }
             }
             UpdateBmpList(lastEffect);
@@ -174,7 +174,7 @@ namespace LEDEntity
                     rtb.LoadFile(path);
                     rtb.SelectAll();
                     rtb.SelectionColor = color;
-                    rtb.SaveFile(path);
+                    rtb.SaveFile(path, RichTextBoxStreamType.RichText);
                 }
             }
             UpdateBmpList(lastEffect);
