@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using LEDCommon;
+using LEDEntity;
 using LEDTools;
 
 namespace pellania

@@ -99,7 +99,6 @@ namespace pellania
             // timerClients
             // 
             this.timerClients.Interval = 1000;
-            this.timerClients.Name = "timerClients";
             // 
             // FormStartServer
             // 

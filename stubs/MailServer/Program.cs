@@ -192,10 +192,10 @@ namespace MailServer
             Dictionary<string, string> headers = Split(message, out body);
             string subject;
             headers.TryGetValue("subject", out subject);
-            File.WriteAllText(Path.Combine(tmp, "subject.txt"), DecodeWords(subject ?? ""), Encoding.UTF8);
+            File.WriteAllText(Path.Combine(tmp, "subject.txt"), DecodeWords(subject ?? ""), new UTF8Encoding(false));
             StringBuilder text = new StringBuilder();
             Part(headers, body, tmp, text);
-            File.WriteAllText(Path.Combine(tmp, "body.txt"), text.ToString(), Encoding.UTF8);
+            File.WriteAllText(Path.Combine(tmp, "body.txt"), text.ToString(), new UTF8Encoding(false));
             // The folder appears under its number only when complete.
             Directory.Move(tmp, dir);
             return n;
