@@ -565,6 +565,8 @@ namespace pellania
 
             PartitionBackgroundWorker.ObjectParsing += PartitionBackgroundWorker_ObjectParsing;
             PartitionBackgroundWorker.ParseComplete += PartitionBackgroundWorker_ParseComplete;
+            WeatherBackgroundWorker.ObjectParsing += WeatherBackgroundWorker_ObjectParsing;
+            WeatherBackgroundWorker.ParseComplete += WeatherBackgroundWorker_ParseComplete;
 
             treeView1.AfterSelect += new TreeViewEventHandler(TreeViewAfterSelect);
             panelExFrame.ClientSizeChanged += new EventHandler(DisplayAreaClientSizeChanged);

@@ -64,7 +64,7 @@ namespace pellania
             // columnHeaderSignal
             // 
             this.columnHeaderSignal.Name = "columnHeaderSignal";
-            this.columnHeaderSignal.Text = "Signal";
+            this.columnHeaderSignal.Text = "SignalQuality";
             this.columnHeaderSignal.Width = 80;
             // 
             // columnHeaderStatus

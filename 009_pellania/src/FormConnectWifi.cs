@@ -53,7 +53,7 @@ namespace pellania
             MultiLanguage.HandleAllControls(this);
             columnHeaderName.Text = Tools.GetMsgFunc("HotSpot");
             columnHeaderAdapter.Text = Tools.GetMsgFunc("Adapter");
-            columnHeaderSignal.Text = Tools.GetMsgFunc("Signal");
+            columnHeaderSignal.Text = Tools.GetMsgFunc("SignalQuality");
             columnHeaderStatus.Text = Tools.GetMsgFunc("Status");
         }
 

@@ -216,7 +216,7 @@ namespace pellania
             this.groupBoxSignal.Name = "groupBoxSignal";
             this.groupBoxSignal.Size = new System.Drawing.Size(280, 300);
             this.groupBoxSignal.TabIndex = 14;
-            this.groupBoxSignal.Text = "Signal";
+            this.groupBoxSignal.Text = "SignalSetting";
             // 
             // labelDataPolar
             // 
