@@ -160,6 +160,7 @@ namespace Tests
             {
                 foreach (Form f in Application.OpenForms)
                 {
+                    if (f.InvokeRequired) continue;
                     timer.Stop();
                     shown = f.Text;
                     f.Close();

@@ -97,6 +97,7 @@ namespace Tests
             {
                 server.Start(new Uri(ConfigurationManager.AppSettings["WeatherServiceUrl"]).Port);
                 // No weather.xml: provinces and cities come from the service as well.
+                WeatherFormatHelper.doc = new System.Xml.XmlDocument();
                 WeatherBackgroundWorker.Load(Path.Combine(dir, "weather.xml"));
                 ComboBox province = new ComboBox(), city = new ComboBox(), area = new ComboBox();
                 WeatherBackgroundWorker.InitProvinceComboBox(province);

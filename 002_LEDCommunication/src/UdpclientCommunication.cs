@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Net;
+using System.Configuration;
 using LEDCommon;
 
 namespace LEDCommunication
@@ -71,8 +72,13 @@ namespace LEDCommunication
             // The dictionary is emptied without closing its sockets, so call Close first or the
             // old sockets stay bound and keep receiving.
             clientList.Clear();
-            // With no addresses given, every IPv4 address of the host is added to NCIP, and they
-            // stay there, so later calls to Connect reuse them instead of asking DNS again.
+            // With no addresses given, the app setting UdpLocalIP is used if present; otherwise
+            // every IPv4 address of the host is added to NCIP, and they stay there, so later calls
+            // to Connect reuse them instead of asking DNS again.
+            if (NCIP.Count == 0 && !string.IsNullOrEmpty(ConfigurationManager.AppSettings["UdpLocalIP"]))
+            {
+                NCIP.Add(ConfigurationManager.AppSettings["UdpLocalIP"]);
+            }
             if (NCIP.Count == 0)
             {
                 Logger.Log("NCIP:");

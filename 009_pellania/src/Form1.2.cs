@@ -126,6 +126,12 @@ namespace pellania
             splashForm.ShowMessage = "LoadLanguage";
             // Languages must be loaded before GetMsgFunc is bound below, since that function reads
             // strings from the loaded language data.
+            // A language with no file falls back to the default chinese.xml, as Load does when
+            // none is chosen: the pages' lists come from the language file.
+            if (!File.Exists(PathManager.LanguagePath + MultiLanguage.GetCurrentLanguage + ".xml"))
+            {
+                MultiLanguage.SetCurrentLanguage(LanguageCode.chinese.ToString());
+            }
             MultiLanguage.Load();
 
             #region Construct UI classes

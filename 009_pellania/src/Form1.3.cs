@@ -582,7 +582,7 @@ namespace pellania
                 // The inner border edge is always a candidate, so the list is never empty. The
                 // zone moves to the nearest right edge of a neighbour that lies wholly to its
                 // left, or to the border.
-                List<int> pos = new List<int> {((Border) program.BorderObj).BorderHeight};
+                List<int> pos = new List<int> {((Border) program.BorderObj).BorderHeight * program.ZoomNum.ZoomNumToCellWidth()};
 
                 for (int i = 0; i < pictureBox.Controls.Count; i++)
                 {
@@ -618,7 +618,7 @@ namespace pellania
 
                 // The inner right border is the fallback. The zone's right edge goes to the
                 // nearest left edge of a neighbour that lies wholly to its right.
-                List<int> pos = new List<int> {pictureBox.Width - ((Border) program.BorderObj).BorderHeight};
+                List<int> pos = new List<int> {pictureBox.Width - ((Border) program.BorderObj).BorderHeight * program.ZoomNum.ZoomNumToCellWidth()};
 
                 for (int i = 0; i < pictureBox.Controls.Count; i++)
                 {
@@ -652,7 +652,7 @@ namespace pellania
 
                 // The fallback is the top border. The zone moves up to the nearest bottom edge of
                 // a neighbour that lies wholly above it.
-                List<int> pos = new List<int> {((Border) program.BorderObj).BorderHeight};
+                List<int> pos = new List<int> {((Border) program.BorderObj).BorderHeight * program.ZoomNum.ZoomNumToCellWidth()};
 
                 for (int i = 0; i < pictureBox.Controls.Count; i++)
                 {
@@ -683,7 +683,7 @@ namespace pellania
 
                 // The fallback is the inner bottom border. The zone moves down so its Bottom meets
                 // the nearest neighbour wholly below it.
-                List<int> pos = new List<int> {pictureBox.Height - ((Border) program.BorderObj).BorderHeight};
+                List<int> pos = new List<int> {pictureBox.Height - ((Border) program.BorderObj).BorderHeight * program.ZoomNum.ZoomNumToCellWidth()};
 
                 for (int i = 0; i < pictureBox.Controls.Count; i++)
                 {
@@ -715,9 +715,8 @@ namespace pellania
 
                 var partition = treeView1.SelectedNode.Tag as Partition;
 
-                // The border is in cells here, so it is multiplied by the cell width to get
-                // pixels, unlike the align handlers. Example: border 1 at cell width 4 gives 4
-                // pixels.
+                // The border is in cells, so it is multiplied by the cell width to get pixels, as
+                // in the align handlers. Example: border 1 at cell width 4 gives 4 pixels.
                 List<int> posL = new List<int> {((Border) program.BorderObj).BorderHeight * program.ZoomNum.ZoomNumToCellWidth()};
                 List<int> posR = new List<int> {pictureBox.Width - ((Border) program.BorderObj).BorderHeight * program.ZoomNum.ZoomNumToCellWidth()};
 

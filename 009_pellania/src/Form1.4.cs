@@ -725,6 +725,7 @@ namespace pellania
             if (path != null)
             {
                 PackProject(path);
+                Project.SaveProjectPath(path);
                 ShowFormTitle();
             }
 

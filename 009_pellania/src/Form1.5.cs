@@ -746,14 +746,12 @@ namespace pellania
 
         private void WeatherBackgroundWorker_ParseComplete()
         {
-            // This passes true on completion and false while parsing, the reverse of
-            // OnDataParsing.
-            OnWeatherRefreshing(true);
+            OnWeatherRefreshing(false);
         }
 
         private void WeatherBackgroundWorker_ObjectParsing()
         {
-            OnWeatherRefreshing(false);
+            OnWeatherRefreshing(true);
         }
 
         void OnWeatherRefreshing(bool parsing)

@@ -119,9 +119,9 @@ namespace pellania
         private void SimpleChineseClick(object sender, EventArgs e)
         {
             Logger.Log("SimpleChineseClick");
-            if (MultiLanguage.GetCurrentLanguage != LanguageCode.SimpleChinese.ToString())
+            if (MultiLanguage.GetCurrentLanguage != LanguageCode.chinese.ToString())
             {
-                MultiLanguage.SetCurrentLanguage(LanguageCode.SimpleChinese.ToString());
+                MultiLanguage.SetCurrentLanguage(LanguageCode.chinese.ToString());
                 MessageBox.Show(Tools.GetMsgFunc("RestartSoftwareToApply"));
                 Program.mutex.Close();
                 Application.Restart();
@@ -130,7 +130,7 @@ namespace pellania
         private void EnglishClick(object sender, EventArgs e)
         {
             Logger.Log("EnglishClick");
-            if (MultiLanguage.GetCurrentLanguage != LanguageCode.English.ToString())
+            if (MultiLanguage.GetCurrentLanguage != LanguageCode.english.ToString())
             {
                 MultiLanguage.SetCurrentLanguage(LanguageCode.English.ToString());
                 MessageBox.Show(Tools.GetMsgFunc("RestartSoftwareToApply"));
@@ -141,9 +141,9 @@ namespace pellania
         private void TraditionalChineseClick(object sender, EventArgs e)
         {
             Logger.Log("TraditionalChineseClick");
-            if (MultiLanguage.GetCurrentLanguage != LanguageCode.TraditionalChinese.ToString())
+            if (MultiLanguage.GetCurrentLanguage != LanguageCode.big5.ToString())
             {
-                MultiLanguage.SetCurrentLanguage(LanguageCode.TraditionalChinese.ToString());
+                MultiLanguage.SetCurrentLanguage(LanguageCode.big5.ToString());
                 MessageBox.Show(Tools.GetMsgFunc("RestartSoftwareToApply"));
                 Program.mutex.Close();
                 Application.Restart();
@@ -152,7 +152,7 @@ namespace pellania
         private void RussianClick(object sender, EventArgs e)
         {
             Logger.Log("RussianClick");
-            if (MultiLanguage.GetCurrentLanguage != LanguageCode.Russian.ToString())
+            if (MultiLanguage.GetCurrentLanguage != LanguageCode.russian.ToString())
             {
                 MultiLanguage.SetCurrentLanguage(LanguageCode.Russian.ToString());
                 MessageBox.Show(Tools.GetMsgFunc("RestartSoftwareToApply"));
@@ -163,7 +163,7 @@ namespace pellania
         private void KoreanClick(object sender, EventArgs e)
         {
             Logger.Log("KoreanClick");
-            if (MultiLanguage.GetCurrentLanguage != LanguageCode.Korean.ToString())
+            if (MultiLanguage.GetCurrentLanguage != LanguageCode.korean.ToString())
             {
                 MultiLanguage.SetCurrentLanguage(LanguageCode.Korean.ToString());
                 MessageBox.Show(Tools.GetMsgFunc("RestartSoftwareToApply"));
@@ -174,7 +174,7 @@ namespace pellania
         private void JapaneseClick(object sender, EventArgs e)
         {
             Logger.Log("JapaneseClick");
-            if (MultiLanguage.GetCurrentLanguage != LanguageCode.Japanese.ToString())
+            if (MultiLanguage.GetCurrentLanguage != LanguageCode.japanese.ToString())
             {
                 MultiLanguage.SetCurrentLanguage(LanguageCode.Japanese.ToString());
                 MessageBox.Show(Tools.GetMsgFunc("RestartSoftwareToApply"));
@@ -185,7 +185,7 @@ namespace pellania
         private void GermanClick(object sender, EventArgs e)
         {
             Logger.Log("GermanClick");
-            if (MultiLanguage.GetCurrentLanguage != LanguageCode.German.ToString())
+            if (MultiLanguage.GetCurrentLanguage != LanguageCode.german.ToString())
             {
                 MultiLanguage.SetCurrentLanguage(LanguageCode.German.ToString());
                 MessageBox.Show(Tools.GetMsgFunc("RestartSoftwareToApply"));

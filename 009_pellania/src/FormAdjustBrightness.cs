@@ -44,6 +44,7 @@ namespace pellania
             this.Closing += FormAdjustBrightness_Closing;
             this.Load += FormLoaded;
             this.buttonXSend.Click += buttonXSend_Click;
+            this.checkBoxXSelectall.CheckedChanged += checkBoxXSelectall_CheckedChanged;
         }
 
         private void FormLoaded(object sender, EventArgs e)

@@ -1687,7 +1687,9 @@ namespace pellania
 
             if (selScreen != null)
             {
-                this.treeView1.SelectedNode = selScreen.Node;
+                // A screen loaded from the main tree keeps the main tree's node in Node, so this
+                // list's node is looked up from the dictionary.
+                foreach (var pair in screenDictionary) if (pair.Value.Screen == selScreen) this.treeView1.SelectedNode = pair.Key;
                 
                 // 颜色区分
                 foreach (TreeNode node in treeView1.Nodes)

@@ -56,8 +56,8 @@ namespace pellania
             this.pictureBoxGif.Image = global::pellania.Properties.Resources.loading;
         }
         /// <summary>
-        /// Detaching first keeps only one handler on the shared client, even if more than one of
-        /// these forms is created.
+        /// The handler belongs to this form only; it detaches itself on completion, so a later
+        /// form's handler is not run after this closed one's.
         /// </summary>
         private void RegControls()
         {
@@ -84,6 +84,7 @@ namespace pellania
         /// </summary>
         void TcpClientComm_ConnectCompleted(string error)
         {
+            Form1.TcpClientComm.ConnectCompleted -= TcpClientComm_ConnectCompleted;
             result = error;
             if (this.InvokeRequired)
             {

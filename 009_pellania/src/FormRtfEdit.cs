@@ -158,7 +158,7 @@ namespace pellania
             {
                 try
                 {
-                    richTextBox1.SaveFile(path);
+                    richTextBox1.SaveFile(path, RichTextBoxStreamType.RichText);
                 }
                 catch (IOException)
                 {

@@ -390,6 +390,9 @@ namespace pellania
             {
                 gifCellEditor.LoadBgEffect(background.BgArgs, background.CurrentColor);
                 gifCellEditor.ShowDialog();
+                // The cells set in the editor are made into pictures and drawn.
+                background.Parse();
+                background.Redraw();
             }
         }
 

@@ -1008,7 +1008,7 @@ namespace pellania
                 {
                     try
                     {
-                        richTextBox1.SaveFile(subTitle.RtfObj.Path);
+                        richTextBox1.SaveFile(subTitle.RtfObj.Path, RichTextBoxStreamType.RichText);
                         break;
                     }
                     catch (IOException)

@@ -1845,7 +1845,7 @@ namespace pellania
                 {
                     try
                     {
-                        this.richTextBox1.SaveFile(this.weather.RtfObj.Path);
+                        this.richTextBox1.SaveFile(this.weather.RtfObj.Path, RichTextBoxStreamType.RichText);
                     }
                     catch (System.IO.IOException)
                     {//防止文件被占用

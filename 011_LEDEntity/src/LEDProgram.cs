@@ -466,6 +466,12 @@ namespace LEDEntity
 
         public bool BackgroundExist()
         {
+            // A subtitle showing its fixed flash background holds the programme's one background too.
+            foreach (Partition p in Partitions)
+            {
+                Zone_SubTitle subTitle = p as Zone_SubTitle;
+                if (subTitle != null && subTitle.BgEnabled) return true;
+            }
             return playData.BackgroundExist();
         }
 

@@ -29,7 +29,10 @@ namespace LEDEntity
         private string path;
         private Size displaySize;
         private Color bgColor = Color.Black;
-        private int lineSpace;
+        /// <summary>
+        /// Starts at 1, the least the line-space boxes of the subtitle page and the RTF editor take.
+        /// </summary>
+        private int lineSpace = 1;
         private int wordSpace;
         private int bmpFrameIndex;
         private Effect lastEffect = Effect.ImmediatelyShow;
@@ -306,6 +309,19 @@ namespace LEDEntity
             }
             using (RichTextBox rtb = new RichTextBox())
             {
+                // Text with no colour of its own is red, as the editors' boxes show it (Mono writes
+                // no colour for text in the box's ForeColor).
+                rtb.ForeColor = Color.Red;
+                // What the box reports for text with no background of its own (its BackColor, or
+                // a system colour under Mono); such text is drawn on the page background.
+                Color noBack = Color.Empty;
+                try
+                {
+                    noBack = rtb.SelectionBackColor;
+                }
+                catch (NotImplementedException)
+                {
+                }
                 rtb.LoadFile(path);
                 string text = rtb.Text;
                 Font prevFont = null;
@@ -327,6 +343,7 @@ namespace LEDEntity
                     try
                     {
                         gl.back = rtb.SelectionBackColor;
+                        if (gl.back.ToArgb() == noBack.ToArgb()) gl.back = Color.Empty;
                     }
                     catch (NotImplementedException)
                     {

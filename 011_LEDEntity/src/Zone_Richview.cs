@@ -935,6 +935,10 @@ namespace LEDEntity
             cacheFrameList = GetFrameList();// 获取帧列表
             DataParse();// 计算过屏数据帧
             PreviewParse();// 计算预览位图
+            // The pager of the selected zone shows the page count just made; the background parse
+            // hands it to the UI thread.
+            if (Selected && displayCtrl.InvokeRequired) displayCtrl.BeginInvoke(new Action(UpdateNavigationCtrl));
+            else if (Selected) UpdateNavigationCtrl();
         }
         /// <summary>
         /// 生成用于界面显示的位图

@@ -1,0 +1,560 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using LEDCommon;
+using LEDEntity;
+using LEDTools;
+using pellania;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Project and editing jobs, driven through what their menu item, button or page control runs
+    /// in the program as Program.Main starts it; each starts from File > New and leaves the
+    /// project the program started with.
+    /// </summary>
+    public class ProjectJobTests : IDisposable
+    {
+        static readonly string dir = Path.Combine(Path.GetTempPath(), "pjtests");
+        static readonly string[] kinds = { "subtitle", "richtext", "magic", "backG", "dateTime", "watch", "lunar", "count", "weather", "industry" };
+
+        public ProjectJobTests()
+        {
+            Directory.CreateDirectory(dir);
+            if (Tree.Nodes.Count == 0) Dispose();
+            Answer(DialogResult.No);
+            Run(f => Click("newToolStripMenuItem"));
+        }
+
+        /// <summary>Loads the default project again, as the program does at its first start.</summary>
+        public void Dispose()
+        {
+            Run(f =>
+            {
+                foreach (TreeNode n in Tree.Nodes.Cast<TreeNode>().ToArray()) ((LEDScreen)n.Tag).Dispose();
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Project.GetDefaultProjectName()), Project.GetDefaultProjectPath(), true);
+                Project.SaveProjectPath(Project.GetDefaultProjectPath());
+                ProgramFixture.Call("LoadLastProject");
+            });
+        }
+
+        static void Run(Action<Form1> a) { ProgramFixture.Run(a); }
+        static T Get<T>(string name) { return ProgramFixture.Get<T>(name); }
+        static T Of<T>(object owner, string name) { return ProgramFixture.GetOf<T>(owner, name); }
+        static T OnPage<T>(string page, string name) { return Of<T>(Get<Control>("page_" + page), name); }
+        static TreeView Tree { get { return Get<TreeView>("treeView1"); } }
+        static TreeNode Sel { get { return Tree.SelectedNode; } }
+        static TreeNode ProgramNode { get { return Tree.Nodes[0].Nodes[0]; } }
+        static LEDProgram Program { get { return (LEDProgram)ProgramNode.Tag; } }
+        static void Click(string item) { Get<ToolStripItem>(item).PerformClick(); }
+        static void Answer(DialogResult r) { ProgramFixture.OnDialog<Form>(d => r); }
+        static string NewPath() { return Path.Combine(dir, Guid.NewGuid().ToString("N") + ".pj"); }
+        static string Button(string k) { return "toolStripButton" + char.ToUpper(k[0]) + k.Substring(1); }
+
+        /// <summary>Selects the first program and adds a partition with the tool strip button.</summary>
+        static T Add<T>(string kind) where T : Partition
+        {
+            Tree.SelectedNode = ProgramNode;
+            Click(Button(kind));
+            return (T)Sel.Tag;
+        }
+
+        /// <summary>Types the path into the next file dialog and presses its Open/Save button.</summary>
+        static void ChooseFile(string path)
+        {
+            ProgramFixture.OnDialog<Form>(d =>
+            {
+                object dlg = Of<object>(d, "owner");
+                Of<ComboBox>(dlg, "fileNameComboBox").Text = path;
+                Of<Button>(dlg, "openSaveButton").PerformClick();
+                return DialogResult.None;
+            });
+        }
+
+        static void Open(string path)
+        {
+            Answer(DialogResult.No);
+            ChooseFile(path);
+            Run(f => Click("openToolStripMenuItem"));
+        }
+
+        static string SaveAs()
+        {
+            string path = NewPath();
+            ChooseFile(path);
+            Run(f => Click("saveAsToolStripMenuItem"));
+            return path;
+        }
+
+        static string TextOf(string rtf)
+        {
+            using (var box = new RichTextBox()) { box.LoadFile(rtf); return box.Text.Replace("\n", ""); }
+        }
+
+        static IEnumerable<int> Pixels(Partition p)
+        {
+            Bitmap bmp = Of<Bitmap>(p, "bmpShow");
+            lock (bmp) return Enumerable.Range(0, bmp.Width * bmp.Height).Select(i => bmp.GetPixel(i % bmp.Width, i / bmp.Width).ToArgb()).ToList();
+        }
+
+        static int Hash(Partition p) { return Pixels(p).Aggregate(17, (h, c) => h * 31 + c); }
+
+        /// <summary>Runs the change and waits until the partitions it queued are parsed and redrawn.</summary>
+        static void Parsed(Action<Form1> change)
+        {
+            var done = new ManualResetEventSlim();
+            Action set = done.Set;
+            PartitionBackgroundWorker.ParseComplete += set;
+            try
+            {
+                Run(change);
+                Assert.True(done.Wait(20000));
+                do done.Reset(); while (done.Wait(500));
+            }
+            finally { PartitionBackgroundWorker.ParseComplete -= set; }
+            Run(f => { });
+        }
+
+        [Fact]
+        public void SaveAsThenSaveGoToTheNewPathNewEmptiesAndOpenBringsBackEveryKind()
+        {
+            Run(f => { foreach (string kind in kinds) Add<Partition>(kind); });
+            string[] types = ProgramNode.Nodes.Cast<TreeNode>().Select(n => n.Tag.GetType().Name).ToArray();
+            Assert.Equal(10, types.Length);
+            string path = SaveAs();
+            Assert.EndsWith(path, ProgramFixture.Form.Text);
+
+            // The next Save writes the same file without asking.
+            File.Delete(path);
+            Run(f => Click("toolStripButtonSave"));
+            Assert.True(File.Exists(path));
+            Assert.Contains(Tools.GetMsgFunc("SaveProjectSuccess"), ProgramFixture.LastMessages);
+
+            // New leaves the first screen with one empty program and no path.
+            Answer(DialogResult.No);
+            Run(f => { Click("programToolStripMenuItem"); Click("toolStripButtonNew"); });
+            Assert.Empty(Assert.Single(Assert.Single(Tree.Nodes.Cast<TreeNode>()).Nodes.Cast<TreeNode>()).Nodes);
+            Assert.EndsWith("       ", ProgramFixture.Form.Text);
+            Open(path);
+            Assert.Equal(types, ProgramNode.Nodes.Cast<TreeNode>().Select(n => n.Tag.GetType().Name));
+            Assert.EndsWith(path, ProgramFixture.Form.Text);
+            Assert.Same(ProgramNode.LastNode, Sel);
+        }
+
+        [Fact]
+        public void OpenDataFolderThenExitSavesAndTheLastProjectOpensAtStart()
+        {
+            string path = NewPath();
+            Run(f => { Add<Zone_Lunar>("lunar"); Click("openDirtoolStripMenuItem"); });
+            Assert.Empty(ProgramFixture.LastMessages);
+            // The program keeps running: a later closing handler cancels once Exit has saved.
+            FormClosingEventHandler keep = (s, e) => e.Cancel = true;
+            Answer(DialogResult.OK);
+            ChooseFile(path);
+            Run(f =>
+            {
+                f.FormClosing += keep;
+                Click("exitAppToolStripMenuItem");
+                f.FormClosing -= keep;
+            });
+            Assert.True(File.Exists(path) && LEDCfg.LoadCfg());
+            Assert.Equal(path, LEDCfg.LastSavePath);
+
+            // At start the program loads the project path.xml names.
+            Run(f =>
+            {
+                ((LEDScreen)Tree.Nodes[0].Tag).Dispose();
+                ProgramFixture.Call("LoadLastProject");
+            });
+            Assert.IsType<Zone_Lunar>(ProgramNode.Nodes[0].Tag);
+            Assert.Same(ProgramNode.Nodes[0], Sel);
+        }
+
+        [Fact]
+        public void AddProgramFromMenuToolStripAndScreenMenu()
+        {
+            Run(f =>
+            {
+                Tree.SelectedNode = Tree.Nodes[0];
+                Assert.Equal(0, Get<TabControl>("tabControl1").SelectedIndex);
+                foreach (string item in new[] { "programToolStripMenuItem", "toolStripButtonProgram", "programToolStripMenuItemScreen" })
+                {
+                    Tree.SelectedNode = item.EndsWith("Screen") ? Tree.Nodes[0] : Tree.Nodes[0].LastNode;
+                    Click(item);
+                    Assert.Same(Tree.Nodes[0].LastNode, Sel);
+                    Assert.Equal(1, Get<TabControl>("tabControl1").SelectedIndex);
+                }
+            });
+            Assert.Equal(new[] { "1", "2", "3", "4" }, Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text.Split('-').Last()));
+            // With several programs none plays endlessly.
+            Assert.All(Tree.Nodes[0].Nodes.Cast<TreeNode>(), n => Assert.Equal(PlayCountMode.PlayByCount, ((LEDProgram)n.Tag).PlayCountMode));
+        }
+
+        [Fact]
+        public void EachPartitionKindIsAddedFromMenuToolStripAndContextMenuAndShowsItsPage()
+        {
+            var added = new List<TreeNode>();
+            Run(f =>
+            {
+                foreach (string kind in kinds)
+                {
+                    foreach (string item in new[] { kind + "ToolStripMenuItem", Button(kind), kind + "ToolStripMenuItemProgram" })
+                    {
+                        Tree.SelectedNode = ProgramNode;
+                        Click(item);
+                        if (Sel.Level == 2 && !added.Contains(Sel)) added.Add(Sel);
+                        Assert.Equal(((IGetPropertyPageIndex)Sel.Tag).GetPropertyPageIndex(), Get<TabControl>("tabControl1").SelectedIndex);
+                    }
+                }
+            });
+            // Three of each kind but one background: the second and third are refused.
+            Assert.Equal(28, added.Count);
+            Assert.Equal(new[] { Tools.GetMsgFunc("BackgroundExist"), Tools.GetMsgFunc("BackgroundExist") }, ProgramFixture.LastMessages);
+            Assert.All(added, n => Assert.True(n.Parent == ProgramNode && n.Text != ""));
+        }
+
+        [Fact]
+        public void SubtitlePageChangesShowOnTheCanvasAndInTheSavedProject()
+        {
+            Zone_SubTitle zone = null;
+            RichTextBox rtb = OnPage<RichTextBox>("SubTitle", "richTextBox1");
+            Parsed(f =>
+            {
+                zone = Add<Zone_SubTitle>("subtitle");
+                rtb.Text = "WWW";
+            });
+            Assert.Equal("WWW", TextOf(zone.RtfObj.Path));
+            // Typed in the box's red, with no background of another colour behind the letters.
+            Assert.Contains(Color.Red.ToArgb(), Pixels(zone));
+            Assert.DoesNotContain(SystemColors.Control.ToArgb(), Pixels(zone));
+            var fonts = OnPage<ComboBox>("SubTitle", "comboBoxExFont");
+            Parsed(f =>
+            {
+                rtb.SelectAll();
+                OnPage<ColorButton>("SubTitle", "colorButtonText").Color = Color.Lime;
+                fonts.SelectedIndex = fonts.Items.Count - 1;
+                OnPage<ComboBox>("SubTitle", "comboBoxExEffect").SelectedIndex = 1;
+                OnPage<CheckBox>("SubTitle", "chkBoxXEnabled").Checked = true;
+            });
+            Assert.Contains(Color.Lime.ToArgb(), Pixels(zone));
+            byte effect = zone.Effect.effect;
+            Assert.NotEqual((byte)Effect.ContinuousLeft, effect);
+            Assert.Equal(fonts.Text, rtb.SelectionFont.Name);
+
+            Open(SaveAs());
+            var opened = (Zone_SubTitle)ProgramNode.Nodes[0].Tag;
+            Assert.Equal("WWW", TextOf(opened.RtfObj.Path));
+            Assert.Equal(effect, opened.Effect.effect);
+            Assert.True(opened.BorderEnableFlag);
+            Assert.Contains(Color.Lime.ToArgb(), Pixels(opened));
+            Assert.Equal(fonts.Text, rtb.SelectionFont.Name);
+        }
+
+        [Fact]
+        public void FormatCountTargetCityAndSensorShowOnTheCanvasAndInTheSavedProject()
+        {
+            Partition[] zones = null;
+            int[] before = null;
+            DateTime goal = DateTime.Today.AddDays(3);
+            Run(f =>
+            {
+                zones = new[] { "dateTime", "count", "weather", "industry" }.Select(Add<Partition>).ToArray();
+                // The date alone and the days alone, so the time of day does not change the canvas.
+                Tree.SelectedNode = zones[0].Node;
+                OnPage<CheckBox>("DateTime", "checkBoxXDate").Checked = true;
+                OnPage<CheckBox>("DateTime", "checkBoxXTime").Checked = false;
+                Tree.SelectedNode = zones[1].Node;
+                foreach (string unit in new[] { "Hour", "Minute", "Second" }) OnPage<CheckBox>("Count", "checkBoxXShow" + unit).Checked = false;
+                before = zones.Select(Hash).ToArray();
+            });
+            Parsed(f =>
+            {
+                Tree.SelectedNode = zones[0].Node;
+                OnPage<ComboBox>("DateTime", "comboBoxExDate").SelectedIndex = 3;
+                Tree.SelectedNode = zones[1].Node;
+                OnPage<DateTimePicker>("Count", "dateTimePickerDate").Value = goal;
+                Tree.SelectedNode = zones[2].Node;
+                WeatherFormatHelper.Load(); // weather.xml as the start reads it (other tests load their own)
+                OnPage<ComboBox>("Weather", "comboBoxProvince").SelectedIndex = -1;
+                OnPage<ComboBox>("Weather", "comboBoxProvince").SelectedItem = "广东";
+                OnPage<ComboBox>("Weather", "comboBoxCity").SelectedItem = "深圳";
+                OnPage<TextBox>("Weather", "textBoxCity").Text = "Shenzhen";
+                Tree.SelectedNode = zones[3].Node;
+                OnPage<ComboBox>("Industry", "comboBoxExSensorNo").SelectedIndex = 7;
+                // The sensor's value is known only on the card; the canvas shows the unit.
+                OnPage<TextBox>("Industry", "textBoxUnit").Text = "C";
+            });
+            for (int i = 0; i < zones.Length; i++) Assert.True(before[i] != Hash(zones[i]), zones[i].GetType().Name);
+            string format = ((Zone_DateTime)zones[0]).DateFormat2.Format;
+
+            Open(SaveAs());
+            var opened = ProgramNode.Nodes.Cast<TreeNode>().Select(n => n.Tag).ToArray();
+            Assert.Equal(format, ((Zone_DateTime)opened[0]).DateFormat2.Format);
+            Assert.Equal(goal, ((Zone_Count)opened[1]).GoalDateTime.Date);
+            Assert.Equal("深圳", ((Zone_Weather)opened[2]).City);
+            Assert.StartsWith("Shenzhen", TextOf(((Zone_Weather)opened[2]).RtfObj.Path));
+            Assert.Equal(7, ((Zone_Industry)opened[3]).SensorNumber);
+        }
+
+        [Fact]
+        public void BackgroundCellsShowOnTheCanvasAndAProgramHoldsOneBackground()
+        {
+            ProgramFixture.OnDialog<FormGifCellEditor>(d =>
+            {
+                Of<Button>(d, "buttonOK").PerformClick();
+                return DialogResult.None;
+            });
+            Run(f =>
+            {
+                var zone = Add<Zone_Background>("backG");
+                int hash = Hash(zone);
+                OnPage<RadioButton>("Background", "radioButtonGif").PerformClick();
+                OnPage<Button>("Background", "button3").PerformClick();
+                Assert.NotEqual(hash, Hash(zone));
+                Answer(DialogResult.Yes);
+                Click("deleteToolStripMenuItem");
+
+                // A subtitle's flash background is the program's one background.
+                Add<Zone_SubTitle>("subtitle");
+                ProgramFixture.CallOn(OnPage<CheckBox>("SubTitle", "checkBox1"), "OnClick", EventArgs.Empty);
+                Click("toolStripButtonBackG");
+            });
+            Assert.Equal(Tools.GetMsgFunc("BackgroundExist"), ProgramFixture.LastMessages.Last());
+            Assert.IsType<Zone_SubTitle>(Assert.Single(ProgramNode.Nodes.Cast<TreeNode>()).Tag);
+        }
+
+        [Fact]
+        public void DeleteThenCopyAndPasteAProgramAndAPartition()
+        {
+            Run(f =>
+            {
+                Click("programToolStripMenuItem");
+                Partition a = Add<Zone_Count>("count"), b = Add<Zone_Lunar>("lunar");
+                Answer(DialogResult.Yes);
+                ProgramFixture.CallOn(b.DisplayCtrl, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                Assert.DoesNotContain(b.DisplayCtrl, Program.DisplayCtrl.Controls.Cast<Control>());
+                Tree.SelectedNode = a.Node;
+                Answer(DialogResult.Yes);
+                Click("deleteToolStripMenuItem");
+                Assert.Empty(ProgramNode.Nodes);
+                Tree.SelectedNode = Tree.Nodes[0].LastNode;
+                Answer(DialogResult.Yes);
+                Click("toolStripButtonDelete");
+            });
+            Assert.Single(Tree.Nodes[0].Nodes);
+            Assert.Equal(3, ProgramFixture.LastMessages.Count);
+
+            Run(f =>
+            {
+                var count = Add<Zone_Count>("count");
+                Click("copyToolStripMenuItemPartition");
+                Tree.SelectedNode = ProgramNode;
+                Click("pasteToolStripMenuItemProgram");
+                var copy = (Zone_Count)ProgramNode.LastNode.Tag;
+                Assert.Equal(count.BorderRect, copy.BorderRect);
+                Assert.Same(Program.DisplayCtrl, copy.DisplayCtrl.Parent);
+                Tree.SelectedNode = ProgramNode;
+                Click("copyToolStripMenuItem");
+                Click("pasteToolStripMenuItem");
+            });
+            TreeNode pasted = Tree.Nodes[0].LastNode;
+            Assert.EndsWith("-2", pasted.Text);
+            Assert.Equal(new[] { typeof(Zone_Count), typeof(Zone_Count) }, pasted.Nodes.Cast<TreeNode>().Select(n => n.Tag.GetType()));
+        }
+
+        /// <summary>Presses the left button at (x, y) on the box, moves by (dx, dy) and lets go.</summary>
+        static void Drag(Control box, int x, int y, int dx, int dy)
+        {
+            Action<string, MouseButtons, int> m = (ev, b, k) => ProgramFixture.CallOn(box, ev, new MouseEventArgs(b, 1, x + dx * k, y + dy * k, 0));
+            m("OnMouseMove", MouseButtons.None, 0);
+            m("OnMouseDown", MouseButtons.Left, 0);
+            m("OnMouseMove", MouseButtons.Left, 1);
+            m("OnMouseUp", MouseButtons.Left, 1);
+        }
+
+        [Fact]
+        public void DragAndResizeOnTheCanvasAndTypeXYWidthHeight()
+        {
+            Run(f =>
+            {
+                var zone = Add<Zone_Count>("count");
+                Control box = zone.DisplayCtrl;
+                int cell = Program.ZoomMultiple, w = zone.Width;
+                // The middle moves the box two cells right and one down; the right edge resizes it.
+                Drag(box, box.Width / 2, box.Height / 2, 2 * cell, cell);
+                Assert.Equal(new Point(2, 1), zone.BorderRect.Location);
+                Assert.Equal("2", OnPage<Control>("Count", "numericUpDownX").Text);
+                Drag(box, box.Width - 1, box.Height / 2, -cell, 0);
+                Assert.Equal(w - 1, zone.Width);
+                Assert.Equal((w - 1).ToString(), OnPage<Control>("Count", "numericUpDownWidth").Text);
+
+                foreach (var v in new[] { "X=0", "Y=3", "Width=20", "Height=10" })
+                    OnPage<Control>("Count", "numericUpDown" + v.Split('=')[0]).Text = v.Split('=')[1];
+                Assert.Equal(new Rectangle(0, 3, 20, 10), zone.BorderRect);
+                Assert.Equal(new Rectangle(0, 3 * cell, 20 * cell, 10 * cell), box.Bounds);
+            });
+        }
+
+        [Fact]
+        public void AlignStretchAndFineMovesInsideTheProgramBorder()
+        {
+            Run(f =>
+            {
+                Tree.SelectedNode = ProgramNode;
+                OnPage<CheckBox>("Program", "chkBoxXEnabled").Checked = true;
+                Click("toolStripButtonZoomIn");
+                Click("toolStripButtonZoomIn");
+                int cell = Program.ZoomMultiple, b = Program.BorderHeight, w = Program.DisplayCtrl.Width / cell, h = Program.DisplayCtrl.Height / cell;
+                Assert.True(cell > 1 && b > 0);
+                var zone = Add<Zone_Richview>("richtext");
+                foreach (string m in new[] { "Up", "Up", "Down", "Stretch", "Press", "Press" }) Click("toolStripButton" + m);
+                Assert.Equal(new[] { -1, -1 }, new[] { zone.BmpYOffset, zone.BmpHeightStretch });
+                Assert.Equal("-1-1", Get<ToolStripItem>("toolStripLabelUpDown").Text + Get<ToolStripItem>("toolStripLabelStretch").Text);
+                zone.DisplayCtrl.Bounds = new Rectangle(12 * cell, 12 * cell, 8 * cell, 8 * cell);
+                Click("toolStripButtonLeft");
+                Click("toolStripButtonTop");
+                Assert.Equal(new Point(b, b), zone.BorderRect.Location);
+                Click("toolStripButtonRight");
+                Click("toolStripButtonBottom");
+                Assert.Equal(new Point(w - b - 8, h - b - 8), zone.BorderRect.Location);
+                Click("toolStripButtonWidth");
+                Click("toolStripButtonHeight");
+                Assert.Equal(new Rectangle(b, b, w - 2 * b, h - 2 * b), zone.BorderRect);
+
+                // A neighbour on the left stops the align and the full stretch.
+                zone.DisplayCtrl.Bounds = new Rectangle(20 * cell, b * cell, 8 * cell, 8 * cell);
+                Add<Zone_Count>("count").DisplayCtrl.Bounds = new Rectangle(b * cell, b * cell, 8 * cell, 8 * cell);
+                Tree.SelectedNode = zone.Node;
+                Click("toolStripButtonLeft");
+                Assert.Equal(b + 8, zone.X);
+                zone.DisplayCtrl.Left += cell;
+                Click("toolStripButtonFull");
+                Assert.Equal(new Rectangle(b + 8, b, w - 2 * b - 8, h - 2 * b), zone.BorderRect);
+            });
+        }
+
+        [Fact]
+        public void PageNavigatorAndFullPreviewOfAMultiPageImageText()
+        {
+            Zone_Richview zone = null;
+            ProgramFixture.OnDialog<FormRtfEdit>(d =>
+            {
+                Of<RichTextBox>(d, "richTextBox1").Text = string.Join("\n", Enumerable.Range(1, 12).Select(i => "LINE " + i));
+                return DialogResult.OK;
+            });
+            Parsed(f =>
+            {
+                zone = Add<Zone_Richview>("richtext");
+                OnPage<ToolStripItem>("Richview", "toolStripButtonEdit").PerformClick();
+            });
+            var nav = Get<Control>("negavator1");
+            Func<string, string> text = n => Of<Control>(nav, n).Text;
+            Action<string> press = n => Run(f => Of<Button>(nav, n).PerformClick());
+            int pages = zone.GetFrameCount(), hash = Hash(zone);
+            Assert.True(pages > 1);
+            Assert.Equal("/" + pages, text("labelX1"));
+            press("buttonXNextPage");
+            Assert.Equal(new object[] { 1, "2" }, new object[] { zone.BmpFrameIndex, text("textBoxXCurrentPage") });
+            Assert.NotEqual(hash, Hash(zone));
+            press("buttonXLastPage");
+            Assert.Equal(pages.ToString(), text("textBoxXCurrentPage"));
+            press("buttonXFirstPage");
+            Assert.Equal(0, zone.BmpFrameIndex);
+            Run(f => Of<Control>(nav, "textBoxXCurrentPage").Text = "99");
+            Assert.Equal(pages - 1, zone.BmpFrameIndex);
+
+            // The Page button lays out every page.
+            int pictures = 0;
+            ProgramFixture.OnDialog<FormFullPreview>(d =>
+            {
+                pictures = Of<TabControl>(d, "tabControl1").TabPages.Cast<Control>().SelectMany(p => p.Controls.OfType<PictureBox>()).Count();
+                return DialogResult.OK;
+            });
+            Run(f => Click("toolStripButtonPage"));
+            Assert.Equal(pages, pictures);
+        }
+
+        [Fact]
+        public void ZoomInAndOutAndScroll()
+        {
+            Run(f =>
+            {
+                var zone = Add<Zone_Count>("count");
+                int width = ((LEDScreen)Tree.Nodes[0].Tag).ScreenBasicConfig.ScreenWidth;
+                while (Get<ToolStripItem>("toolStripButtonZoomIn").Enabled) Click("toolStripButtonZoomIn");
+                Assert.Equal(new[] { 5, width * 5, zone.Width * 5 }, new[] { Program.ZoomNum, Program.DisplayCtrl.Width, zone.DisplayCtrl.Width });
+                var bar = Get<HScrollBar>("hScrollBarAdv1");
+                Assert.True(bar.Visible);
+                bar.Value = 10;
+                ProgramFixture.CallOn(bar, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 10));
+                Assert.Equal(-50, Program.DisplayCtrl.Left);
+                while (Get<ToolStripItem>("toolStripButtonZoomOut").Enabled) Click("toolStripButtonZoomOut");
+                Assert.Equal(new[] { 1, width, zone.Width }, new[] { Program.ZoomNum, Program.DisplayCtrl.Width, zone.DisplayCtrl.Width });
+            });
+        }
+
+        [Fact]
+        public void StartAndStopThePreviewAndOverlapIsShown()
+        {
+            Partition zone = null;
+            Run(f =>
+            {
+                zone = Add<Zone_SubTitle>("subtitle");
+                Click("toolStripButtonStart");
+                Assert.False(Tree.Enabled || Get<Control>("menuStrip1").Enabled || zone.DisplayCtrl.Visible);
+            });
+            Thread.Sleep(1500);
+            Run(f =>
+            {
+                Assert.NotNull(Program.DisplayCtrl.Image);
+                Click("toolStripButtonStop");
+                Assert.True(Tree.Enabled && Get<Control>("menuStrip1").Enabled && zone.DisplayCtrl.Visible);
+                Assert.Null(Program.DisplayCtrl.Image);
+
+                // Two partitions on one another: the overlap is shown and nothing starts.
+                Add<Zone_Lunar>("lunar");
+                Click("toolStripButtonStart");
+                Assert.True(Get<ToolStripItem>("toolStripButtonStart").Enabled && Tree.Enabled);
+            });
+            Assert.StartsWith(Tools.GetMsgFunc("PartitionOverlapped"), Assert.Single(ProgramFixture.LastMessages));
+        }
+
+        [Fact]
+        public void RichTextContextMenu()
+        {
+            Zone_SubTitle zone = null;
+            RichTextBox rtb = OnPage<RichTextBox>("SubTitle", "richTextBox1");
+            // Mono's RTF of a copied piece ends in a paragraph mark unless the box is one line.
+            Func<string> text = () => rtb.Text.Replace("\n", "");
+            Parsed(f =>
+            {
+                zone = Add<Zone_SubTitle>("subtitle");
+                rtb.Text = "ABC";
+                // A right-click in the box (WM_CONTEXTMENU) opens the menu on it.
+                ProgramFixture.CallOn(rtb, "WndProc", Message.Create(rtb.Handle, 0x7B, rtb.Handle, new IntPtr(-1)));
+                rtb.Select(1, 1);
+                Click("RtfCutToolStripMenuItem");
+                Assert.Equal("AC", text());
+                rtb.Select(2, 0);
+                Click("RtfPasteToolStripMenuItem");
+                Assert.Equal("ACB", text());
+                Click("RtfSelectAllToolStripMenuItem");
+                Assert.Equal(rtb.TextLength, rtb.SelectionLength);
+                Click("RtfCopyToolStripMenuItem");
+                rtb.Select(rtb.TextLength, 0);
+                Click("RtfPasteToolStripMenuItem");
+                Click("RtfRightToLeftToolStripMenuItem");
+                Assert.Equal(RightToLeft.Yes, rtb.RightToLeft);
+                Assert.True(Get<ToolStripMenuItem>("RtfRightToLeftToolStripMenuItem").Checked);
+                Get<ContextMenuStrip>("contextMenuStripCopy").Close();
+            });
+            Assert.Equal("ACBACB", text());
+            Assert.Equal("ACBACB", TextOf(zone.RtfObj.Path));
+        }
+    }
+}
