@@ -52,24 +52,21 @@ namespace Tests
                     return DialogResult.OK;
                 });
                 Run(f => Click("systemConfigToolStripMenuItem"));
-                XmlDocument doc = new XmlDocument();
-                doc.Load(file);
-                Assert.Equal("False", doc.SelectSingleNode("Root/SystemConfig/UpdateNotice").InnerText);
-                Assert.Equal("True", doc.SelectSingleNode("Root/SystemConfig/SafetyLevel").InnerText);
+                Assert.Equal("False", Xml(file, "Root/SystemConfig/UpdateNotice"));
+                Assert.Equal("True", Xml(file, "Root/SystemConfig/SafetyLevel"));
 
                 // The next start reads the file again (InitControls), and the dialog shows it.
                 SystemConfigHelper.UpdateNotice = true;
                 SystemConfigHelper.SafetyLevel = false;
                 SystemConfigHelper.Load(file);
-                bool no = false, high = false;
+                bool[] shown = null;
                 OnDialog<FormSystemConfig>(d =>
                 {
-                    no = GetOf<RadioButton>(d, "radioButtonNo").Checked;
-                    high = GetOf<RadioButton>(d, "radioButtonHigh").Checked;
+                    shown = new[] { GetOf<RadioButton>(d, "radioButtonNo").Checked, GetOf<RadioButton>(d, "radioButtonHigh").Checked };
                     return DialogResult.Cancel;
                 });
                 Run(f => Click("systemConfigToolStripMenuItem"));
-                Assert.True(no && high);
+                Assert.Equal(new[] { true, true }, shown);
             }
             finally
             {
@@ -112,9 +109,7 @@ namespace Tests
                     string file = PathManager.LanguagePath + entry[1].ToLower() + ".xml";
                     if (File.Exists(file))
                     {
-                        XmlDocument doc = new XmlDocument();
-                        doc.Load(file);
-                        Assert.Equal(new[] { doc.SelectSingleNode("Root/Language/Advance").InnerText, doc.SelectSingleNode("Root/Language/Help").InnerText }, NextStart());
+                        Assert.Equal(new[] { Xml(file, "Root/Language/Advance"), Xml(file, "Root/Language/Help") }, NextStart());
                     }
                 }
             }
@@ -172,6 +167,7 @@ namespace Tests
             File.WriteAllText(Path.Combine(served, "setup.exe"), "installer");
             File.WriteAllText(Path.Combine(served, "help.chm"), "manual");
             File.WriteAllText(Path.Combine(served, "download.xml"), "<Root><Download><Filename>help.chm</Filename></Download></Root>");
+            ToolStripStatusLabel update = Get<ToolStripStatusLabel>("toolStripStatusLabelUpdate");
             string[] paths = { PathManager.DownloadLinkPath, PathManager.DownloadTargetPath, PathManager.downloadXmlFile };
             int port;
             using (Process http = ServeFolder(served, out port))
@@ -182,7 +178,6 @@ namespace Tests
                     PathManager.DownloadTargetPath = Directory.CreateDirectory(dir + "/download").FullName + "/";
                     PathManager.downloadXmlFile = dir + "/download.xml";
                     File.WriteAllText(PathManager.DownloadLinkPath + "led-ecs.txt", string.Format("http://127.0.0.1:{0}/VILPUPDATE.xml", port));
-                    ToolStripStatusLabel update = Get<ToolStripStatusLabel>("toolStripStatusLabelUpdate");
 
                     // The check Form1_Shown starts: a newer version is offered in the status bar,
                     // and with notices on (as shipped) in a message.
@@ -194,12 +189,8 @@ namespace Tests
                     Assert.Equal(new[] { Tools.GetMsgFunc("FindNewVersion") }, LastMessages);
 
                     // Help > Update offers it too and downloads the installer.
-                    OnDialog<FormUpdate>(d =>
-                    {
-                        WaitFor(() => GetOf<Label>(d, "labelState").Text == Tools.GetMsgFunc("FindNewVersion"), true);
-                        GetOf<Button>(d, "buttonDownload").PerformClick();
-                        return DialogResult.Cancel;
-                    });
+                    OnDialog<FormUpdate>(d => Later(d, u => GetOf<Label>(u, "labelState").Text == Tools.GetMsgFunc("FindNewVersion"),
+                        u => GetOf<Button>(u, "buttonDownload").PerformClick()));
                     Run(f => Click("updateToolStripMenuItem"));
                     Assert.Equal("installer", File.ReadAllText(PathManager.DownloadTargetPath + "setup.exe"));
 
@@ -213,14 +204,11 @@ namespace Tests
                     // Manual hands it to the system (no viewer here: only logged).
                     Run(f => Click("manualToolStripMenuItem"));
                     Assert.Equal(new[] { Tools.GetMsgFunc("HelpFileNotFound") }, LastMessages);
-                    OnDialog<FormDownload>(d =>
+                    OnDialog<FormDownload>(d => Later(d, w => GetOf<ListView>(w, "listViewFiles").Items.Count > 0, w =>
                     {
-                        ListView list = GetOf<ListView>(d, "listViewFiles");
-                        WaitFor(() => list.Items.Count > 0, true);
-                        list.Items[0].Checked = true;
-                        GetOf<Button>(d, "buttonDownload").PerformClick();
-                        return DialogResult.Cancel;
-                    });
+                        GetOf<ListView>(w, "listViewFiles").Items[0].Checked = true;
+                        GetOf<Button>(w, "buttonDownload").PerformClick();
+                    }));
                     Run(f => Click("downloadtoolStripMenuItem"));
                     Assert.Equal("manual", File.ReadAllText(PathManager.DownloadTargetPath + "help.chm"));
                     Run(f => Click("manualToolStripMenuItem"));
@@ -244,10 +232,8 @@ namespace Tests
             using (MailSink sink = new MailSink(Path.Combine(dir, "mails")))
             {
                 sink.Start(int.Parse(ConfigurationManager.AppSettings["MailPort"]));
-                Form suggestion = null;
                 OnDialog<FormSuggestion>(d =>
                 {
-                    suggestion = d;
                     GetOf<TextBox>(d, "textBoxTips").Text = "tips";
                     // What Attach's file dialog leaves.
                     typeof(FormSuggestion).GetField("attachFilename", All).SetValue(d, picked);
@@ -257,15 +243,10 @@ namespace Tests
                     SynchronizationContext.SetSynchronizationContext(null);
                     GetOf<Button>(d, "buttonSend").PerformClick();
                     SynchronizationContext.SetSynchronizationContext(context);
-                    return DialogResult.None;
+                    // The result turns the controls back on and shows its message.
+                    return Later(d, g => GetOf<Button>(g, "buttonSend").Enabled, g => { });
                 });
-                // The result box ends the dialog.
-                OnDialog<Form>(box => suggestion.DialogResult = DialogResult.OK);
-                // Should the result never come, the dialog is closed rather than left waiting.
-                using (new System.Threading.Timer(_ => suggestion.BeginInvoke((Action)(() => suggestion.DialogResult = DialogResult.Abort)), null, 30000, Timeout.Infinite))
-                {
-                    Run(f => Click("suggestionToolStripMenuItem"));
-                }
+                Run(f => Click("suggestionToolStripMenuItem"));
                 Assert.Equal(Tools.GetMsgFunc("Success"), LastMessages.Last());
 
                 string mail = Assert.Single(sink.Mails);
@@ -280,13 +261,8 @@ namespace Tests
         public void AboutShowsNameVersionAndTheMachinesDetails()
         {
             string[] shown = null;
-            OnDialog<FormAbout>(d =>
-            {
-                TextBox computer = GetOf<TextBox>(d, "textBoxComputer");
-                WaitFor(() => computer.Text.Length > 0, true);
-                shown = new[] { GetOf<Label>(d, "labelSoftname").Text, GetOf<Label>(d, "labelVersion").Text, computer.Text };
-                return DialogResult.Cancel;
-            });
+            OnDialog<FormAbout>(d => Later(d, a => GetOf<TextBox>(a, "textBoxComputer").Text.Length > 0,
+                a => shown = new[] { GetOf<Label>(a, "labelSoftname").Text, GetOf<Label>(a, "labelVersion").Text, GetOf<TextBox>(a, "textBoxComputer").Text }));
             Run(f => Click("aboutToolStripMenuItem"));
             Assert.Equal(Resource("SoftName"), shown[0]);
             Assert.Equal(Resource("CurrentVersion"), shown[1]);
@@ -361,6 +337,13 @@ namespace Tests
 
         static void Click(string item) { Get<ToolStripItem>(item).PerformClick(); }
 
+        static string Xml(string file, string path)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            return doc.SelectSingleNode(path).InnerText;
+        }
+
         static string Resource(string name) { return (string)typeof(Form1).Assembly.GetType("pellania.Properties.Resources").GetProperty(name, All).GetValue(null); }
 
         /// <summary>
@@ -401,16 +384,35 @@ namespace Tests
             return process;
         }
 
-        /// <summary>Waits until done; in a dialog handler (pump) keeps the UI thread's messages flowing.</summary>
-        static void WaitFor(Func<bool> done, bool pump = false)
+        static void WaitFor(Func<bool> done)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!done())
             {
                 Assert.True(watch.ElapsedMilliseconds < 60000, "timed out");
-                if (pump) Application.DoEvents();
                 Thread.Sleep(20);
             }
+        }
+
+        /// <summary>
+        /// Leaves the dialog open (the fixture goes on closing message boxes) and from another thread
+        /// waits until ready, then runs act on the UI thread and closes the dialog (in 60 s at most).
+        /// </summary>
+        static DialogResult Later<T>(T d, Func<T, bool> ready, Action<T> act) where T : Form
+        {
+            new Thread(() =>
+            {
+                try
+                {
+                    Stopwatch watch = Stopwatch.StartNew();
+                    while (watch.ElapsedMilliseconds < 60000 && !(bool)d.Invoke((Func<bool>)(() => ready(d)))) Thread.Sleep(50);
+                    d.Invoke((Action)(() => { try { act(d); } finally { d.DialogResult = DialogResult.Cancel; } }));
+                }
+                catch (Exception)
+                {
+                }
+            }) { IsBackground = true }.Start();
+            return DialogResult.None;
         }
     }
 }
