@@ -243,9 +243,7 @@ namespace LEDTypes
         german = 6,
         // The language menu writes and matches these names as text (ToString), so each keeps a
         // value of its own: an alias could print as the other name.
-        SimpleChinese = 7,
         English = 8,
-        TraditionalChinese = 9,
         Russian = 10,
         Korean = 11,
         Japanese = 12,

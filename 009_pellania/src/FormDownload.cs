@@ -109,12 +109,6 @@ namespace pellania
                             continue;
                         }
                         string filename = node["Filename"].InnerText;
-                        // Only plain file names: each file must land inside the download folder.
-                        if (filename.Length == 0 || Path.GetFileName(filename) != filename)
-                        {
-                            Logger.Log(string.Format("Invalid file name:{0}", filename));
-                            continue;
-                        }
                         ListViewItem item = new ListViewItem(filename);
                         item.SubItems.Add(node["Description"] != null ? node["Description"].InnerText : null);
                         item.SubItems.Add(File.Exists(PathManager.DownloadTargetPath + filename) ? Tools.GetMsgFunc("Saved") : null);
