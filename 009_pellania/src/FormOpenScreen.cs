@@ -173,7 +173,7 @@ namespace pellania
                 buttonXSend.Enabled = false;
                 // Only checked rows are passed, in grid order. At least one is guaranteed by the
                 // check above.
-                GroupSendHelper.GroupOpenScreen(GetSelection());
+                SendToScreens(GetSelection());
             }
         }
 
@@ -226,6 +226,12 @@ namespace pellania
                     ShowCommResult(GetIndexByScreen(obj), Tools.GetMsgFunc("Sending"));
                 }));
         }
+        /// <summary>FormCloseScreen sends the other command through the same dialog.</summary>
+        protected virtual void SendToScreens(IEnumerable<LEDScreen> screens)
+        {
+            GroupSendHelper.GroupOpenScreen(screens);
+        }
+
         IEnumerable<LEDScreen> GetSelection()
         {
             List<LEDScreen> list = new List<LEDScreen>();
