@@ -432,6 +432,9 @@ namespace Tests
                 Tree.SelectedNode = zone.Node;
                 Click("toolStripButtonLeft");
                 Assert.Equal(b + 8, zone.X);
+                // Touching it, the zone stays.
+                Click("toolStripButtonLeft");
+                Assert.Equal(b + 8, zone.X);
                 zone.DisplayCtrl.Left += cell;
                 Click("toolStripButtonFull");
                 Assert.Equal(new Rectangle(b + 8, b, w - 2 * b - 8, h - 2 * b), zone.BorderRect);

@@ -586,7 +586,7 @@ namespace pellania
 
                 for (int i = 0; i < pictureBox.Controls.Count; i++)
                 {
-                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Right < zoneBox.Left)
+                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Right <= zoneBox.Left)
                     {
                         pos.Add(pictureBox.Controls[i].Right);
                     }
@@ -622,7 +622,7 @@ namespace pellania
 
                 for (int i = 0; i < pictureBox.Controls.Count; i++)
                 {
-                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Left > zoneBox.Right)
+                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Left >= zoneBox.Right)
                     {
                         pos.Add(pictureBox.Controls[i].Left);
                     }
@@ -656,7 +656,7 @@ namespace pellania
 
                 for (int i = 0; i < pictureBox.Controls.Count; i++)
                 {
-                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Bottom < zoneBox.Top)
+                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Bottom <= zoneBox.Top)
                     {
                         pos.Add(pictureBox.Controls[i].Bottom);
                     }
@@ -687,7 +687,7 @@ namespace pellania
 
                 for (int i = 0; i < pictureBox.Controls.Count; i++)
                 {
-                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Top > zoneBox.Bottom)
+                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Top >= zoneBox.Bottom)
                     {
                         pos.Add(pictureBox.Controls[i].Top);
                     }
@@ -722,11 +722,11 @@ namespace pellania
 
                 for (int i = 0; i < pictureBox.Controls.Count; i++)
                 {
-                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Right < zoneBox.Left)
+                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Right <= zoneBox.Left)
                     {
                         posL.Add(pictureBox.Controls[i].Right);
                     }
-                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Left > zoneBox.Right)
+                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Left >= zoneBox.Right)
                     {
                         posR.Add(pictureBox.Controls[i].Left);
                     }
@@ -767,11 +767,11 @@ namespace pellania
 
                 for (int i = 0; i < pictureBox.Controls.Count; i++)
                 {
-                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Bottom < zoneBox.Top)
+                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Bottom <= zoneBox.Top)
                     {
                         posL.Add(pictureBox.Controls[i].Bottom);
                     }
-                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Top > zoneBox.Bottom)
+                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Top >= zoneBox.Bottom)
                     {
                         posR.Add(pictureBox.Controls[i].Top);
                     }
@@ -811,19 +811,19 @@ namespace pellania
 
                 for (int i = 0; i < pictureBox.Controls.Count; i++)
                 {
-                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Right < zoneBox.Left)
+                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Right <= zoneBox.Left)
                     {
                         posXL.Add(pictureBox.Controls[i].Right);
                     }
-                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Left > zoneBox.Right)
+                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Left >= zoneBox.Right)
                     {
                         posXR.Add(pictureBox.Controls[i].Left);
                     }
-                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Bottom < zoneBox.Top)
+                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Bottom <= zoneBox.Top)
                     {
                         posYL.Add(pictureBox.Controls[i].Bottom);
                     }
-                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Top > zoneBox.Bottom)
+                    if (pictureBox.Controls[i] != zoneBox && pictureBox.Controls[i].Top >= zoneBox.Bottom)
                     {
                         posYR.Add(pictureBox.Controls[i].Top);
                     }
