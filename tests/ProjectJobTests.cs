@@ -493,9 +493,10 @@ namespace Tests
                 Assert.Equal(new[] { 5, width * 5, zone.Width * 5 }, new[] { Program.ZoomNum, Program.DisplayCtrl.Width, zone.DisplayCtrl.Width });
                 var bar = Get<HScrollBar>("hScrollBarAdv1");
                 Assert.True(bar.Visible);
-                bar.Value = 10;
-                ProgramFixture.CallOn(bar, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 10));
-                Assert.Equal(-50, Program.DisplayCtrl.Left);
+                // The thumb's last position shows the canvas's right edge.
+                bar.Value = bar.Maximum - bar.LargeChange + 1;
+                ProgramFixture.CallOn(bar, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, bar.Value));
+                Assert.Equal(Get<Control>("panelExFrame").Width - Program.DisplayCtrl.Width, Program.DisplayCtrl.Left);
                 while (Get<ToolStripItem>("toolStripButtonZoomOut").Enabled) Click("toolStripButtonZoomOut");
                 Assert.Equal(new[] { 1, width, zone.Width }, new[] { Program.ZoomNum, Program.DisplayCtrl.Width, zone.DisplayCtrl.Width });
             });

@@ -472,7 +472,7 @@ namespace pellania
                 // lets the last scroll position show the right edge of the canvas. Example: canvas
                 // 1200, frame 948, LargeChange 948 gives Maximum 1200, so the bar covers offsets
                 // 0..252.
-                hScrollBarAdv1.Maximum = Math.Max(0, canvasWidth - panelExFrame.Width + hScrollBarAdv1.LargeChange);
+                hScrollBarAdv1.Maximum = Math.Max(0, canvasWidth - panelExFrame.Width + GetScrollBarWidthLargeChange(panelExFrame.Width));
             }
             else
             {

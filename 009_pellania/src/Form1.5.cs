@@ -332,7 +332,7 @@ namespace pellania
                 // (512-400)/8 = 14. This goes negative when the scaled screen is shorter than the
                 // frame.
                 int maxVScrollBarAdvValue = (screen.ScreenBasicConfig.ScreenHeight * Tools.ZoomNumToCellWidth(screen.ZoomNum) - panelExFrame.Height) / Tools.ZoomNumToCellWidth(screen.ZoomNum);
-                int value = vScrollBarAdv1.Value;
+                int value = vScrollBarAdv1.Value / Tools.ZoomNumToCellWidth(screen.ZoomNum);
                 // The scroll bar's range can run past the last row that still fills the frame.
                 // Clamping here keeps the preview from scrolling into empty space, and the bar is
                 // pinned to its Maximum so thumb and preview stay in step.
@@ -371,7 +371,7 @@ namespace pellania
                 // same as the vertical case. Example: a width of 128 at cell size 4 is 512 px; in
                 // a 300 px frame, (512-300)/4 = 53.
                 int maxHScrollBarAdvValue = (screen.ScreenBasicConfig.ScreenWidth * LEDTools.Tools.ZoomNumToCellWidth(screen.ZoomNum) - panelExFrame.Width) / LEDTools.Tools.ZoomNumToCellWidth(screen.ZoomNum);
-                int value = hScrollBarAdv1.Value;
+                int value = hScrollBarAdv1.Value / LEDTools.Tools.ZoomNumToCellWidth(screen.ZoomNum);
                 if (value > maxHScrollBarAdvValue)
                 {
                     value = maxHScrollBarAdvValue;
