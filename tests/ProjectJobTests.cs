@@ -506,15 +506,23 @@ namespace Tests
         public void StartAndStopThePreviewAndOverlapIsShown()
         {
             Partition zone = null;
+            // The default effect, continuous left, brings the text in from the right: a step shows
+            // it in the zone's right quarter with the left half still dark.
+            bool fromRight = false;
+            Func<Bitmap, int, int, bool> lit = (bmp, x0, x1) => Enumerable.Range(x0, x1 - x0).Any(x => Enumerable.Range(0, zone.Height).Any(y => bmp.GetPixel(x, y).R > 100));
+            Action<Bitmap> look = bmp => { lock (bmp) fromRight |= lit(bmp, 48, 64) && !lit(bmp, 0, 32); };
             Run(f =>
             {
                 zone = Add<Zone_SubTitle>("subtitle");
+                Of<LEDPreview.PreviewMgr>(Program, "previewMgr").Previewing += look;
                 Click("toolStripButtonStart");
                 Assert.False(Tree.Enabled || Get<Control>("menuStrip1").Enabled || zone.DisplayCtrl.Visible);
             });
             Thread.Sleep(1500);
             Run(f =>
             {
+                Of<LEDPreview.PreviewMgr>(Program, "previewMgr").Previewing -= look;
+                Assert.True(fromRight);
                 Assert.NotNull(Program.DisplayCtrl.Image);
                 Click("toolStripButtonStop");
                 Assert.True(Tree.Enabled && Get<Control>("menuStrip1").Enabled && zone.DisplayCtrl.Visible);

@@ -116,7 +116,7 @@ namespace LEDTypes
         /// </summary>
         public const int Effect_ContinuousLeft = 0xFF;
         public const int Effect_ContinuousRight = 0xFC;
-        public const int Effect_ContinuousUp = 0xFD;
+        public const int Effect_ContinuousUp = 0xFA;
 
         // 退出方式:1.清除 2.不清除
         public const int ClearType_Clear = 0x00;

@@ -195,12 +195,14 @@ namespace LEDPreview
                             switch (effect)
                             {
                                 case Effect.MoveUp:
+                                case Effect.ContinuousUp:
                                     MoveUp(frame);
                                     break;
                                 case Effect.MoveDown:
                                     MoveDown(frame);
                                     break;
                                 case Effect.MoveLeft:
+                                case Effect.ContinuousLeft:
                                     MoveLeft(frame);
                                     break;
                                 case Effect.O_MoveUp:
@@ -225,6 +227,7 @@ namespace LEDPreview
                                     MoveRight(before2);
                                     break;
                                 case Effect.MoveRight:
+                                case Effect.ContinuousRight:
                                     MoveRight(frame);
                                     break;
                                 case Effect.Slidingscreen_Up:

@@ -856,7 +856,7 @@ namespace pellania
         new S_Effects(xmlLang.SelectSingleNode("descendant::" + XmlNodeText.EffectStr)["MoveRight"].InnerText ,4 ,clearTypes),
         new S_Effects(xmlLang.SelectSingleNode("descendant::" + XmlNodeText.EffectStr)["ContinuousLeft"].InnerText ,255 ,shiftOutTypes),
         new S_Effects(xmlLang.SelectSingleNode("descendant::" + XmlNodeText.EffectStr)["ContinuousRight"].InnerText ,252,clearTypes),
-        new S_Effects(xmlLang.SelectSingleNode("descendant::" + XmlNodeText.EffectStr)["ContinuousUp"].InnerText   ,253 ,clearTypes)
+        new S_Effects(xmlLang.SelectSingleNode("descendant::" + XmlNodeText.EffectStr)["ContinuousUp"].InnerText   ,250 ,clearTypes)
     };
         }
 
