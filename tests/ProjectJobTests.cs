@@ -233,8 +233,14 @@ namespace Tests
             Assert.Contains(Color.Red.ToArgb(), Pixels(zone));
             Assert.DoesNotContain(SystemColors.Control.ToArgb(), Pixels(zone));
             var fonts = OnPage<ComboBox>("SubTitle", "comboBoxExFont");
+            Color picked = Color.Empty;
             Parsed(f =>
             {
+                // The background is picked from its button's palette: a click on the first swatch.
+                var bg = OnPage<ColorButton>("SubTitle", "colorButtonBg");
+                bg.PerformClick();
+                ProgramFixture.CallOn(((ToolStripControlHost)Of<ToolStripDropDown>(bg, "dropDown").Items[0]).Control, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                picked = bg.Colors[0];
                 rtb.SelectAll();
                 OnPage<ColorButton>("SubTitle", "colorButtonText").Color = Color.Lime;
                 fonts.SelectedIndex = fonts.Items.Count - 1;
@@ -253,6 +259,7 @@ namespace Tests
             Assert.True(opened.BorderEnableFlag);
             Assert.Contains(Color.Lime.ToArgb(), Pixels(opened));
             Assert.Equal(fonts.Text, rtb.SelectionFont.Name);
+            Assert.Equal(picked.ToArgb(), opened.BgColor.ToArgb());
         }
 
         [Fact]

@@ -104,7 +104,6 @@ namespace pellania
             };
 
             dropDown = new ToolStripDropDown();
-            dropDown.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
             dropDown.Padding = Padding.Empty;
             var host = new ToolStripControlHost(palette);
             host.Margin = Padding.Empty;

@@ -203,7 +203,7 @@ namespace pellania
                     richTextBox1.SelectAll();
                 }
                 richTextBox1.SelectionBackColor = colorButtonTextBg.Color;
-                OnRtfChanged();
+                SaveRtf();
             }
         }
 
