@@ -263,6 +263,29 @@ namespace Tests
         }
 
         [Fact]
+        public void SelectAllCutPastePasteFromTheRichTextMenuPastesAtTheCaret()
+        {
+            Zone_Richview zone = null;
+            ProgramFixture.OnDialog<FormRtfEdit>(d =>
+            {
+                var box = Of<RichTextBox>(d, "richTextBox1");
+                // Typed over the item's text.
+                box.SelectAll();
+                box.SelectedText = "XYZ";
+                // A right click on the box opens the menu with the box as its source.
+                ProgramFixture.CallOn(box, "WndProc", Message.Create(box.Handle, 0x7B, box.Handle, (IntPtr)(-1)));
+                foreach (string item in new[] { "SelectAll", "Cut", "Paste", "Paste" }) Click("Rtf" + item + "ToolStripMenuItem");
+                return DialogResult.OK;
+            });
+            Run(f =>
+            {
+                zone = Add<Zone_Richview>("richtext");
+                OnPage<ToolStripItem>("Richview", "toolStripButtonEdit").PerformClick();
+            });
+            Assert.Equal("XYZXYZ", TextOf(zone.GetItemPath(0)));
+        }
+
+        [Fact]
         public void FormatCountTargetCityAndSensorShowOnTheCanvasAndInTheSavedProject()
         {
             Partition[] zones = null;

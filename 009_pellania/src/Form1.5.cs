@@ -423,6 +423,7 @@ namespace pellania
                 // The caret position is captured before Paste so that only the newly inserted
                 // range gets its colour reset.
                 int selectStart = rtb.SelectionStart;
+                int rest = rtb.TextLength - selectStart - rtb.SelectionLength;
 
                 // A RightMargin of 0 marks a horizontal, single-line layout. Line breaks are
                 // stripped from the clipboard RTF before pasting so that the text stays on one
@@ -434,7 +435,7 @@ namespace pellania
                 }
                 rtb.Paste();
 
-                RtfPasteHelper.ResetPastedTextColor(selectStart, rtb);
+                RtfPasteHelper.ResetPastedTextColor(selectStart, rest, rtb);
             }
         }
 

@@ -19,6 +19,7 @@ namespace pellania
 
         string path;
         int pastStart;  //保存复制的起始位置
+        int pastRest;   // length of the text after the selection, taken with pastStart
         private SynchronizationContext uiSyncContext;
         Color bgColor;
 
@@ -404,13 +405,14 @@ namespace pellania
                 // colour reset until after the key has been handled, so the helper sees the pasted
                 // text starting at pastStart.
                 pastStart = richTextBox1.SelectionStart;
+                pastRest = richTextBox1.TextLength - pastStart - richTextBox1.SelectionLength;
                 uiSyncContext.Post(Pasted, null);
             }
         }
         
         private void Pasted(object state)
         {
-            RtfPasteHelper.ResetPastedTextColor(pastStart, richTextBox1);
+            RtfPasteHelper.ResetPastedTextColor(pastStart, pastRest, richTextBox1);
         }
     }
 }

@@ -1147,6 +1147,7 @@ namespace pellania
             if ((e.KeyCode == Keys.V) && ((ModifierKeys & Keys.Control) == Keys.Control))
             {
                 pastStart = this.richTextBox1.SelectionStart;
+                pastRest = this.richTextBox1.TextLength - pastStart - this.richTextBox1.SelectionLength;
                 uiSyncContext.Post(Pasted, null);
 
             }
@@ -1166,7 +1167,7 @@ namespace pellania
 
         private void Pasted(object state)
         {
-            RtfPasteHelper.ResetPastedTextColor(pastStart, richTextBox1);
+            RtfPasteHelper.ResetPastedTextColor(pastStart, pastRest, richTextBox1);
         }
 
         /// <summary>
@@ -1175,9 +1176,11 @@ namespace pellania
         /// </summary>
         Zone_SubTitle subTitle;
         /// <summary>
-        /// Selection start at the moment Ctrl+V was pressed; read later by Pasted.
+        /// Selection start at the moment Ctrl+V was pressed, and the length of the text after the
+        /// selection then; read later by Pasted.
         /// </summary>
         int pastStart = 0;
+        int pastRest = 0;
         SynchronizationContext uiSyncContext;
     }
 }

@@ -42,13 +42,15 @@ namespace pellania
         }
 
         /// <summary>
-        /// selectStart is the caret before the paste; after it the caret ends the pasted text. That
-        /// range takes the colour of the character before it, or after it when pasted at the
-        /// start, or the box's ForeColor when the box held nothing else. The caret is kept.
+        /// selectStart is the caret before the paste and rest the length of the text that followed
+        /// the selection then; the pasted text ends where that text begins now (under Mono the
+        /// caret after Paste is one short of it). That range takes the colour of the character
+        /// before it, or after it when pasted at the start, or the box's ForeColor when the box
+        /// held nothing else. The caret is left at its end.
         /// </summary>
-        public static void ResetPastedTextColor(int selectStart, RichTextBox rtb)
+        public static void ResetPastedTextColor(int selectStart, int rest, RichTextBox rtb)
         {
-            int end = rtb.SelectionStart;
+            int end = rtb.TextLength - rest;
             if (end <= selectStart)
             {
                 return;
