@@ -286,6 +286,23 @@ namespace Tests
         }
 
         [Fact]
+        public void AnEditedColourfulWordShowsItsTextInTheList()
+        {
+            ProgramFixture.OnDialog<FormColorfulWordEditor>(d =>
+            {
+                Of<TextBox>(d, "textBoxContent").Text = "HELLO";
+                Of<Button>(d, "buttonOK").PerformClick();
+                return DialogResult.None;
+            });
+            Run(f =>
+            {
+                Add<Zone_Richview>("richtext");
+                OnPage<ToolStripItem>("Richview", "toolStripButton1").PerformClick();
+            });
+            Assert.EndsWith("HELLO", OnPage<ListBox>("Richview", "listBox1").Items.Cast<string>().Last());
+        }
+
+        [Fact]
         public void FormatCountTargetCityAndSensorShowOnTheCanvasAndInTheSavedProject()
         {
             Partition[] zones = null;

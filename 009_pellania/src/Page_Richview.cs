@@ -970,6 +970,7 @@ namespace pellania
                         speed = colorfulWordEditor.Speed,
                         stay = colorfulWordEditor.Stay
                     });
+                UpdateListBoxCaption(listBox1.SelectedIndex);
                 EffectToUI();
             }
         }

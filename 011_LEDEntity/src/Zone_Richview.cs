@@ -548,6 +548,7 @@ namespace LEDEntity
                 if (items[index].itemType == ImgTxtItemType.ColorfulWord)
                 {
                     items[index].colorfulword = colorfulWord;
+                    items[index].caption = GetColorFullCaption(colorfulWord.text);
                     items[index].effect = new FrameAttr { 
                         effect = (byte)colorfulWord.effect,
                         speed = (byte)colorfulWord.speed,
