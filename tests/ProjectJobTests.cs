@@ -303,6 +303,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ALocalGifShowsItsFrameCount()
+        {
+            string gif = Path.Combine(dir, "two-frames.gif");
+            File.WriteAllBytes(gif, Convert.FromBase64String("R0lGODlhBAACAPAAAP8AAP///yH5BAAUAAAAIf8LTkVUU0NBUEUyLjADAQAAACH/C0ltYWdlTWFnaWNrDWdhbW1hPTAuNDU0NTUALAAAAAAEAAIAAAIDhG8FACH5BAAUAAAAIf8LSW1hZ2VNYWdpY2sNZ2FtbWE9MC40NTQ1NQAsAAAAAAQAAgCAAP8A////AgOEbwUAOw=="));
+            ProgramFixture.OnDialog<FormLocalGifEditor>(d =>
+            {
+                Of<TextBox>(d, "textBoxPath").Text = gif;
+                Of<Button>(d, "buttonOK").PerformClick();
+                return DialogResult.None;
+            });
+            Run(f =>
+            {
+                Add<Zone_Animation>("magic");
+                OnPage<RadioButton>("Movie", "radioButton1").PerformClick();
+                OnPage<Button>("Movie", "buttonXOpenFile").PerformClick();
+            });
+            Assert.Equal("2", OnPage<Control>("Movie", "textBoxXTotalFrameCount").Text);
+        }
+
+        [Fact]
         public void FormatCountTargetCityAndSensorShowOnTheCanvasAndInTheSavedProject()
         {
             Partition[] zones = null;

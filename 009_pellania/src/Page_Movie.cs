@@ -268,6 +268,7 @@ namespace pellania
               // This assumes animation is non-null; its only caller checks that first.
               this.animation.LoadFile(path);
               this.textBoxXPath.Text = path;
+              this.textBoxXTotalFrameCount.Text = animation.FrameCount.ToString();
         }
 
         private void RgbThresholdValueChanged(object sender, System.EventArgs e)
