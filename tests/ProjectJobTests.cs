@@ -233,8 +233,14 @@ namespace Tests
             Assert.Contains(Color.Red.ToArgb(), Pixels(zone));
             Assert.DoesNotContain(SystemColors.Control.ToArgb(), Pixels(zone));
             var fonts = OnPage<ComboBox>("SubTitle", "comboBoxExFont");
+            Color picked = Color.Empty;
             Parsed(f =>
             {
+                // The background is picked from its button's palette: a click on the first swatch.
+                var bg = OnPage<ColorButton>("SubTitle", "colorButtonBg");
+                bg.PerformClick();
+                ProgramFixture.CallOn(((ToolStripControlHost)Of<ToolStripDropDown>(bg, "dropDown").Items[0]).Control, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                picked = bg.Colors[0];
                 rtb.SelectAll();
                 OnPage<ColorButton>("SubTitle", "colorButtonText").Color = Color.Lime;
                 fonts.SelectedIndex = fonts.Items.Count - 1;
@@ -253,6 +259,67 @@ namespace Tests
             Assert.True(opened.BorderEnableFlag);
             Assert.Contains(Color.Lime.ToArgb(), Pixels(opened));
             Assert.Equal(fonts.Text, rtb.SelectionFont.Name);
+            Assert.Equal(picked.ToArgb(), opened.BgColor.ToArgb());
+        }
+
+        [Fact]
+        public void SelectAllCutPastePasteFromTheRichTextMenuPastesAtTheCaret()
+        {
+            Zone_Richview zone = null;
+            ProgramFixture.OnDialog<FormRtfEdit>(d =>
+            {
+                var box = Of<RichTextBox>(d, "richTextBox1");
+                // Typed over the item's text.
+                box.SelectAll();
+                box.SelectedText = "XYZ";
+                // A right click on the box opens the menu with the box as its source.
+                ProgramFixture.CallOn(box, "WndProc", Message.Create(box.Handle, 0x7B, box.Handle, (IntPtr)(-1)));
+                foreach (string item in new[] { "SelectAll", "Cut", "Paste", "Paste" }) Click("Rtf" + item + "ToolStripMenuItem");
+                return DialogResult.OK;
+            });
+            Run(f =>
+            {
+                zone = Add<Zone_Richview>("richtext");
+                OnPage<ToolStripItem>("Richview", "toolStripButtonEdit").PerformClick();
+            });
+            Assert.Equal("XYZXYZ", TextOf(zone.GetItemPath(0)));
+        }
+
+        [Fact]
+        public void AnEditedColourfulWordShowsItsTextInTheList()
+        {
+            ProgramFixture.OnDialog<FormColorfulWordEditor>(d =>
+            {
+                Of<TextBox>(d, "textBoxContent").Text = "HELLO";
+                Of<Button>(d, "buttonOK").PerformClick();
+                return DialogResult.None;
+            });
+            Run(f =>
+            {
+                Add<Zone_Richview>("richtext");
+                OnPage<ToolStripItem>("Richview", "toolStripButton1").PerformClick();
+            });
+            Assert.EndsWith("HELLO", OnPage<ListBox>("Richview", "listBox1").Items.Cast<string>().Last());
+        }
+
+        [Fact]
+        public void ALocalGifShowsItsFrameCount()
+        {
+            string gif = Path.Combine(dir, "two-frames.gif");
+            File.WriteAllBytes(gif, Convert.FromBase64String("R0lGODlhBAACAPAAAP8AAP///yH5BAAUAAAAIf8LTkVUU0NBUEUyLjADAQAAACH/C0ltYWdlTWFnaWNrDWdhbW1hPTAuNDU0NTUALAAAAAAEAAIAAAIDhG8FACH5BAAUAAAAIf8LSW1hZ2VNYWdpY2sNZ2FtbWE9MC40NTQ1NQAsAAAAAAQAAgCAAP8A////AgOEbwUAOw=="));
+            ProgramFixture.OnDialog<FormLocalGifEditor>(d =>
+            {
+                Of<TextBox>(d, "textBoxPath").Text = gif;
+                Of<Button>(d, "buttonOK").PerformClick();
+                return DialogResult.None;
+            });
+            Run(f =>
+            {
+                Add<Zone_Animation>("magic");
+                OnPage<RadioButton>("Movie", "radioButton1").PerformClick();
+                OnPage<Button>("Movie", "buttonXOpenFile").PerformClick();
+            });
+            Assert.Equal("2", OnPage<Control>("Movie", "textBoxXTotalFrameCount").Text);
         }
 
         [Fact]
