@@ -56,4 +56,7 @@ python3 -m http.server "$update_port" --bind 127.0.0.1 --directory "$UPDATE_DIR"
 
 export NATIVEWIFI_DATA="$root/stubs/NativeWifi/adapters.txt"
 cd "$bin"
-MONO_IOMAP=all mono pellania.exe
+# A language switch restarts the program (Application.Restart): a new mono process that outlives
+# this one. The stand-ins stay until no process of this run (marked PELLANIA_RUN) is left.
+PELLANIA_RUN=$$ MONO_IOMAP=all mono pellania.exe
+while grep -qsxz "PELLANIA_RUN=$$" /proc/[0-9]*/environ; do sleep 1; done
