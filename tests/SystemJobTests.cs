@@ -213,6 +213,13 @@ namespace Tests
                     Assert.Equal("manual", File.ReadAllText(PathManager.DownloadTargetPath + "help.chm"));
                     Run(f => Click("manualToolStripMenuItem"));
                     Assert.Empty(LastMessages);
+
+                    // A check the server answers with 404 fails, whatever an earlier check left.
+                    File.Delete(Path.Combine(served, "VILPUPDATE.xml"));
+                    string failed = Tools.GetMsgFunc("CheckUpdateFailed"), state = null;
+                    OnDialog<FormUpdate>(d => Later(d, u => GetOf<Label>(u, "labelState").Text == failed, u => state = GetOf<Label>(u, "labelState").Text));
+                    Run(f => Click("updateToolStripMenuItem"));
+                    Assert.Equal(failed, state);
                 }
                 finally
                 {

@@ -71,6 +71,9 @@ namespace pellania
             textBoxDescription.Text = null;
             labelState.Text = Tools.GetMsgFunc("CheckingUpdate");
             Directory.CreateDirectory(PathManager.DownloadTargetPath);
+            // GetUpdateDescriptionFile names the file even when its download fails; an old copy
+            // would be read as this check's answer.
+            File.Delete(PathManager.DownloadTargetPath + "VILPUPDATE.xml");
             Thread thread = new Thread(() =>
             {
                 string ftpPath;
