@@ -243,7 +243,11 @@ namespace Tests
                 Sim.Card.ScreenOn = false;
                 Job<FormOpenScreen>("OpenScreenClick", d => Until(() => Cell(d, 4) == Msg("Ok")));
                 Assert.True(Sim.Card.ScreenOn);
-                Job<FormCloseScreen>("CloseScreenClick", d => Until(() => Cell(d, 4) == Msg("Ok")));
+                Job<FormCloseScreen>("CloseScreenClick", d =>
+                {
+                    Assert.Equal(new[] { Msg("CloseScreen"), Msg("CloseScreen") }, new[] { d.Text, Ctl<Button>(d, "buttonXSend").Text });
+                    return Until(() => Cell(d, 4) == Msg("Ok"));
+                });
                 Assert.False(Sim.Card.ScreenOn);
                 string text = ProgramFixture.Run(f => log.Box.Text);
                 Assert.Contains("SendTo 127.0.0.1:" + UdpPort, text);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using LEDEntity;
+using LEDTools;
 
 namespace pellania
 {
@@ -12,6 +13,7 @@ namespace pellania
         public FormCloseScreen(TreeNodeCollection nodes)
             : base(nodes)
         {
+            Text = Controls["buttonXSend"].Text = Tools.GetMsgFunc("CloseScreen");
         }
 
         protected override void SendToScreens(IEnumerable<LEDScreen> screens)
