@@ -323,6 +323,7 @@ namespace Tests
         {
             Job<FormPeriodBrightness>("PeriodBrightnessClick", async d =>
             {
+                Assert.NotEqual(string.Concat(Ctl<ComboBox>(d, "comboBoxExSeg2BrightnessLv").Items.Cast<object>()), Ctl<Label>(d, "labelX2").Text);
                 Ctl<CheckBox>(d, "checkBoxEnable2").Checked = true;
                 Ctl<DateTimePicker>(d, "dateTimePickerBrightBegin2").Value = DateTime.Today.AddHours(18);
                 Ctl<ComboBox>(d, "comboBoxExSeg2BrightnessLv").SelectedIndex = 9;

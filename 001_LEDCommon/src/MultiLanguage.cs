@@ -314,7 +314,9 @@ namespace LEDCommon
                 {
                     // An element that is absent makes the indexer return null, and the resulting
                     // exception is caught, so the label itself comes back as the fallback text.
-                    return languageXml[label].InnerText;
+                    // The element's own text is the word: a list node (Brightness, Effect, ...)
+                    // gives the word before its items, not the items run together.
+                    return languageXml[label].SelectSingleNode("text()").Value;
                 }
                 return label;
             }
