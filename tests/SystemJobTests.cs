@@ -46,6 +46,7 @@ namespace Tests
             {
                 OnDialog<FormSystemConfig>(d =>
                 {
+                    Assert.Equal(Tools.GetMsgFunc("Save"), GetOf<Button>(d, "buttonSave").Text);
                     GetOf<RadioButton>(d, "radioButtonNo").Checked = true;
                     GetOf<RadioButton>(d, "radioButtonHigh").Checked = true;
                     GetOf<Button>(d, "buttonSave").PerformClick();
