@@ -243,7 +243,11 @@ namespace Tests
                 Sim.Card.ScreenOn = false;
                 Job<FormOpenScreen>("OpenScreenClick", d => Until(() => Cell(d, 4) == Msg("Ok")));
                 Assert.True(Sim.Card.ScreenOn);
-                Job<FormCloseScreen>("CloseScreenClick", d => Until(() => Cell(d, 4) == Msg("Ok")));
+                Job<FormCloseScreen>("CloseScreenClick", d =>
+                {
+                    Assert.Equal(new[] { Msg("CloseScreen"), Msg("CloseScreen") }, new[] { d.Text, Ctl<Button>(d, "buttonXSend").Text });
+                    return Until(() => Cell(d, 4) == Msg("Ok"));
+                });
                 Assert.False(Sim.Card.ScreenOn);
                 string text = ProgramFixture.Run(f => log.Box.Text);
                 Assert.Contains("SendTo 127.0.0.1:" + UdpPort, text);
@@ -319,6 +323,7 @@ namespace Tests
         {
             Job<FormPeriodBrightness>("PeriodBrightnessClick", async d =>
             {
+                Assert.NotEqual(string.Concat(Ctl<ComboBox>(d, "comboBoxExSeg2BrightnessLv").Items.Cast<object>()), Ctl<Label>(d, "labelX2").Text);
                 Ctl<CheckBox>(d, "checkBoxEnable2").Checked = true;
                 Ctl<DateTimePicker>(d, "dateTimePickerBrightBegin2").Value = DateTime.Today.AddHours(18);
                 Ctl<ComboBox>(d, "comboBoxExSeg2BrightnessLv").SelectedIndex = 9;

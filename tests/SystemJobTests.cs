@@ -46,6 +46,7 @@ namespace Tests
             {
                 OnDialog<FormSystemConfig>(d =>
                 {
+                    Assert.Equal(Tools.GetMsgFunc("Save"), GetOf<Button>(d, "buttonSave").Text);
                     GetOf<RadioButton>(d, "radioButtonNo").Checked = true;
                     GetOf<RadioButton>(d, "radioButtonHigh").Checked = true;
                     GetOf<Button>(d, "buttonSave").PerformClick();
@@ -213,6 +214,13 @@ namespace Tests
                     Assert.Equal("manual", File.ReadAllText(PathManager.DownloadTargetPath + "help.chm"));
                     Run(f => Click("manualToolStripMenuItem"));
                     Assert.Empty(LastMessages);
+
+                    // A check the server answers with 404 fails, whatever an earlier check left.
+                    File.Delete(Path.Combine(served, "VILPUPDATE.xml"));
+                    string failed = Tools.GetMsgFunc("CheckUpdateFailed"), state = null;
+                    OnDialog<FormUpdate>(d => Later(d, u => GetOf<Label>(u, "labelState").Text == failed, u => state = GetOf<Label>(u, "labelState").Text));
+                    Run(f => Click("updateToolStripMenuItem"));
+                    Assert.Equal(failed, state);
                 }
                 finally
                 {
