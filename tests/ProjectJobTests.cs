@@ -306,6 +306,10 @@ namespace Tests
         {
             ProgramFixture.OnDialog<FormGifCellEditor>(d =>
             {
+                // 6 cells in 3 colours
+                Of<NumericUpDown>(d, "numericUpDownCount").Value = 6;
+                Of<Button>(d, "buttonAdd").PerformClick();
+                Of<Button>(d, "buttonAdd").PerformClick();
                 Of<Button>(d, "buttonOK").PerformClick();
                 return DialogResult.None;
             });
@@ -313,9 +317,12 @@ namespace Tests
             {
                 var zone = Add<Zone_Background>("backG");
                 int hash = Hash(zone);
+                Assert.Equal("64", OnPage<Control>("Background", "numericUpDownWidth").Text);
+                Assert.Equal(2, OnPage<ComboBox>("Background", "comboBox1").Items.Count);
                 OnPage<RadioButton>("Background", "radioButtonGif").PerformClick();
                 OnPage<Button>("Background", "button3").PerformClick();
                 Assert.NotEqual(hash, Hash(zone));
+                Assert.Contains(Color.Red.ToArgb(), Pixels(zone));
                 Answer(DialogResult.Yes);
                 Click("deleteToolStripMenuItem");
 

@@ -523,6 +523,7 @@ namespace pellania
                 // only if they were on before.
                 bool enabled = eventSwitch.TryDisable();
 
+                background.UpdatePosAndSizeToTextBox();
                 background.UpdateUIParamToControls();
                 // Speed must be -1 or an index below 32, otherwise SelectedIndex throws
                 // ArgumentOutOfRangeException.

@@ -232,7 +232,8 @@ namespace LEDEntity
         }
 
         /// <summary>
-        /// 界面显示动画中间的一张画面(动画多从空白开始)；还没有画面时为带分区名的空白图
+        /// 界面显示第一种颜色去程中间的一张画面(动画多从空白开始；细胞动画每种颜色先去后回，
+        /// 画面总数的中间正是去回或换色处的空白画面)；还没有画面时为带分区名的空白图
         /// </summary>
         protected override void GenerateShowBmp()
         {
@@ -240,7 +241,7 @@ namespace LEDEntity
             Bitmap[] pictures = new List<Bitmap>(GetPictures()).ToArray();
             if (pictures.Length > 0)
             {
-                currElement = BmpTools.AutoAdjustBmp(pictures[pictures.Length / 2], RectWithoutBorder.Size);
+                currElement = BmpTools.AutoAdjustBmp(pictures[pictures.Length / bgArgs.CellColors.Length / 4], RectWithoutBorder.Size);
             }
             if (currElement == null)
             {
