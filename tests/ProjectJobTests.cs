@@ -446,6 +446,21 @@ namespace Tests
         }
 
         [Fact]
+        public void ProgramBorderShowsAroundThePartitionsAndReachesThePlayData()
+        {
+            Run(f =>
+            {
+                var zone = Add<Zone_Count>("count");
+                Tree.SelectedNode = ProgramNode;
+                OnPage<CheckBox>("Program", "chkBoxXEnabled").Checked = true;
+                OnPage<ComboBox>("Program", "comboBoxExBorderPlayType").SelectedIndex = 1;
+                Assert.Equal(new Point(Program.BorderHeight, Program.BorderHeight), zone.BorderRect.Location);
+                var data = (LEDPlayData.BorderPlayData)Program.BorderObj.GetPlayData();
+                Assert.Equal(new[] { 1, 1, 1 }, new[] { data.Effect, data.Period, data.Step });
+            });
+        }
+
+        [Fact]
         public void PageNavigatorAndFullPreviewOfAMultiPageImageText()
         {
             Zone_Richview zone = null;

@@ -349,6 +349,7 @@ namespace pellania
                 // Relies on the fields UpdateBorderUIParam has just written, which is why every
                 // border handler calls that first.
                 this.programObj.OnBorderChanged();
+                this.programObj.FitPartitionsInBorder();
                 this.programObj.Redraw(false);
             }
         }

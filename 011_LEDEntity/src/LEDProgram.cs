@@ -536,6 +536,28 @@ namespace LEDEntity
         }
 
         /// <summary>
+        /// 边框启用或变粗后，把伸进边框的分区截回边框内，画布上的边框才不被分区盖住；
+        /// 只截去伸进边框的部分，相邻的分区不会因此重叠
+        /// </summary>
+        public void FitPartitionsInBorder()
+        {
+            Rectangle inner = new Rectangle(new Point(BorderHeight, BorderHeight), SizeWidthoutBorder);
+            foreach (Partition p in Partitions)
+            {
+                Rectangle r = Rectangle.Intersect(p.BorderRect, inner);
+                if (r != p.BorderRect)
+                {
+                    p.X = r.X;
+                    p.Y = r.Y;
+                    p.Width = r.Width;
+                    p.Height = r.Height;
+                    p.UpdateDisplayPanelLocation();
+                    p.ClientChange();
+                }
+            }
+        }
+
+        /// <summary>
         /// 重画节目(黑底和边框)，需要时也重画各分区
         /// </summary>
         public void Redraw(bool redrawPartitions)

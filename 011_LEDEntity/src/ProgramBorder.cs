@@ -112,6 +112,10 @@ namespace LEDEntity
             set
             {
               playData.Speed=value;
+              // UIParamToParam makes the page's speed index into index + 1 (index 0 is 1) with a
+              // step of one; the play data reads these as Period and Step.
+              playData.Period = value + 1;
+              playData.Step = 1;
             }
         }
 
