@@ -279,7 +279,9 @@ namespace Tests
                 Tree.SelectedNode = zones[1].Node;
                 OnPage<DateTimePicker>("Count", "dateTimePickerDate").Value = goal;
                 Tree.SelectedNode = zones[2].Node;
-                WeatherFormatHelper.Load(); // weather.xml as the start reads it (other tests load their own)
+                // the lists as the start reads them from a weather.xml the weather service gave
+                WeatherFormatHelper.doc.LoadXml("<Root><Provinces><Province>广东</Province><Citys><City>广州</City><City>深圳</City></Citys></Provinces></Root>");
+                WeatherBackgroundWorker.InitProvinceComboBox(OnPage<ComboBox>("Weather", "comboBoxProvince"));
                 OnPage<ComboBox>("Weather", "comboBoxProvince").SelectedIndex = -1;
                 OnPage<ComboBox>("Weather", "comboBoxProvince").SelectedItem = "广东";
                 OnPage<ComboBox>("Weather", "comboBoxCity").SelectedItem = "深圳";

@@ -271,9 +271,9 @@ namespace Tests
         }
 
         /// <summary>
-        /// A weather partition: provinces and cities from weather.xml, areas and the weather from the
-        /// weather stand-in; the screen shows busy while the weather is fetched and the partition
-        /// parsed, and not once done.
+        /// A weather partition: provinces, cities and areas as the start lists them with no weather.xml
+        /// shipped (made from the weather stand-in), the weather from the stand-in; the screen shows
+        /// busy while the weather is fetched and the partition parsed, and not once done.
         /// </summary>
         [Fact]
         public void WeatherPartitionGetsAreasAndWeatherFromTheWeatherServiceWithTheBusyState()
@@ -284,8 +284,8 @@ namespace Tests
                 "广东\t广州\t\tSunny\t20~28\tS\tLevel 3\t60%",
                 "广东\t广州\tTianhe\tCloudy\t21~27\tSE\tLevel 2\t65%",
             }, Encoding.UTF8);
-            WeatherFormatHelper.Load(); // weather.xml as the start reads it (other tests load their own)
             TreeView tree = Get<TreeView>("treeView1");
+            string xml = PathManager.WeatherPath + WeatherFormatHelper.weathername;
             List<Color> busy = new List<Color>();
             Action started = () => busy.Add(tree.Nodes[0].ForeColor);
             WeatherBackgroundWorker.ObjectParsing += started;
@@ -301,12 +301,17 @@ namespace Tests
                     ComboBox area = GetOf<ComboBox>(page, "comboBoxArea");
                     Zone_Weather zone = Run(f =>
                     {
+                        // the start's weather steps (Form1 and the page's InitCtrols)
+                        WeatherFormatHelper.doc = new XmlDocument();
+                        WeatherFormatHelper.Load();
+                        WeatherBackgroundWorker.Load(xml);
+                        WeatherBackgroundWorker.InitProvinceComboBox(province);
                         tree.SelectedNode = tree.Nodes[0].Nodes[0];
                         Click("weatherToolStripMenuItem");
-                        province.SelectedItem = "广东";
                         return (Zone_Weather)tree.SelectedNode.Tag;
                     });
-                    Assert.Equal(new object[] { "广州", "深圳" }, Run(f => city.Items.Cast<object>().ToArray()));
+                    Assert.Equal("广东", Run(f => province.Text));
+                    Assert.Equal(new object[] { "广州" }, Run(f => city.Items.Cast<object>().ToArray()));
                     Assert.Equal("Tianhe", Run(f => area.Text));
 
                     busy.Clear();
@@ -325,6 +330,7 @@ namespace Tests
                 {
                     WeatherBackgroundWorker.ObjectParsing -= started;
                     PartitionBackgroundWorker.ObjectParsing -= started;
+                    File.Delete(xml);
                     Run(f =>
                     {
                         foreach (TreeNode n in tree.Nodes.Cast<TreeNode>().ToArray()) ((LEDScreen)n.Tag).Dispose();

@@ -1074,9 +1074,11 @@ namespace pellania
 
                 //天气信息
                 this.colorButtonText.Color = weather.ForeColor;
-                this.comboBoxProvince.Text = weather.Province;
-                this.comboBoxCity.Text = weather.City;
-                this.comboBoxArea.Text = weather.Area;
+                // A new zone has no place yet and keeps the one shown; setting null would clear the
+                // province and look up the cities of an empty province.
+                this.comboBoxProvince.Text = weather.Province ?? this.comboBoxProvince.Text;
+                this.comboBoxCity.Text = weather.City ?? this.comboBoxCity.Text;
+                this.comboBoxArea.Text = weather.Area ?? this.comboBoxArea.Text;
                 this.checkBoxCity.Checked = weather.CheckBoxCityChecked;
                 this.checkBoxWeather.Checked = weather.CheckBoxWeatherChecked;
                 this.checkBoxTemper.Checked = weather.CheckBoxTemperatureChecked;
