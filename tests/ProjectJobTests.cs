@@ -288,6 +288,10 @@ namespace Tests
                 OnPage<TextBox>("Weather", "textBoxCity").Text = "Shenzhen";
                 Tree.SelectedNode = zones[3].Node;
                 OnPage<ComboBox>("Industry", "comboBoxExSensorNo").SelectedIndex = 7;
+                TextBox threshold = OnPage<Control>("Industry", "numericUpDownThreshold").Controls.OfType<TextBox>().First();
+                threshold.SelectAll();
+                threshold.SelectedText = "4";
+                threshold.SelectedText = "0";
                 // The sensor's value is known only on the card; the canvas shows the unit.
                 OnPage<TextBox>("Industry", "textBoxUnit").Text = "C";
             });
@@ -301,6 +305,7 @@ namespace Tests
             Assert.Equal("深圳", ((Zone_Weather)opened[2]).City);
             Assert.StartsWith("Shenzhen", TextOf(((Zone_Weather)opened[2]).RtfObj.Path));
             Assert.Equal(7, ((Zone_Industry)opened[3]).SensorNumber);
+            Assert.Equal(40, ((Zone_Industry)opened[3]).Alarm);
         }
 
         [Fact]

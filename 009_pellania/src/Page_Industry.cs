@@ -445,8 +445,10 @@ namespace pellania
 				
 				industry.DefaultWordLib = this.labelDefaultLib.Text;
 				industry.WordLib = this.textBoxXText.Text;
-				// Decimal.ToInt32 truncates toward zero; for example 12.7 becomes 12.
-				industry.Alarm = Decimal.ToInt32(this.numericUpDownThreshold.Value);
+				// The typed text is read, since under Mono Value still holds the value before the last
+				// keystroke here. Decimal.ToInt32 truncates toward zero; for example 12.7 becomes 12.
+				decimal alarm;
+				industry.Alarm = Decimal.ToInt32(decimal.TryParse(this.numericUpDownThreshold.Text, out alarm) ? alarm : this.numericUpDownThreshold.Value);
 				
 				industry.Unit = this.textBoxUnit.Text;
 				// Size is truncated to a whole number, so 12.5 becomes 12.0f.
