@@ -302,6 +302,7 @@ namespace Tests
             var opened = ProgramNode.Nodes.Cast<TreeNode>().Select(n => n.Tag).ToArray();
             Assert.Equal(format, ((Zone_DateTime)opened[0]).DateFormat2.Format);
             Assert.Equal(goal, ((Zone_Count)opened[1]).GoalDateTime.Date);
+            Assert.Equal(goal.ToString("yyyy-MM-dd"), OnPage<DateTimePicker>("Count", "dateTimePickerDate").Text);
             Assert.Equal("深圳", ((Zone_Weather)opened[2]).City);
             Assert.StartsWith("Shenzhen", TextOf(((Zone_Weather)opened[2]).RtfObj.Path));
             Assert.Equal(7, ((Zone_Industry)opened[3]).SensorNumber);

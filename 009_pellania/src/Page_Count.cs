@@ -151,6 +151,9 @@ namespace pellania
                 comboBoxHourBit.SelectedIndex = count.HourBit % comboBoxHourBit.Items.Count;
                 comboBoxMinuteBit.SelectedIndex = count.MinuteBit % comboBoxMinuteBit.Items.Count;
                 comboBoxSecondBit.SelectedIndex = count.SecondBit % comboBoxSecondBit.Items.Count;
+                // The box under the line modes shows the digit warning the zone's digits give, as
+                // CountingEventProc does while they are edited.
+                textBoxWarning.Text = (count.DayBit != 4 || count.HourBit != 2 || count.MinuteBit != 2 || count.SecondBit != 2) ? Tools.GetMsgFunc("CountBitWarning") : null;
                 
                 radioButtonLeft.Checked = (count.CountAlignMode == AlignMode.Left);
                 radioButtonRight.Checked = (count.CountAlignMode == AlignMode.Right);
@@ -1021,6 +1024,7 @@ namespace pellania
             // 
             // dateTimePickerDate
             // 
+            this.dateTimePickerDate.CustomFormat = "yyyy-MM-dd";
             this.dateTimePickerDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTimePickerDate.Location = new System.Drawing.Point(15, 21);
             this.dateTimePickerDate.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
