@@ -346,13 +346,19 @@ namespace Tests
                 Tree.SelectedNode = zones[1].Node;
                 OnPage<DateTimePicker>("Count", "dateTimePickerDate").Value = goal;
                 Tree.SelectedNode = zones[2].Node;
-                WeatherFormatHelper.Load(); // weather.xml as the start reads it (other tests load their own)
+                // the lists as the start reads them from a weather.xml the weather service gave
+                WeatherFormatHelper.doc.LoadXml("<Root><Provinces><Province>广东</Province><Citys><City>广州</City><City>深圳</City></Citys></Provinces></Root>");
+                WeatherBackgroundWorker.InitProvinceComboBox(OnPage<ComboBox>("Weather", "comboBoxProvince"));
                 OnPage<ComboBox>("Weather", "comboBoxProvince").SelectedIndex = -1;
                 OnPage<ComboBox>("Weather", "comboBoxProvince").SelectedItem = "广东";
                 OnPage<ComboBox>("Weather", "comboBoxCity").SelectedItem = "深圳";
                 OnPage<TextBox>("Weather", "textBoxCity").Text = "Shenzhen";
                 Tree.SelectedNode = zones[3].Node;
                 OnPage<ComboBox>("Industry", "comboBoxExSensorNo").SelectedIndex = 7;
+                TextBox threshold = OnPage<Control>("Industry", "numericUpDownThreshold").Controls.OfType<TextBox>().First();
+                threshold.SelectAll();
+                threshold.SelectedText = "4";
+                threshold.SelectedText = "0";
                 // The sensor's value is known only on the card; the canvas shows the unit.
                 OnPage<TextBox>("Industry", "textBoxUnit").Text = "C";
             });
@@ -363,9 +369,11 @@ namespace Tests
             var opened = ProgramNode.Nodes.Cast<TreeNode>().Select(n => n.Tag).ToArray();
             Assert.Equal(format, ((Zone_DateTime)opened[0]).DateFormat2.Format);
             Assert.Equal(goal, ((Zone_Count)opened[1]).GoalDateTime.Date);
+            Assert.Equal(goal.ToString("yyyy-MM-dd"), OnPage<DateTimePicker>("Count", "dateTimePickerDate").Text);
             Assert.Equal("深圳", ((Zone_Weather)opened[2]).City);
             Assert.StartsWith("Shenzhen", TextOf(((Zone_Weather)opened[2]).RtfObj.Path));
             Assert.Equal(7, ((Zone_Industry)opened[3]).SensorNumber);
+            Assert.Equal(40, ((Zone_Industry)opened[3]).Alarm);
         }
 
         [Fact]
@@ -373,6 +381,10 @@ namespace Tests
         {
             ProgramFixture.OnDialog<FormGifCellEditor>(d =>
             {
+                // 6 cells in 3 colours
+                Of<NumericUpDown>(d, "numericUpDownCount").Value = 6;
+                Of<Button>(d, "buttonAdd").PerformClick();
+                Of<Button>(d, "buttonAdd").PerformClick();
                 Of<Button>(d, "buttonOK").PerformClick();
                 return DialogResult.None;
             });
@@ -380,9 +392,12 @@ namespace Tests
             {
                 var zone = Add<Zone_Background>("backG");
                 int hash = Hash(zone);
+                Assert.Equal("64", OnPage<Control>("Background", "numericUpDownWidth").Text);
+                Assert.Equal(2, OnPage<ComboBox>("Background", "comboBox1").Items.Count);
                 OnPage<RadioButton>("Background", "radioButtonGif").PerformClick();
                 OnPage<Button>("Background", "button3").PerformClick();
                 Assert.NotEqual(hash, Hash(zone));
+                Assert.Contains(Color.Red.ToArgb(), Pixels(zone));
                 Answer(DialogResult.Yes);
                 Click("deleteToolStripMenuItem");
 
@@ -505,6 +520,21 @@ namespace Tests
                 zone.DisplayCtrl.Left += cell;
                 Click("toolStripButtonFull");
                 Assert.Equal(new Rectangle(b + 8, b, w - 2 * b - 8, h - 2 * b), zone.BorderRect);
+            });
+        }
+
+        [Fact]
+        public void ProgramBorderShowsAroundThePartitionsAndReachesThePlayData()
+        {
+            Run(f =>
+            {
+                var zone = Add<Zone_Count>("count");
+                Tree.SelectedNode = ProgramNode;
+                OnPage<CheckBox>("Program", "chkBoxXEnabled").Checked = true;
+                OnPage<ComboBox>("Program", "comboBoxExBorderPlayType").SelectedIndex = 1;
+                Assert.Equal(new Point(Program.BorderHeight, Program.BorderHeight), zone.BorderRect.Location);
+                var data = (LEDPlayData.BorderPlayData)Program.BorderObj.GetPlayData();
+                Assert.Equal(new[] { 1, 1, 1 }, new[] { data.Effect, data.Period, data.Step });
             });
         }
 
