@@ -75,12 +75,14 @@ namespace pellania
             // If starting the connection fails, the window closes at once and Result stays null.
             if (!Form1.TcpClientComm.BeginConnect(localEp, remoteEp))
             {
-                this.Close();
+                this.DialogResult = DialogResult.Cancel;
             }
         }
         /// <summary>
         /// May be called from a non-UI thread, so closing is marshalled when needed. The error text
-        /// becomes Result, and null or empty is taken to mean success.
+        /// becomes Result, and null or empty is taken to mean success. The window ends its modal
+        /// loop through DialogResult (Cancel, as Close() leaves it): under Mono, Close() is ignored
+        /// while another modal window (the job's dialog) holds the focus.
         /// </summary>
         void TcpClientComm_ConnectCompleted(string error)
         {
@@ -90,12 +92,12 @@ namespace pellania
             {
                 this.Invoke(new Action(() =>
                 {
-                    this.Close();
+                    this.DialogResult = DialogResult.Cancel;
                 }));
             }
             else
             {
-                this.Close();
+                this.DialogResult = DialogResult.Cancel;
             }
         }
     }
