@@ -503,6 +503,10 @@ namespace Tests
                 await Until(() => status.BackColor == System.Drawing.Color.LimeGreen);
                 Assert.StartsWith("LED-", list.SelectedItems[0].Text);
                 Assert.Contains(list.SelectedItems[0].Text, status.Text);
+                // The screen page's host line names the network and adapter too.
+                screen.ScreenCommunicationMode = CommunicationModeEnum.Wifi;
+                ProgramFixture.Call("TreeViewAfterSelect", null, null);
+                Assert.EndsWith(list.SelectedItems[0].Text + "," + list.SelectedItems[0].SubItems[1].Text, Ctl<Label>(ProgramFixture.Form, "labelXHost").Text);
                 Click(d, "DisconnectClick");
                 await Until(() => status.BackColor == System.Drawing.Color.Red);
             });

@@ -670,6 +670,8 @@ namespace LEDWifi
                     // Connect then uses it by name, which equals the SSID.
                     wifiInterface.SetProfile(Wlan.WlanProfileFlags.AllUser, profileXml, true);
                     wifiInterface.Connect(Wlan.WlanConnectionMode.Profile, Wlan.Dot11BssType.Any, ssid);
+                    connectedWifiName = ssid;
+                    ConnectedAdapterName = adapterName;
                 }
                 catch (Exception ex)
                 {
