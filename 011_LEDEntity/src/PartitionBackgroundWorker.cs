@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace LEDEntity
 {
     /// <summary>
-    /// 在后台线程中重新解析分区(如改变大小、打开工程后)。
+    /// 在后台线程中排队重新解析分区(如改变大小、打开工程后)，解析本身在界面线程上做。
     /// 同一分区在队列中只排一次；开始处理一批时触发ObjectParsing，队列处理完时触发ParseComplete。
     /// </summary>
     public static class PartitionBackgroundWorker
@@ -14,6 +14,11 @@ namespace LEDEntity
         private static readonly List<Partition> parseList = new List<Partition>();
         private static readonly AutoResetEvent itemAdded = new AutoResetEvent(false);
         private static Thread worker;
+        /// <summary>
+        /// 启动后台线程的线程(界面线程)。解析用GDI+排版画图，而libgdiplus经不起两个线程同时用，
+        /// 所以解析和重画都交给这个线程；没有界面的线程启动时就在后台线程里做。
+        /// </summary>
+        private static SynchronizationContext uiContext;
 
         public static event Action ObjectParsing;
         public static event Action ParseComplete;
@@ -41,6 +46,7 @@ namespace LEDEntity
                 {
                     return;
                 }
+                uiContext = SynchronizationContext.Current ?? new SynchronizationContext();
                 worker = new Thread(WorkProc);
                 worker.IsBackground = true;
                 // 解析富文本需要在STA线程上创建控件
@@ -65,8 +71,7 @@ namespace LEDEntity
                 {
                     try
                     {
-                        partition.Parse();
-                        RedrawOnUIThread(partition);
+                        uiContext.Send(state => { partition.Parse(); RedrawOnUIThread(partition); }, null);
                     }
                     catch (Exception ex)
                     {
