@@ -760,9 +760,9 @@ namespace pellania
 
         /// <summary>
         /// Swaps the selected SWF text item's animation. It finds the shared movie whose name
-        /// matches the chosen display name, mapped back to an effect name, and carries the item's
-        /// current parameters onto it. The loop stops at the first match. When nothing matches,
-        /// only SaveAnimationParam runs.
+        /// matches the chosen display name, mapped back to an effect name, and the item's own movie
+        /// takes its data, keeping the item's current parameters. The loop stops at the first
+        /// match. When nothing matches, only SaveAnimationParam runs.
         /// </summary>
         void SwfTextEffectChanged(object sender, EventArgs e)
         {
@@ -777,8 +777,7 @@ namespace pellania
             {
                 if (sm.MovieData.Name == SwfTextLanguageHelper.GetEffectName(comboBox2.Text))
                 {
-                    sm.MovieParam = movie.MovieParam.Clone();
-                    movie = sm;
+                    movie.MovieData = sm.MovieData;
                     break;
                 }
             }

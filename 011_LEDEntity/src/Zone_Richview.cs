@@ -1213,7 +1213,8 @@ namespace LEDEntity
 
         /// <summary>
         /// Looks up each animation by its saved name and restores its parameters from the saved
-        /// XML; a missing movie or a failing XML load leaves the item's movie as it was.
+        /// XML into the item's own copy of it; a missing movie or a failing XML load leaves the
+        /// item's movie as it was.
         /// </summary>
         public void Relocate(Func<string, SwfMovie> getMovieFunc)
         {
@@ -1226,7 +1227,7 @@ namespace LEDEntity
                     {
                         try
                         {
-                            item.movie = movie;
+                            item.movie = movie.Clone();
                             item.animationName = item.movie.MovieData.Name;
                             item.movie.MovieParam.SetXmlValue(new XmlDocument() { InnerXml = item.animationParamXml }.DocumentElement);
                         }
