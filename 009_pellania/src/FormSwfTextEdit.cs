@@ -12,8 +12,8 @@ namespace pellania
 {
     /// <summary>
     /// SWF文字动画编辑：动画的文字和其它参数。
-    /// The text parameter ("Text", which SwfTextParamTemplate holds) has its own box; the other
-    /// parameters are in the grid. OK writes them into the parameters of the movie given to
+    /// The grid lists every parameter; the text one ("Text", which SwfTextParamTemplate holds) also
+    /// has its own box, kept in step. OK writes them into the parameters of the movie given to
     /// LoadMovie (the image-text page reads them from its item's movie, the animation page takes
     /// Movie); any other close leaves the movie as it was. The preview plays a copy at the zone's
     /// size and shows its last frame in the screen's colours.
@@ -56,6 +56,8 @@ namespace pellania
         {
             buttonOK.Click += OKClick;
             buttonPreview.Click += PreviewClick;
+            textBoxText.TextChanged += delegate { if (textProperty != null) { textProperty.Value = textBoxText.Text; propertyGrid1.Refresh(); } };
+            propertyGrid1.PropertyValueChanged += delegate { if (textProperty != null) textBoxText.Text = Convert.ToString(textProperty.Value); };
         }
 
         public void LoadMovie(Size size, SwfMovie movie, ScreenColorType color)
@@ -75,10 +77,7 @@ namespace pellania
                     {
                         textProperty = p;
                     }
-                    else
-                    {
-                        others.Add(p);
-                    }
+                    others.Add(p);
                 }
             }
             textBoxText.Text = textProperty == null ? string.Empty : Convert.ToString(textProperty.Value);
