@@ -113,7 +113,8 @@ namespace pellania
 
         private void textBoxXCurrentPage_TextChanged(object sender, EventArgs e)
         {
-            if (iNegivator != null)
+            // Page numbers the control writes itself (switch off) choose no page.
+            if (iNegivator != null && eventSwitch.Enabled)
             {
                 int pgNo = 1;
                 try

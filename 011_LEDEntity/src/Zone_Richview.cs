@@ -243,6 +243,7 @@ namespace LEDEntity
                 if (SelectedIndex < 0) return;
                 if (items[SelectedIndex].itemType != ImgTxtItemType.Text) return;
                 items[SelectedIndex].rtfObj.BmpFrameIndex = value;
+                Redraw();
             }
         }
         /// <summary>

@@ -335,7 +335,7 @@ namespace LEDEntity
         public int BmpFrameIndex
         {
             get { return rtfObj.BmpFrameIndex; }
-            set { rtfObj.BmpFrameIndex = value; }
+            set { rtfObj.BmpFrameIndex = value; Redraw(); }
         }
 
         public int GetFrameCount()
