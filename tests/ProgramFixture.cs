@@ -75,6 +75,8 @@ namespace Tests
             Start();
             lock (sync) messages.Clear();
             handlerError = null;
+            // A shared dialog closed in an earlier Run is handed on again when shown again.
+            OnUiThread(() => handled.RemoveWhere(f => !f.Visible));
             T result;
             try
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -467,6 +468,7 @@ namespace Tests
             Assert.Equal(0, zone.BmpFrameIndex);
             Run(f => Of<Control>(nav, "textBoxXCurrentPage").Text = "99");
             Assert.Equal(pages - 1, zone.BmpFrameIndex);
+            Assert.NotEqual(hash, Hash(zone));
 
             // The Page button lays out every page.
             int pictures = 0;
@@ -477,6 +479,31 @@ namespace Tests
             });
             Run(f => Click("toolStripButtonPage"));
             Assert.Equal(pages, pictures);
+        }
+
+        [Fact]
+        public void FlashTextItemsKeepTheirOwnTextAndTheEditorListsItsParameters()
+        {
+            Zone_Richview zone = null;
+            foreach (string text in new[] { "AAA", "BBB" })
+            {
+                ProgramFixture.OnDialog<FormSwfTextEdit>(d => { Of<TextBox>(d, "textBoxText").Text = text; Of<Button>(d, "buttonOK").PerformClick(); return DialogResult.None; });
+                Run(f => { zone = zone ?? Add<Zone_Richview>("richtext"); OnPage<ToolStripItem>("Richview", "toolStripButton2").PerformClick(); });
+            }
+            string shown = null, rows = null;
+            ProgramFixture.OnDialog<FormSwfTextEdit>(d =>
+            {
+                shown = Of<TextBox>(d, "textBoxText").Text;
+                rows = string.Join(",", TypeDescriptor.GetProperties(Of<PropertyGrid>(d, "propertyGrid1").SelectedObject).Cast<PropertyDescriptor>().Select(p => p.Name + "=" + p.GetValue(null)));
+                Of<Button>(d, "buttonOK").PerformClick();
+                return DialogResult.None;
+            });
+            Run(f => { OnPage<ListBox>("Richview", "listBox1").SelectedIndex = 1; OnPage<ToolStripItem>("Richview", "toolStripButtonEdit").PerformClick(); });
+            Assert.Equal(new[] { "AAA", "Text=AAA" }, new[] { shown, rows });
+
+            Open(SaveAs());
+            zone = (Zone_Richview)ProgramNode.LastNode.Tag;
+            Assert.Equal(new object[] { "AAA", "BBB" }, new[] { 1, 2 }.Select(i => zone.GetIteMovie(i).BgProperties.Single(p => p.Name == "Text").Value));
         }
 
         [Fact]
