@@ -1073,6 +1073,7 @@ namespace pellania
             // 
             // dateTimePickerEndDate
             // 
+            this.dateTimePickerEndDate.CustomFormat = "yyyy-MM-dd";
             this.dateTimePickerEndDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTimePickerEndDate.Location = new System.Drawing.Point(449, 30);
             this.dateTimePickerEndDate.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
@@ -1083,6 +1084,7 @@ namespace pellania
             // 
             // dateTimePickerBeginDate
             // 
+            this.dateTimePickerBeginDate.CustomFormat = "yyyy-MM-dd";
             this.dateTimePickerBeginDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTimePickerBeginDate.Location = new System.Drawing.Point(180, 30);
             this.dateTimePickerBeginDate.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
