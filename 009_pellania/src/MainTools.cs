@@ -161,6 +161,16 @@ namespace pellania
     }
 
     /// <summary>
+    /// The number typed in the box, kept within its Minimum and Maximum; Value when the text is no
+    /// number. Under Mono, Value read in TextChanged still holds the value before the last keystroke.
+    /// </summary>
+    public static decimal TypedValue(this NumericUpDown box)
+    {
+      decimal typed;
+      return decimal.TryParse(box.Text, out typed) ? Math.Max(box.Minimum, Math.Min(box.Maximum, typed)) : box.Value;
+    }
+
+    /// <summary>
     /// Clamps X to [BorderHeight, display width - area width - BorderHeight] in screen units, so
     /// the border is kept clear on both sides. Example: display 128, area 64, border 2 gives X in
     /// 2..62. Text that is not a number falls back to the border value.

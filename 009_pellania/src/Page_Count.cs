@@ -451,7 +451,7 @@ namespace pellania
                 count.CountAlignMode = (radioButtonRight.Checked ? AlignMode.Right : count.CountAlignMode);
                 // The font size is cut to a whole number before the font is built, so 12.5 becomes
                 // 12. The size box limits it to the range 8 to 200.
-                count.Ft = new Font(comboBoxExFont.Text, (float)(int)numericUpDownFontsize.Value);
+                count.Ft = new Font(comboBoxExFont.Text, (float)(int)numericUpDownFontsize.TypedValue());
 
                 if (checkBoxXSingleLine.Checked)
                     count.LineMode = LineMode.Single;

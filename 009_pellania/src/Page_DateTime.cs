@@ -605,16 +605,16 @@ namespace pellania
 			this.dateObj.uiParam.fontName = this.comboBoxExFont.Text;
 			// The cast drops any fraction. The box shows whole numbers only, since its decimal
 			// places are left at the default of 0.
-			this.dateObj.uiParam.fontSize = (int)this.numericUpDownFontSize.Value;
+			this.dateObj.uiParam.fontSize = (int)this.numericUpDownFontSize.TypedValue();
 			try
 			{
 				// Font throws ArgumentException for a family that is not installed. In that case
 				// the default font name is used at the same size, and the user is told.
-				this.dateObj.Ft = new Font(this.comboBoxExFont.Text, (float)this.numericUpDownFontSize.Value);
+				this.dateObj.Ft = new Font(this.comboBoxExFont.Text, (float)this.numericUpDownFontSize.TypedValue());
 			}
 			catch (ArgumentException ex)
 			{
-				this.dateObj.Ft = new Font(Tools.GetDefaultFontname(), (float)this.numericUpDownFontSize.Value);
+				this.dateObj.Ft = new Font(Tools.GetDefaultFontname(), (float)this.numericUpDownFontSize.TypedValue());
 				MessageBox.Show(string.Format(Form1.GetXmlString("FontNotAvailable"), ex.Message));
 			}
 			// If no line-mode radio is checked, LineMode keeps its previous value. The same holds

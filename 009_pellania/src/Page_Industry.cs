@@ -452,7 +452,7 @@ namespace pellania
 				
 				industry.Unit = this.textBoxUnit.Text;
 				// Size is truncated to a whole number, so 12.5 becomes 12.0f.
-				industry.Ft = new Font(comboBoxExFont.Text, (float)Decimal.ToInt32(numericUpDownFontSize.Value));
+				industry.Ft = new Font(comboBoxExFont.Text, (float)Decimal.ToInt32(numericUpDownFontSize.TypedValue()));
 				
 				if(this.checkBoxXSingleLine.Checked) industry.uiParam.lineMode = LineMode.eSingleLine;
 				else industry.uiParam.lineMode = LineMode.eDoubleLine;
@@ -565,9 +565,9 @@ namespace pellania
 						industry.uiParam.intBit = Convert.ToInt32(this.comboBoxExIntBits.Text);
 					industry.uiParam.intBitIndex = this.comboBoxExIntBits.SelectedIndex;
 					industry.uiParam.unit = this.textBoxUnit.Text;
-					industry.uiParam.font = new Font(comboBoxExFont.Text, (float)Decimal.ToInt32(numericUpDownFontSize.Value));
+					industry.uiParam.font = new Font(comboBoxExFont.Text, (float)Decimal.ToInt32(numericUpDownFontSize.TypedValue()));
 					industry.uiParam.fontName = comboBoxExFont.Text;
-					industry.uiParam.fontSize = (int)this.numericUpDownFontSize.Value;
+					industry.uiParam.fontSize = (int)this.numericUpDownFontSize.TypedValue();
 					if(this.checkBoxXSingleLine.Checked) industry.uiParam.lineMode = LineMode.eSingleLine;
 					else industry.uiParam.lineMode = LineMode.eDoubleLine;
 					

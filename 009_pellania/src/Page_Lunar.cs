@@ -355,11 +355,11 @@ namespace pellania
 			{
 				// Font throws ArgumentException for a family that is not installed. In that case
 				// the default font name is used at the same size, and the user is told.
-				this.lunarObj.Ft = new Font(this.comboBoxExFont.Text, (float)this.numericUpDownFontSize.Value);
+				this.lunarObj.Ft = new Font(this.comboBoxExFont.Text, (float)this.numericUpDownFontSize.TypedValue());
 			}
 			catch (ArgumentException ex)
 			{
-				this.lunarObj.Ft = new Font(Tools.GetDefaultFontname(), (float)this.numericUpDownFontSize.Value);
+				this.lunarObj.Ft = new Font(Tools.GetDefaultFontname(), (float)this.numericUpDownFontSize.TypedValue());
 				MessageBox.Show(string.Format(Form1.GetXmlString("FontNotAvailable"), ex.Message));
 			}
 			if (this.checkBoxXSingleLine.Checked)

@@ -1199,7 +1199,7 @@ namespace pellania
 				// hours are packed into one byte.
 				this.watchObj.JetLag = (byte)Tools.GetJetLag((JetLag)this.comboBoxExJetLagType.SelectedIndex, Convert.ToInt32(this.textBoxXJetLagValue.Text));
 				// A new Font is built on every change from the chosen family and the 8..200 size.
-				this.watchObj.Ft = new Font(this.comboBoxExFont.Text, (float)this.numericUpDownFontSize.Value);
+				this.watchObj.Ft = new Font(this.comboBoxExFont.Text, (float)this.numericUpDownFontSize.TypedValue());
 				this.watchObj.Text = this.textBoxXString.Text;
 				// The weekday string is taken from the current date so the preview shows today.
 				this.watchObj.Week = Tools.GetWeekStr(DateTime.Now.DayOfWeek);
