@@ -324,6 +324,21 @@ namespace Tests
         }
 
         [Fact]
+        public void EachAnimationZoneKeepsItsOwnFlashText()
+        {
+            Zone_Animation[] zones = null;
+            Run(f => zones = new[] { Add<Zone_Animation>("magic"), Add<Zone_Animation>("magic") });
+            ProgramFixture.OnDialog<FormSwfTextEdit>(d => { Of<TextBox>(d, "textBoxText").Text = "AAA"; Of<Button>(d, "buttonOK").PerformClick(); return DialogResult.None; });
+            Run(f => { Tree.SelectedNode = zones[0].Node; OnPage<Button>("Movie", "button1").PerformClick(); });
+            Func<Zone_Animation, object> text = z => z.Movie.BgProperties.Single(p => p.Name == "Text").Value;
+            Assert.NotEqual("AAA", text(zones[1]));
+
+            Open(SaveAs());
+            var opened = ProgramNode.Nodes.Cast<TreeNode>().Select(n => n.Tag).OfType<Zone_Animation>().ToArray();
+            Assert.Equal(new[] { "AAA", text(zones[1]) }, opened.Select(text));
+        }
+
+        [Fact]
         public void FormatCountTargetCityAndSensorShowOnTheCanvasAndInTheSavedProject()
         {
             Partition[] zones = null;
@@ -375,6 +390,39 @@ namespace Tests
             Assert.StartsWith("Shenzhen", TextOf(((Zone_Weather)opened[2]).RtfObj.Path));
             Assert.Equal(7, ((Zone_Industry)opened[3]).SensorNumber);
             Assert.Equal(40, ((Zone_Industry)opened[3]).Alarm);
+        }
+
+        [Fact]
+        public void PlayDatesAndTypedFontSizesShowAndAreSaved()
+        {
+            DateTime begin = DateTime.Today.AddDays(2), end = DateTime.Today.AddDays(9);
+            string[] pages = { "DateTime", "Watch", "Lunar", "Count", "Industry" };
+            Partition[] zones = null;
+            Run(f =>
+            {
+                zones = new[] { "dateTime", "watch", "lunar", "count", "industry" }.Select(Add<Partition>).ToArray();
+                for (int i = 0; i < zones.Length; i++)
+                {
+                    // typed as Mono's box takes keys: Value read in TextChanged lags a keystroke
+                    Tree.SelectedNode = zones[i].Node;
+                    TextBox box = OnPage<Control>(pages[i], i == 3 ? "numericUpDownFontsize" : "numericUpDownFontSize").Controls.OfType<TextBox>().First();
+                    box.SelectAll();
+                    box.SelectedText = "1";
+                    box.SelectedText = "4";
+                }
+                Tree.SelectedNode = ProgramNode;
+                OnPage<CheckBox>("Program", "checkBoxXPlayByDate").Checked = true;
+                OnPage<DateTimePicker>("Program", "dateTimePickerBeginDate").Value = begin;
+                OnPage<DateTimePicker>("Program", "dateTimePickerEndDate").Value = end;
+            });
+            Func<object, float> size = z => ((Font)z.GetType().GetProperty("Ft").GetValue(z)).Size;
+            Assert.All(zones, z => Assert.Equal(14f, size(z)));
+
+            Open(SaveAs());
+            Run(f => Tree.SelectedNode = ProgramNode);
+            Assert.All(ProgramNode.Nodes.Cast<TreeNode>(), n => Assert.Equal(14f, size(n.Tag)));
+            Assert.Equal(new[] { begin, end }, new[] { Program.BeginDate.Date, Program.EndDate.Date });
+            Assert.Equal(new[] { begin, end }.Select(d => d.ToString("yyyy-MM-dd")), new[] { "Begin", "End" }.Select(n => OnPage<DateTimePicker>("Program", "dateTimePicker" + n + "Date").Text));
         }
 
         [Fact]

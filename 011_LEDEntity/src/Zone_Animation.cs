@@ -410,8 +410,8 @@ namespace LEDEntity
         }
 
         /// <summary>
-        /// Looks the animation up by its saved name and applies the saved (or template) parameters;
-        /// a parameter XML that does not load leaves the movie's own.
+        /// Looks the animation up by its saved name and applies the saved (or template) parameters to
+        /// the zone's own copy of it; a parameter XML that does not load leaves the movie's own.
         /// </summary>
         public void Relocate(Func<string, SwfMovie> getMovieFunc)
         {
@@ -420,7 +420,7 @@ namespace LEDEntity
             {
                 try
                 {
-                    movie = found;
+                    movie = found.Clone();
                     animationName = movie.MovieData.Name;
                     if (!string.IsNullOrEmpty(animationParamXml))
                     {
