@@ -1085,14 +1085,24 @@ namespace LEDCommon
             int btsPerPixel = 3;
             byte[] btsCompare = new byte[btsPerPixel * bmp.Width];
 
-            for (int i = 0; i < bmp.Height; i++)
+            GCHandle dataHandle = GCHandle.Alloc(bmpData, GCHandleType.Pinned);
+            GCHandle compareHandle = GCHandle.Alloc(btsCompare, GCHandleType.Pinned);
+            try
             {
-                //數據中存在不同的色彩，表示有內容區塊
-                if (RtlCompareMemory(Marshal.UnsafeAddrOfPinnedArrayElement(bmpData, i * data.Stride),
-                    Marshal.UnsafeAddrOfPinnedArrayElement(btsCompare, 0), btsCompare.Length) != btsCompare.Length)
+                for (int i = 0; i < bmp.Height; i++)
                 {
-                    contentIndexList.Add(i);
+                    //數據中存在不同的色彩，表示有內容區塊
+                    if (RtlCompareMemory(Marshal.UnsafeAddrOfPinnedArrayElement(bmpData, i * data.Stride),
+                        Marshal.UnsafeAddrOfPinnedArrayElement(btsCompare, 0), btsCompare.Length) != btsCompare.Length)
+                    {
+                        contentIndexList.Add(i);
+                    }
                 }
+            }
+            finally
+            {
+                dataHandle.Free();
+                compareHandle.Free();
             }
 
             #endregion
@@ -1200,14 +1210,24 @@ namespace LEDCommon
             int btsPerPixel = 3;
             byte[] btsCompare = new byte[btsPerPixel * bmp.Width];
 
-            for (int i = 0; i < bmp.Height; i++)
+            GCHandle dataHandle = GCHandle.Alloc(bmpData, GCHandleType.Pinned);
+            GCHandle compareHandle = GCHandle.Alloc(btsCompare, GCHandleType.Pinned);
+            try
             {
-                //數據中存在不同的色彩，表示有內容區塊
-                if (RtlCompareMemory(Marshal.UnsafeAddrOfPinnedArrayElement(bmpData, i * data.Stride),
-                    Marshal.UnsafeAddrOfPinnedArrayElement(btsCompare, 0), btsCompare.Length) != btsCompare.Length)
+                for (int i = 0; i < bmp.Height; i++)
                 {
-                    contentIndexList.Add(i);
+                    //數據中存在不同的色彩，表示有內容區塊
+                    if (RtlCompareMemory(Marshal.UnsafeAddrOfPinnedArrayElement(bmpData, i * data.Stride),
+                        Marshal.UnsafeAddrOfPinnedArrayElement(btsCompare, 0), btsCompare.Length) != btsCompare.Length)
+                    {
+                        contentIndexList.Add(i);
+                    }
                 }
+            }
+            finally
+            {
+                dataHandle.Free();
+                compareHandle.Free();
             }
 
             #endregion
@@ -1393,8 +1413,10 @@ namespace LEDCommon
             byte[] wht = new byte[height * btsPerPixel];
 
             // creating tmp array to compare
-            IntPtr wtPtr = Marshal.UnsafeAddrOfPinnedArrayElement(wht, 0);
-            IntPtr wtBlk = Marshal.UnsafeAddrOfPinnedArrayElement(column, 0);
+            GCHandle whtHandle = GCHandle.Alloc(wht, GCHandleType.Pinned);
+            GCHandle columnHandle = GCHandle.Alloc(column, GCHandleType.Pinned);
+            IntPtr wtPtr = whtHandle.AddrOfPinnedObject();
+            IntPtr wtBlk = columnHandle.AddrOfPinnedObject();
 
             #region 得到需要剪裁的区域
             // Reads column i into the buffer. It shares i and j with the enclosing method, so it
@@ -1439,6 +1461,8 @@ namespace LEDCommon
             }
             #endregion
 
+            whtHandle.Free();
+            columnHandle.Free();
             bmp.UnlockBits(data);
 
             // No black edge was found, so the same instance is returned rather than a copy.
@@ -1559,14 +1583,15 @@ namespace LEDCommon
             byte[] wht = new byte[btsPerPixel * bmp.Width];
 
             // creating tmp array to compare
-            IntPtr wr = Marshal.UnsafeAddrOfPinnedArrayElement(wht, 0);
+            GCHandle whtHandle = GCHandle.Alloc(wht, GCHandleType.Pinned);
+            IntPtr wr = whtHandle.AddrOfPinnedObject();
 
             #region 得到需要剪裁的区域
             //处理图像的上边
             for (int i = 0; i < bmp.Height; i++)
             {
                 // comparing the two data blocks
-                if (RtlCompareMemory(new IntPtr(data.Scan0.ToInt32() + i * data.Stride), wr, wht.Length) != wht.Length)
+                if (RtlCompareMemory(new IntPtr(data.Scan0.ToInt64() + (long)i * data.Stride), wr, wht.Length) != wht.Length)
                 {
                     break;
                 }
@@ -1578,7 +1603,7 @@ namespace LEDCommon
             for (int i = bmp.Height - 1; i >= 0; i--)
             {
                 // comparing the two data blocks
-                if (RtlCompareMemory(new IntPtr(data.Scan0.ToInt32() + i * data.Stride), wr, wht.Length) != wht.Length)
+                if (RtlCompareMemory(new IntPtr(data.Scan0.ToInt64() + (long)i * data.Stride), wr, wht.Length) != wht.Length)
                 {
                     break;
                 }
@@ -1587,6 +1612,7 @@ namespace LEDCommon
             }
             #endregion
 
+            whtHandle.Free();
             // The bits are unlocked before any return, so the returned source instance is left
             // usable.
             bmp.UnlockBits(data);
