@@ -50,8 +50,8 @@ namespace LEDCommon
         {
             long lll = val.ToInt64();
 
-            // The flag argument is not used; the bit removed is always 0x80000000.
-            long ll = (long)0x80000000;
+            // The bit removed is the one given by the flag argument.
+            long ll = Convert.ToInt64(flag);
 
             long ret = EnumHelper.UnsetFlag(lll, ll);
 
