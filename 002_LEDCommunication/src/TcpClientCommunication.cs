@@ -153,8 +153,7 @@ namespace LEDCommunication
 
         }
         /// <summary>
-        /// A zero-byte read means the peer closed, yet another receive is posted, which completes
-        /// again with zero.
+        /// A zero-byte read means the peer closed; no further receive is posted after it.
         /// </summary>
         private void ReceiveCallback(IAsyncResult obj)
         {
@@ -171,6 +170,7 @@ namespace LEDCommunication
                 {
                     ShowMessage(null, null, string.Format("RemoteEp:{0}->Disconnect", RemoteEp));
                     Logger.Log(string.Format("RemoteEp:{0}->Disconnect", RemoteEp));
+                    return;
                 }
 
                 BeignBeceive();
