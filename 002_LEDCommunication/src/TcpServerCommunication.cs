@@ -51,6 +51,7 @@ namespace LEDCommunication
                 }
                 List<IPEndPoint> ipendpointList = new List<IPEndPoint>();
                 ipendpointList.Clear();
+                lock (tcpServerList)
                 foreach (IPEndPoint ip in tcpServerList.Keys)
                 {
                     ipendpointList.Add(ip);
@@ -98,7 +99,7 @@ namespace LEDCommunication
                 try
                 {
                     // Entries from an earlier session are discarded before binding again.
-                    tcpServerList.Clear();
+                    lock (tcpServerList) tcpServerList.Clear();
                     tcpListener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     LocalEp = new IPEndPoint(ListenIP, ListenPort);
                     tcpListener.Bind(LocalEp);
@@ -130,6 +131,7 @@ namespace LEDCommunication
                         tcpListener.Close();
                         tcpListener.Dispose();
                     }
+                    lock (tcpServerList)
                     if (tcpServerList.Count > 0)
                     {
                         foreach (TcpServerState tt in tcpServerList.Values)
@@ -160,7 +162,7 @@ namespace LEDCommunication
 
         /// <summary>
         /// Runs on an I/O thread; tcpServerList is a plain Dictionary also touched from the UI
-        /// thread, with no lock.
+        /// thread, so it is locked on itself.
         /// </summary>
         public void AcceptTcpClient(IAsyncResult obj)
         {
@@ -176,7 +178,7 @@ namespace LEDCommunication
                 RemoteEp = remote.RemoteEndPoint as IPEndPoint;
                 // Add throws if the same endpoint is already present, and the catch then skips
                 // re-arming BeginAccept, so no further clients are accepted.
-                tcpServerList.Add(RemoteEp, state);
+                lock (tcpServerList) tcpServerList.Add(RemoteEp, state);
                 string data = "I GET YOU->" + RemoteEp.ToString();
                 // A greeting is sent to the new client before the next accept is posted.
                 Send(Encoding.Default.GetBytes(data));
@@ -217,12 +219,17 @@ namespace LEDCommunication
                     else
                     {
                         ShowMessage(null, string.Format("{0}->Disconnect", remote.RemoteEndPoint), string.Format("{0} Received", received));
-                        tcpServerList.Remove(remote.RemoteEndPoint as IPEndPoint);
+                        RemoveClient(state);
                     }
+                }
+                else
+                {
+                    RemoveClient(state);
                 }
             }
             catch (Exception e)
             {
+                RemoveClient(obj.AsyncState as TcpServerState);
                 ShowMessage(null, "Client Disconnect", string.Format("Receive Error->{0}", e.Message));
                 Logger.Log(string.Format("Receive Error->{0},Client Disconnect", e.Message));
             }
@@ -269,11 +276,15 @@ namespace LEDCommunication
                     return;
                 }
                 if (CommLog != null) CommLog.WriteLine(RemoteEp, data);
+                // The clients are copied under the lock, so it is not held while ShowMessage waits
+                // for the UI thread.
+                Dictionary<IPEndPoint, TcpServerState> clients;
+                lock (tcpServerList) clients = new Dictionary<IPEndPoint, TcpServerState>(tcpServerList);
                 // A null RemoteEp broadcasts to all connected clients.
                 if (RemoteEp == null)
                 {
-                    ShowMessage(null, null, string.Format("Send To {0} Client", tcpServerList.Count));
-                    foreach (TcpServerState tcpserverstate in tcpServerList.Values)
+                    ShowMessage(null, null, string.Format("Send To {0} Client", clients.Count));
+                    foreach (TcpServerState tcpserverstate in clients.Values)
                     {
                         Socket server = tcpserverstate.TcpServer;
                         server.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(EndSend), tcpserverstate);
@@ -282,13 +293,12 @@ namespace LEDCommunication
                 else
                 {
                     bool isfound = false;
-                    foreach (IPEndPoint iep in tcpServerList.Keys)
+                    foreach (IPEndPoint iep in clients.Keys)
                     {
-                        // Compared by reference, not by address and port; a match only occurs for
-                        // the same IPEndPoint object held as the key.
-                        if (iep == RemoteEp)
+                        // Compared by address and port, not by reference.
+                        if (iep.Equals(RemoteEp))
                         {
-                            TcpServerState tcpserverstate = tcpServerList[iep];
+                            TcpServerState tcpserverstate = clients[iep];
                             Socket server = tcpserverstate.TcpServer;
                             ShowMessage(null, null, string.Format("Send To Client->{0}", RemoteEp));
                             server.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(EndSend), tcpserverstate);
@@ -298,8 +308,8 @@ namespace LEDCommunication
                     // If the target client is gone, the data is broadcast to every client instead.
                     if (!isfound)
                     {
-                        ShowMessage(null, null, string.Format("Send To {0} Client", tcpServerList.Count));
-                        foreach (TcpServerState tcpserverstate in tcpServerList.Values)
+                        ShowMessage(null, null, string.Format("Send To {0} Client", clients.Count));
+                        foreach (TcpServerState tcpserverstate in clients.Values)
                         {
                             Socket server = tcpserverstate.TcpServer;
                             server.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(EndSend), tcpserverstate);
@@ -316,8 +326,7 @@ namespace LEDCommunication
 
         }
         /// <summary>
-        /// After every completed send another BeginReceive is posted on the same buffer, on top of
-        /// the one EndReceive keeps running.
+        /// No receive is posted here; the receive loop is kept running by EndReceive alone.
         /// </summary>
         public void EndSend(IAsyncResult obj)
         {
@@ -327,7 +336,6 @@ namespace LEDCommunication
                 Socket remote = state.TcpServer;
                 int sended = remote.EndSend(obj);
                 ShowMessage(null, null, string.Format("{0}bytes Send", sended));
-                remote.BeginReceive(state.TcpBuffer, 0, TcpServerState.TcpBufferSize, SocketFlags.None, new AsyncCallback(EndReceive), state);
             }
             catch (Exception e)
             {
@@ -363,6 +371,15 @@ namespace LEDCommunication
                 Logger.Log(string.Format("Close Error->{0}", e.Message));
             }
             return resault;
+        }
+        private void RemoveClient(TcpServerState state)
+        {
+            lock (tcpServerList)
+            {
+                IPEndPoint key = tcpServerList.FirstOrDefault(p => p.Value == state).Key;
+                if (key != null) tcpServerList.Remove(key);
+            }
+            state.TcpServer.Close();
         }
         private void ShowMessage(object objMaster, object objSlave, object objStatus)
         {
