@@ -94,15 +94,15 @@ namespace LEDCommunication
                     }
                 }
             }
-            // Returns true whenever at least one address exists, even if every Bind failed; error
-            // then holds only the outcome of the last Bind.
+            // Returns true only when at least one Bind succeeded; error then holds only the
+            // outcome of the last Bind.
             if (NCIP.Count != 0)
             {
                 foreach (var connString in NCIP)
                 {
                     Bind(connString, out error);
                 }
-                result = true;
+                result = clientList.Count > 0;
             }
             return result;
         }
