@@ -204,7 +204,15 @@ namespace LEDUpdate
                     label.Text = "...";
                 }
                 HttpWebRequest Myrq = (HttpWebRequest)WebRequest.Create(URL);
+                if (startPos > 0)
+                {
+                    Myrq.AddRange(startPos);
+                }
                 HttpWebResponse myrp = (HttpWebResponse)Myrq.GetResponse();
+                if (startPos > 0 && myrp.StatusCode != HttpStatusCode.PartialContent)
+                {
+                    startPos = 0;
+                }
                 long totalBytes = myrp.ContentLength;
                 if (totalBytes == -1) //如果文件不存在则退出
                 {
@@ -216,7 +224,7 @@ namespace LEDUpdate
                 }
                 if (progress != null)
                 {
-                    progress.Maximum = (int)totalBytes;
+                    progress.Maximum = (int)(totalBytes + startPos);
                 }
                 var st = myrp.GetResponseStream();
                 Stream so;
@@ -231,8 +239,8 @@ namespace LEDUpdate
                 long totalDownloadedByte = 0;
                 totalDownloadedByte = startPos;
                 byte[] by = new byte[maxLinkChars];
-                int osize = st.Read(by, startPos, by.Length);
-                download.totalBytes = (int)totalBytes;
+                int osize = st.Read(by, 0, by.Length);
+                download.totalBytes = (int)(totalBytes + startPos);
                 download.totalDownloadedByte = (int)totalDownloadedByte;
                 download.dt = DateTime.Now;
                 download.totalTime = 0;
