@@ -215,9 +215,9 @@ namespace LEDCardFunctions
             var result = Monitor.TryEnter(SyncRoot, 100);
             if (result)
             {
-                // The flag is never set back to false anywhere in this class. After one cancel,
-                // every later package reply and resend tick on this instance completes as
-                // UserCanceled.
+                // The flag is set back to false when GroupSendProgram or Update starts a new
+                // transfer. Until then, every later package reply and resend tick on this instance
+                // completes as UserCanceled.
                 Canceled = true;
                 timer.Change(Timeout.Infinite, TimeOut);
                 reSendTimer.Change(Timeout.Infinite, ReSendPeriod);
@@ -458,9 +458,10 @@ namespace LEDCardFunctions
         {
             lock (SyncRoot)
             {
-                // Only the timeout is stopped here. The resend timer stays armed until
-                // SendProgramPerBag re-arms it for package 0.
+                // Both timers are stopped here. SendProgramPerBag re-arms the resend timer for
+                // package 0.
                 timer.Change(Timeout.Infinite, TimeOut);
+                reSendTimer.Change(Timeout.Infinite, ReSendPeriod);
                 if (Canceled)
                 {
                     CommonComplete(new LedCommunicationResultArgs(LedCommunicationResult.UserCanceled));
@@ -545,15 +546,17 @@ namespace LEDCardFunctions
                             readBuffer.Clear();
                             var recvPackageCount = BITools.BytesToInt(value, 0, CmdHelper.LenOfPackageNum, DataType.Unsigned);
                             // The card's index may equal TotalPackageCount here, which is one past
-                            // the last package. The resend counter is reset on every
-                            // SendProgramPerBag, so this limit only holds between resend ticks.
+                            // the last package. The resend counter is carried across the
+                            // SendProgramPerBag call below, so repeated packet errors reach this limit.
                             if (recvPackageCount <= TotalPackageCount && reSendTimes <= MaxReSendTimes)  //当接受的包数正常且重发次数不超过阀值时，进行重发
                             {
                                 readBuffer.Clear();
                                 // The send position never moves backwards. A lower index from the
                                 // card keeps the current PackageNum.
                                 if (recvPackageCount >= PackageNum) PackageNum = recvPackageCount; //从下位机所在包数开始重发
+                                var resends = reSendTimes + 1;
                                 SendProgramPerBag(sendFj, CommonCardFunctions.GeneratePackageData(PackageNum, ProgramData, PackageNum * PackageSize, PackageSize));
+                                reSendTimes = resends;
                             }
                             else
                             {
@@ -588,6 +591,7 @@ namespace LEDCardFunctions
             lock (SyncRoot)
             {
                 timer.Change(Timeout.Infinite, TimeOut);
+                reSendTimer.Change(Timeout.Infinite, ReSendPeriod);
                 if (Canceled)
                 {
                     CommonComplete(new LedCommunicationResultArgs(LedCommunicationResult.UserCanceled));
@@ -670,7 +674,9 @@ namespace LEDCardFunctions
                             {
                                 readBuffer.Clear();
                                 if (recvPackageCount >= PackageNum) PackageNum = recvPackageCount; //从下位机所在包数开始重发
+                                var resends = reSendTimes + 1;
                                 SendUpdatePerBag(sendFj, CommonCardFunctions.GeneratePackageData(PackageNum, UpdateData, PackageNum * PackageSize, PackageSize));
+                                reSendTimes = resends;
                             }
                             else
                             {
@@ -727,11 +733,11 @@ namespace LEDCardFunctions
         /// </summary>
         private void CommonCmdParseResultProc(LedCmdParseResult result, byte[] data, Action<byte[]> commUnregisterProc, Action<LedCommunicationResultArgs> eventInvokeProc)
         {
+            if (eventInvokeProc == null) eventInvokeProc = r => { };
             switch (result)
             {
-                // This and the other ending branches invoke eventInvokeProc without a null check.
-                // When no handler is subscribed for the command, the lookup gives null and the
-                // call throws.
+                // This and the other ending branches invoke eventInvokeProc directly. When no
+                // handler is subscribed for the command, an empty one stands in for it above.
                 case LedCmdParseResult.DataValidatedProcNo0:
                     {
                         Comm.DataReceived -= commUnregisterProc;
@@ -876,6 +882,7 @@ namespace LEDCardFunctions
             // any, may come from GetPackageCount rather than this check.
             TotalPackageCount = CommonCardFunctions.GetPackageCount(data);
             CheckCfg = checkCfg;
+            Canceled = false;
             if (data == null)
             {
                 throw new ArgumentException("config data is null");
@@ -916,6 +923,7 @@ namespace LEDCardFunctions
         public void Update(int fj, byte[] updatedata)
         {
             UpdateData = updatedata;
+            Canceled = false;
             // Same order as in GroupSendProgram: the count is computed before the null check.
             TotalPackageCount = CommonCardFunctions.GetPackageCount(updatedata);
             if (updatedata == null)
@@ -936,15 +944,15 @@ namespace LEDCardFunctions
         public void CheckCard(int fj)
         {
             // Every command method follows the same order: attach the parser, record the target,
-            // reset the resend count, build and send the frame, then start the resend timer. The
+            // reset the resend count, build the frame, start the resend timer, then send. The
             // parser is attached before sending, so a fast reply is not missed.
             Comm.DataReceived += CommonParse;
             sendFj = fj;
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.CheckCard;
             reSendData = CmdHelper.GenerateCmd(fj, null, 0, 0, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -957,8 +965,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.ReadCardInfo;
             reSendData = CmdHelper.GenerateCmd(fj, null, 0, 0, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -971,8 +979,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.ReadConfig;
             reSendData = CmdHelper.GenerateCmd(fj, null, 0, 0, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -985,8 +993,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.WriteConfig;
             reSendData = CmdHelper.GenerateCmd(fj, data, 0, data.Length, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -999,8 +1007,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.ReadDisplayConfig;
             reSendData = CmdHelper.GenerateCmd(fj, null, 0, 0, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1013,8 +1021,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.WriteDisplayConfig;
             reSendData = CmdHelper.GenerateCmd(fj, data, 0, data.Length, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1027,8 +1035,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.VerifyTime;
             reSendData = CmdHelper.GenerateCmd(fj, timedata, 0, timedata.Length, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1042,8 +1050,8 @@ namespace LEDCardFunctions
             currentCmd = CommunicationOrderTypes.AdjustBrightness;
             // Only the low 8 bits of bright are sent. Example: 300 is sent as 44.
             reSendData = CmdHelper.GenerateCmd(fj, new byte[] { (byte)bright }, 0, 1, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1056,8 +1064,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.PowerOn;
             reSendData = CmdHelper.GenerateCmd(fj, null, 0, 0, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1070,8 +1078,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.PowerOff;
             reSendData = CmdHelper.GenerateCmd(fj, null, 0, 0, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1084,8 +1092,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.SetPowerPeriod;
             reSendData = CmdHelper.GenerateCmd(fj, periodpowerdata, 0, periodpowerdata.Length, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1098,8 +1106,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.ReadPowerPeriod;
             reSendData = CmdHelper.GenerateCmd(fj, null, 0, 0, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1112,8 +1120,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.SetBrightnessPeriod;
             reSendData = CmdHelper.GenerateCmd(fj, periodbrightnessdata, 0, periodbrightnessdata.Length, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1126,8 +1134,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.ReadBrightnessPeriod;
             reSendData = CmdHelper.GenerateCmd(fj, null, 0, 0, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1140,8 +1148,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.ReadCardInfo;
             reSendData = CmdHelper.GenerateCmd(fj, null, 0, 0, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1154,8 +1162,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.FindUserPWD;
             reSendData = CmdHelper.GenerateCmd(fj, null, 0, 0, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1168,8 +1176,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.ChangeUserPWD;
             reSendData = CmdHelper.GenerateCmd(fj, userpassworddata, 0, userpassworddata.Length, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1182,8 +1190,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.ChangeWifiSSID;
             reSendData = CmdHelper.GenerateCmd(fj, wifissiddata, 0, wifissiddata.Length, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
         /// <summary>
         /// 读取以太网接口配置
@@ -1195,8 +1203,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.ReadEthernet;
             reSendData = CmdHelper.GenerateCmd(fj, null, 0, 0, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1209,8 +1217,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.SetEthernet;
             reSendData = CmdHelper.GenerateCmd(fj, ethernetdata, 0, ethernetdata.Length, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1226,8 +1234,8 @@ namespace LEDCardFunctions
             // so TotalPackageCount must already be set, as GroupSendProgram does.
             var packageCountData = CommonCardFunctions.GetPackageCountData(TotalPackageCount);
             reSendData = CmdHelper.GenerateCmd(fj, packageCountData, 0, packageCountData.Length, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1240,8 +1248,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.SendProgram;
             reSendData = CmdHelper.GenerateCmd(fj, data, 0, data.Length, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1255,8 +1263,8 @@ namespace LEDCardFunctions
             currentCmd = CommunicationOrderTypes.SendUpdateTotalBags;
             var packageCountData = CommonCardFunctions.GetPackageCountData(TotalPackageCount);
             reSendData = CmdHelper.GenerateCmd(fj, packageCountData, 0, packageCountData.Length, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
@@ -1269,8 +1277,8 @@ namespace LEDCardFunctions
             ResetResendTimes();
             currentCmd = CommunicationOrderTypes.SendUpdate;
             reSendData = CmdHelper.GenerateCmd(fj, data, 0, data.Length, currentCmd);
-            Send(reSendData);
             reSendTimer.Change(ReSendPeriod, ReSendPeriod);
+            Send(reSendData);
         }
 
         /// <summary>
