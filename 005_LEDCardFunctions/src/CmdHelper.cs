@@ -253,8 +253,10 @@ namespace LEDCardFunctions
             lst.Add((byte)ethernet.HeartBeat);
             // The description is encoded with the system code page, so its byte count depends on
             // the machine. ParseEthernetCommResultInfo reads exactly NetDescriptionLength bytes
-            // here, so the field offsets only line up when the encoded text has that length.
-            lst.AddRange(Encoding.Default.GetBytes(ethernet.NetDescription));
+            // here, so the encoded text is padded with zeros or cut to that length.
+            byte[] desc = Encoding.Default.GetBytes(ethernet.NetDescription);
+            Array.Resize(ref desc, EthernetParameter.NetDescriptionLength);
+            lst.AddRange(desc);
             lst.AddRange(new byte[ethernet.ReservedLength]);
 
             return lst.ToArray();
@@ -491,10 +493,9 @@ namespace LEDCardFunctions
                     {
                         if (response[GetCmdIndex(headerIndex)] == (byte)cmd)
                         {
-                            // The stored checksum is narrowed to short so that 0xFFFD compares
-                            // equal to the negative sum -3. The equality can only hold while the
-                            // byte sum stays within 0..32768.
-                            if ((short)BITools.BytesToInt(response, GetDataCheckIndex(headerIndex, dataLen), LenOfDataCheck, DataType.Byte) == GetDataCheck(response, headerIndex + Header.Length, GetCheckedDataLen(dataLen)))
+                            // Both sides are masked to 16 bits so that 0xFFFD compares equal to
+                            // the negative sum -3.
+                            if ((BITools.BytesToInt(response, GetDataCheckIndex(headerIndex, dataLen), LenOfDataCheck, DataType.Byte) & 0xFFFF) == (GetDataCheck(response, headerIndex + Header.Length, GetCheckedDataLen(dataLen)) & 0xFFFF))
                             {
                                 int dataIndex = GetDataIndex(headerIndex);
                                 // The first data byte is the card's status code and becomes the
