@@ -54,7 +54,7 @@ namespace LEDCardFunctions
 
         private static void OnFunListExcuteCompleted()
         {
-            onGroupCmdExcuteCompleted(itemResultList);
+            onGroupCmdExcuteCompleted(new List<CmdCommResult>(itemResultList));
         }
 
         private static void OnFunListItemExcuteCompleted(LedCommunicationResultArgs obj)
