@@ -169,6 +169,7 @@ namespace LEDPreview
                 if (frameList != null &&
                     EnumerableHelper.Any(frameList))
                 {
+                    bool shown = false;
                     foreach (FrameEachPicture frame in frameList)
                     {
                         // Frames with no bitmap are skipped. Running is checked again here so that
@@ -176,6 +177,7 @@ namespace LEDPreview
                         if (frame.bmp != null &&
                             Running)
                         {
+                            shown = true;
                             var effect = (Effect)frame.attr.effect;
                             lock (random)
                             {
@@ -337,6 +339,10 @@ namespace LEDPreview
                             }
                         }
 
+                    }
+                    if (!shown)
+                    {
+                        SignalAndWait();
                     }
                 }
                 else
@@ -826,8 +832,12 @@ namespace LEDPreview
                 g = BG;
             }
 
-            // This clone is taken without the lock on bmp, unlike the Move effects.
-            Bitmap orgBmp = (Bitmap)bmp.Clone();
+            // This clone is taken under the lock on bmp, as in the Move effects.
+            Bitmap orgBmp;
+            lock (bmp)
+            {
+                orgBmp = (Bitmap)bmp.Clone();
+            }
             int step = 1;
             const int speed = 3;
             Bitmap src = new Bitmap(frame.bmp.Width * 2, frame.bmp.Height);
@@ -906,7 +916,11 @@ namespace LEDPreview
                 g = BG;
             }
 
-            Bitmap orgBmp = (Bitmap)bmp.Clone();
+            Bitmap orgBmp;
+            lock (bmp)
+            {
+                orgBmp = (Bitmap)bmp.Clone();
+            }
             int step = 1;
             Bitmap src = new Bitmap(frame.bmp.Width, frame.bmp.Height * 2);
             using (Graphics gsrc = Graphics.FromImage(src))
@@ -985,7 +999,11 @@ namespace LEDPreview
                 g = BG;
             }
 
-            Bitmap orgBmp = (Bitmap)bmp.Clone();
+            Bitmap orgBmp;
+            lock (bmp)
+            {
+                orgBmp = (Bitmap)bmp.Clone();
+            }
             int step = 1;
             Bitmap src = new Bitmap(frame.bmp.Width, frame.bmp.Height * 2);
             using (Graphics gsrc = Graphics.FromImage(src))
@@ -1145,11 +1163,10 @@ namespace LEDPreview
                         doRun = step < (Rect.Height);
                         break;
                     case Direction.Down:
-                        // Both the position and the height grow with step. This strip therefore
-                        // covers rows step through 2*step and leaves the rows above it to earlier
-                        // steps.
-                        rectOrg = new Rectangle[] { new Rectangle(Rect.Left, Rect.Top + step, Rect.Width, step) };
-                        rectNow = new Rectangle[] { new Rectangle(0, step, frame.bmp.Width, step) };
+                        // The strip starts at the top of the region and its height grows with
+                        // step, so it covers rows 0 through step.
+                        rectOrg = new Rectangle[] { new Rectangle(Rect.Left, Rect.Top, Rect.Width, step) };
+                        rectNow = new Rectangle[] { new Rectangle(0, 0, frame.bmp.Width, step) };
                         step += speed;
                         doRun = step < (Rect.Height);
                         break;
@@ -1471,8 +1488,8 @@ namespace LEDPreview
                         rg = new System.Drawing.Region(gPath);                      
 
                         g.ResetClip();
-                        // The clip is set on the shared Graphics and stays after this method,
-                        // until the next ResetClip.
+                        // The clip is set on the shared Graphics and removed again once the
+                        // frame has been drawn.
                         g.ExcludeClip(rg);
 
                         g.DrawLine(new System.Drawing.Pen(new System.Drawing.SolidBrush(System.Drawing.Color.Red)),
@@ -1490,10 +1507,15 @@ namespace LEDPreview
                        
 
                     g.DrawImage(frame.bmp, Rect.Left, Rect.Top);
+                    g.ResetClip();
                 }
 
                 clearRect.X += speed;
                 clearRect.Width -= speed * 2;
+                if (clearRect.X > Rect.X + Rect.Width / 2 && clearRect.X - speed < Rect.X + Rect.Width / 2)
+                {
+                    clearRect.X = Rect.X + Rect.Width / 2;
+                }
 
                 // The loop runs until X passes the midpoint, which means one step after X equals
                 // it. That last step is the one that goes through the ResetClip branch.
@@ -1566,9 +1588,13 @@ namespace LEDPreview
 
                 clearRect.X -= speed;
                 clearRect.Width += speed * 2;
+                if (clearRect.X < Rect.X && clearRect.X + speed > Rect.X)
+                {
+                    clearRect = Rect;
+                }
 
-                // The loop stops once X goes below the left edge of the region. The last drawn
-                // strip can therefore be up to 3 pixels short on either side.
+                // The loop stops once X goes below the left edge of the region. A step that would
+                // pass the left edge is widened to the whole region, so the last strip covers it.
                 doRun = clearRect.X >= Rect.X;
 
                 SignalAndWait();
@@ -2685,10 +2711,10 @@ namespace LEDPreview
                         rg = new System.Drawing.Region(gPath);
 
                         g.ResetClip();
-                        // The clip stays on the shared Graphics after this method returns. Later
-                        // draws are limited by it until some effect calls ResetClip.
+                        // The clip applies to this draw only and is removed right after it.
                         g.ExcludeClip(rg);
                         g.DrawImage(frame.bmp, Rect.Left, Rect.Top);
+                        g.ResetClip();
                     }
                 }
                 SignalAndWait();
