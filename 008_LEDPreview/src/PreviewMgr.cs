@@ -170,13 +170,13 @@ namespace LEDPreview
 
             bool showNoBGThread = false;
             bool first = true;
-            bool running = true;
+            bool running = Running = waitEvents.Length > 0;
 
             while (running)
             {
                 Trace.WriteLine("Wait Main Thread");
                 // Blocks until every previewer has signalled its frame; with no previewers the
-                // array is empty and the frame loop has nothing to wait on.
+                // frame loop is not entered.
                 WaitHandle.WaitAll(waitEvents);
                 Trace.WriteLine("Main Thread");
 
@@ -242,7 +242,8 @@ namespace LEDPreview
             Trace.WriteLine("Over");
             // Waits for every worker to signal exit before raising PreviewExit, so handlers see no
             // previewer still drawing.
-            WaitHandle.WaitAll(exitEvents);
+            if (exitEvents.Length > 0)
+                WaitHandle.WaitAll(exitEvents);
             Trace.WriteLine("All Over");
             OnPreviewExit();
         }
