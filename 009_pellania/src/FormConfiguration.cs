@@ -437,6 +437,13 @@ namespace pellania
         /// </summary>
         private void ScreenLimitationCheckChanged(object sender, EventArgs e)
         {
+            LEDScreen selScreen = GetSelScreen();
+            if (Events.Enabled && selScreen != null)
+            {
+                ScreenStateModified(selScreen);
+                selScreen.ScreenCardType = this.comboBoxCardType.Text;
+            }
+
             // Index 0 is the "default" entry, which carries no product limits.
             if (this.comboBoxCardType.SelectedIndex > 0)
             {
@@ -852,7 +859,7 @@ namespace pellania
 
             if (selScreen != null)
             {
-                if (product != null)
+                if (product != null && selScreen.AutofitDisplayEnable)
                 {
                     if (product.autofit_enable)
                     {
@@ -931,7 +938,6 @@ namespace pellania
                 // 清空为缺省
                 if (!matched)
                 {
-                    selScreen.AutofitDisplayEnable = false;
                     selScreen.AutofitPictureSpeed = 1;
                     selScreen.AutofitRimSpeed = 1;
                 }
@@ -1503,7 +1509,7 @@ namespace pellania
                 {
                     try
                     {
-                        TreeNode delNode = treeView1.Nodes[treeView1.Nodes.Count - 1];
+                        TreeNode delNode = treeView1.SelectedNode;
                         LEDScreen delScreen = screenDictionary[delNode].Screen;
 
                         // 先移除屏幕关联的节点
@@ -1624,6 +1630,7 @@ namespace pellania
                 LEDScreen selScreen = GetSelScreen();
                 if (selScreen != null)
                 {
+                    ScreenStateModified(selScreen);
                     selScreen.ScreenBasicConfig.ScreenWidth = rsConfiguration.ScreenWidth;
                     selScreen.ScreenBasicConfig.ScreenHeight = rsConfiguration.ScreenHeight;
                     selScreen.ScreenBasicConfig.ScreenColor = rsConfiguration.ScreenColor;
