@@ -216,6 +216,7 @@ namespace pellania
             this.textBoxType.ReadOnly = this.textBoxComm.ReadOnly = this.textBoxPath.ReadOnly = this.textBoxInfo.ReadOnly = true;
             this.buttonXOpen.Click += buttonXOpen_Click;
             this.buttonXUpdate.Click += buttonXUpdate_Click;
+            this.FormClosing += Frm_UpdataCard_FormClosing;
         }
 
         private void ApplyResource()
@@ -234,7 +235,7 @@ namespace pellania
             if (DialogResult.OK == op.ShowDialog())
             {
                 this.textBoxPath.Text = op.FileName;
-                using (FileStream fs = new FileStream(textBoxPath.Text, FileMode.Open))
+                using (FileStream fs = new FileStream(textBoxPath.Text, FileMode.Open, FileAccess.Read))
                 {
                     int total = (int)fs.Length;
                     // Firmware is padded up to a whole number of kilobytes, so the send always
@@ -252,7 +253,7 @@ namespace pellania
                     {
                         updateData[i] = 0xFF;
                     }
-                    this.buttonXUpdate.Enabled = true;
+                    this.buttonXUpdate.Enabled = !sending;
                     // The package count assumes 256 bytes per package, so a padded length of 3072
                     // bytes gives 12 packages. Because the length is a multiple of 1024, this
                     // division never leaves a remainder.
