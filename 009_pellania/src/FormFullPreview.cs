@@ -161,8 +161,8 @@ namespace pellania
 		/// </summary>
 		void ClearControls(TabPage page)
 		{
-			foreach (Control control in page.Controls) {
-				control.Dispose();
+			for (int n = page.Controls.Count - 1; n >= 0; n--) {
+				page.Controls[n].Dispose();
 			}
 			page.Controls.Clear();
 		}
