@@ -387,10 +387,9 @@ namespace pellania
 
         private byte[] GetNewWifiSSID()
         {
-            // Under UTF-7, some printable characters allowed in the suffix, such as '+', encode to
-            // more than one byte. For example, "+" becomes "+-". The byte count can therefore
-            // exceed the character count.
-            return Encoding.UTF7.GetBytes(this.WifiSSIDFormer + this.textBoxNewSSID.Text);
+            // The suffix is limited to printable ASCII, so each character encodes to exactly one
+            // byte and the device receives the name as typed.
+            return Encoding.ASCII.GetBytes(this.WifiSSIDFormer + this.textBoxNewSSID.Text);
         }
 
 
