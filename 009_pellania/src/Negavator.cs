@@ -131,13 +131,13 @@ namespace pellania
                 }
                 // Pages above the count clamp to the last frame. With 10 frames, typing 15 selects
                 // index 9 and rewrites the box to "10".
-                if (pgNo <= iNegivator.GetFrameCount())
+                if (pgNo >= 1 && pgNo <= iNegivator.GetFrameCount())
                 {
                     iNegivator.BmpFrameIndex = pgNo - 1;
                 }
                 else
                 {
-                    iNegivator.BmpFrameIndex = iNegivator.GetFrameCount() - 1;
+                    iNegivator.BmpFrameIndex = pgNo < 1 ? 0 : iNegivator.GetFrameCount() - 1;
 
                     bool rEnebled = eventSwitch.TryDisable();
 
