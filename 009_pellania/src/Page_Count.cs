@@ -96,8 +96,7 @@ namespace pellania
         }
         public void ReceiveObj(object obj)
         {
-            // A non-Zone_Count object leaves count null. Every update path then does nothing,
-            // except the border-enable handler, which reads count without a check.
+            // A non-Zone_Count object leaves count null. Every update path then does nothing.
             count = obj as Zone_Count;
             // Color modes are applied before the values so the color pickers can accept the stored
             // colors. Events stay off during the whole copy so that filling the controls does not
@@ -263,11 +262,9 @@ namespace pellania
         }
         private void chkBoxXEnabled_CheckedChanged(object sender, EventArgs e)
         {
-            if(eventSwitchex.Enabled)
+            if (null != count && eventSwitchex.Enabled)
             {
-                // This dereferences count with no null check, unlike the other handlers, so it
-                // relies on ReceiveObj having been given a Zone_Count before the checkbox can
-                // change.
+                // This reads count, so it acts only once ReceiveObj has been given a Zone_Count.
                 BorderEventHelper.EnableChanged(count.CurrentColor, GetBorderCtrls(), count.BorderObj);
                 UpdateBorderUIParam();
                 ReParseBecauseBorder();
