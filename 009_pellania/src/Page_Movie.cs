@@ -196,7 +196,7 @@ namespace pellania
             {
                 // This runs only for user edits, so loading the value in UpdateObjParamToControls
                 // does not write it back.
-                AppConfigHelper.SetItem("SwfPeriod1", ((int)numericUpDown1.Value).ToString());
+                AppConfigHelper.SetItem("SwfPeriodFlash", ((int)numericUpDown1.Value).ToString());
             }
         }
 
