@@ -1002,8 +1002,8 @@ namespace pellania
         {
             if (subTitle != null)
             {
-                // The loop retries only on IOException and does not return until the save
-                // succeeds. Any other exception propagates out of the calling handler.
+                // An IOException skips this save and the parse; a later change saves again.
+                // Any other exception propagates out of the calling handler.
                 while (true)
                 {
                     try
@@ -1012,7 +1012,7 @@ namespace pellania
                         break;
                     }
                     catch (IOException)
-                    { }
+                    { return; }
                 }
 
                 subTitle.SaveAnimationParam();
