@@ -1224,9 +1224,16 @@ namespace pellania
 
         private void WeatherAcquire()
         {
+            string province = null, city = null, area = null;
             this.Invoke(new Action(() =>
             {
-                string[] weather = WeatherBackgroundWorker.GetWeather(this.comboBoxProvince.Text, this.comboBoxCity.Text, this.comboBoxArea.Text);
+                province = this.comboBoxProvince.Text;
+                city = this.comboBoxCity.Text;
+                area = this.comboBoxArea.Text;
+            }));
+            string[] weather = WeatherBackgroundWorker.GetWeather(province, city, area);
+            this.Invoke(new Action(() =>
+            {
                 this.pictureBoxRefresh.Visible = false;
                 if (weather != null)
                 {
@@ -1511,8 +1518,12 @@ namespace pellania
                 this.richTextBox1.Text = "Weather...";
             }
             this.richTextBox1.SelectAll();
-            this.richTextBox1.SelectionColor = Color.Red;
-            this.richTextBox1.SelectionFont = new Font(SystemFonts.DefaultFont.Name, int.Parse(System.Configuration.ConfigurationManager.AppSettings["DftFontSize"]));
+            this.richTextBox1.SelectionColor = this.weather.ForeColor;
+            FontStyle fontStyle = (this.weather.IsBold ? FontStyle.Bold : FontStyle.Regular) | (this.weather.IsItatlic ? FontStyle.Italic : FontStyle.Regular) | (this.weather.IsUnderline ? FontStyle.Underline : FontStyle.Regular);
+            string fontName = this.comboBoxExFont.Text.Replace("@", "");
+            this.richTextBox1.SelectionFont = new Font(fontName, float.Parse(this.comboBoxFontSize.Text), fontStyle);
+            if (this.weather.IsVfont)
+            { RtfEventHelper.ChangeVFont("@" + fontName, true, this.richTextBox1); }
             this.OnRtfAttributeChange();
         }
 
@@ -1849,9 +1860,10 @@ namespace pellania
                     {
                         this.richTextBox1.SaveFile(this.weather.RtfObj.Path, RichTextBoxStreamType.RichText);
                     }
-                    catch (System.IO.IOException)
+                    catch (System.IO.IOException ex)
                     {//防止文件被占用
-                        continue;
+                        Logger.Log(ex.Message);
+                        return;
                     }
                     break;
                 }
