@@ -121,9 +121,8 @@ namespace pellania
 
             if (box.Items.Count > 0)
             {
-                // Assumes the old index is still in range; a shorter list after reloading would
-                // make this assignment throw.
-                box.SelectedIndex = old;
+                // The old index is clamped to the last entry when the reloaded list is shorter.
+                box.SelectedIndex = Math.Min(old, box.Items.Count - 1);
             }
         }
 
