@@ -111,7 +111,7 @@ namespace pellania
         public static void InitComboBox(ComboBox box)
         {
             // Restores the previous index after refilling; -1 becomes 0, and an index past the new
-            // list end would throw.
+            // list end becomes the last item.
             var old = box.SelectedIndex;
             old = Math.Max(0, old);
             box.Items.Clear();
@@ -122,7 +122,7 @@ namespace pellania
 
             if (box.Items.Count > 0)
             {
-                box.SelectedIndex = old;
+                box.SelectedIndex = Math.Min(old, box.Items.Count - 1);
             }
         }
 
