@@ -838,11 +838,11 @@ namespace pellania
 
 		private void textBoxXJetLagValue_TextChanged(object sender, EventArgs e)
 		{
-			// Jet-lag text only gets normalised here. The zone takes the value on the next full
-			// reread.
+			// Jet-lag text is normalised here, then the page is reread into the zone.
 			if (this.eventSwitchex.Enabled)
 			{
 				this.JetLagValueChanged();
+				this.OnUIChanged();
 			}
 		}
 
@@ -865,7 +865,7 @@ namespace pellania
 
 		private void chkBoxXEnabled_CheckedChanged(object sender, EventArgs e)
 		{
-			bool enabled = this.eventSwitchex.Enabled;
+			bool enabled = this.watchObj != null && this.eventSwitchex.Enabled;
 			if (enabled)
 			{
 				// The helper adjusts the border controls first. UpdateBorderUIParam then reads
