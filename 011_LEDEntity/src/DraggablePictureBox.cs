@@ -500,10 +500,8 @@ namespace LEDEntity
         {
             if (e.Button == MouseButtons.Left)
             {
-                // Releasing the button resets the cursor clip to the bounds of the first screen in
-                // AllScreens.
-                Screen[] screens = System.Windows.Forms.Screen.AllScreens;
-                Cursor.Clip = screens[0].Bounds;
+                // Releasing the button removes the cursor clip, freeing the cursor on all screens.
+                Cursor.Clip = Rectangle.Empty;
                 // 拖动的不执行
                 if (_mousePointPosition != EnumMousePointPosition.MouseDrag)
                 {
