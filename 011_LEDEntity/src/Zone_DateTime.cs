@@ -579,7 +579,7 @@ namespace LEDEntity
 
                 // Seconds are placed only for the two formats that carry them, at offsets 6-7,
                 // with a suffix at 8 for the suffix variant.
-                if (Tools.GetMsgFunc("HH:mm:ss") == uiParam.timeFormat || Tools.GetMsgFunc("HH?mm?ss") == uiParam.timeFormat)
+                if (Tools.GetMsgFunc("HH:mm:ss") == uiParam.timeFormat || Tools.GetMsgFunc("HH?mm?ss?") == uiParam.timeFormat)
                 {
                     sizeItem = TextRenderer.MeasureText(g, timeStr.Substring(5, 1), uiParam.font, new Size(0, 0), tf);
                     x += sizeItem.Width;
@@ -591,7 +591,7 @@ namespace LEDEntity
                     sizeItem = TextRenderer.MeasureText(g, timeStr.Substring(6, 2), uiParam.font, new Size(0, 0), tf);
                     x += sizeItem.Width;
 
-                    if (Tools.GetMsgFunc("HH?mm?ss") == uiParam.timeFormat)
+                    if (Tools.GetMsgFunc("HH?mm?ss?") == uiParam.timeFormat)
                     {
                         TextRenderer.DrawText(g, timeStr.Substring(8, 1), uiParam.font, new Point(x, y), uiParam.timeColor, tf);
                         x += TextRenderer.MeasureText(g, timeStr.Substring(8, 1), uiParam.font, new Size(0, 0), tf).Width;
@@ -1086,7 +1086,7 @@ namespace LEDEntity
             dt.Align = this.Align;
             dt.DateColor = this.DateColor;
             // Format objects are assigned by reference, so both zones share the same DateFormat2,
-            // TimeFormat2 and Ft instances.
+            // TimeFormat2, WeekFormat2 and Ft instances.
             dt.DateFormat2 = this.DateFormat2;
             dt.DblLineStyle = this.DblLineStyle;
             dt.Ft = this.Ft;
@@ -1098,6 +1098,7 @@ namespace LEDEntity
             dt.TimeColor = this.TimeColor;
             dt.TimeFormat2 = this.TimeFormat2;
             dt.WeekColor = this.WeekColor;
+            dt.WeekFormat2 = this.WeekFormat2;
 
             //borderlayer
             dt.BorderEnableFlag = this.BorderEnableFlag;
