@@ -1421,6 +1421,7 @@ namespace LEDEntity
                         // The grid picture is cloned because the stored grid file alone is not
                         // what gets drawn; the clone needs its own in-memory bitmap.
                         dest.gridBmp = items[i].gridBmp.Clone() as Bitmap;
+                        dest.effect = items[i].effect;
                         dest.caption = GetGridCaption();
                         rst.items.Add(dest);
                         break;
