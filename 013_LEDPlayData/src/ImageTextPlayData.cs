@@ -195,12 +195,12 @@ namespace LEDPlayData
                         }
                         break;
 
-                    // Only the first bitmap sets the data length and actualWidth is not updated,
-                    // so this frame writes the value left from an earlier frame, or 0 for the
-                    // first.
+                    // Only the first bitmap sets the data length and the size field, which is
+                    // taken from its width.
                     default:
                         foreach (Bitmap b in frame.bmps)
                         {
+                            actualWidth = b.Width;
                             dataLen = LedPlayDataHelper.GetImageDataLen(x, b.Width, b.Height);
                             break;
                         }
