@@ -76,11 +76,13 @@ namespace LEDPlayData
             // Deserialisation skips field initialisers and the constructor, so without this line
             // the list would be null and every later call would throw.
             partitions = new List<ILedPartitionPlayData>();
+            counting.ReCounting();
         }
 
         public void Clear()
         {
             partitions.Clear();
+            counting.ReCounting();
         }
 
 
