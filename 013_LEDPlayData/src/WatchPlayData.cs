@@ -416,6 +416,10 @@ namespace LEDPlayData
                     LibFont,display.datapolar,rThreshold, gThreshold, bThreshold,
                     out wordWidth, out wordHeight);
 
+                JetLag jetLag;
+                int jetLagCount;
+                BITools.FromJetLag(JetLag, out jetLag, out jetLagCount);
+
                 // The dial is drawn only for its side effects: the helper leaves text positions
                 // and hand lengths in static properties, which are read right after. The bitmap
                 // itself is discarded.
@@ -442,8 +446,8 @@ namespace LEDPlayData
                                                           attr.minuteWheelWidth,
                                                           attr.secondWheelColor,
                                                           attr.secondWheelWidth,
-                                                          attr.jetLagType,
-                                                          attr.jetLagValue))
+                                                          jetLag,
+                                                          jetLagCount))
                 {
                     attr.yearPt = WatchPlayDataHelper.YearPt;
                     attr.monthPt = WatchPlayDataHelper.MonthPt;
@@ -643,8 +647,8 @@ namespace LEDPlayData
                                                           attr.minuteWheelWidth,
                                                           attr.secondWheelColor,
                                                           attr.secondWheelWidth,
-                                                          attr.jetLagType,
-                                                          attr.jetLagValue))
+                                                          jetLag,
+                                                          jetLagCount))
                 {
                     g.DrawImage(dialbmp, new Rectangle(attr.info.x, attr.info.y, attr.info.width, attr.info.height)); 
                 }
