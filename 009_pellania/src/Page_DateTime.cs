@@ -220,7 +220,7 @@ namespace pellania
 
 		private void chkBoxXEnabled_CheckedChanged(object sender, EventArgs e)
 		{
-			bool flag = this.eventSwitchex.Enabled;
+			bool flag = this.dateObj != null && this.eventSwitchex.Enabled;
 			if (flag)
 			{
 				// EnableChanged runs before GetUIParam. UpdateBorderUIParam then reads the

@@ -304,7 +304,7 @@ namespace pellania
 
 		private void chkBoxXEnabled_CheckedChanged(object sender, EventArgs e)
 		{
-			if(this.eventSwitchex.Enabled)
+			if(this.industry != null && this.eventSwitchex.Enabled)
 			{
 				// The helper adjusts the border controls first, so UpdateBorderUIParam reads their
 				// new state. The rect is then recomputed because the border changes the client
