@@ -150,8 +150,7 @@ namespace pellania
         }
 
         /// <summary>
-        /// Retries the save with no delay or limit until no IOException is thrown, so it only
-        /// returns once the file is written; RtfChanged is raised only after a successful save.
+        /// An IOException skips this save and RtfChanged; a later change saves again.
         /// </summary>
         private void SaveRtf()
         {
@@ -163,7 +162,7 @@ namespace pellania
                 }
                 catch (IOException)
                 {
-                    continue;
+                    return;
                 }
                 break;
             }
