@@ -216,6 +216,29 @@ namespace Tests
         }
 
         [Fact]
+        public void DeletingAScreenInTheConfigurationRemovesTheSelectedOne()
+        {
+            Job<FormConfiguration>("ConfigClick", async d =>
+            {
+                Click(d, "AddScreenClick");
+                Click(d, "AddScreenClick");
+                TreeView list = Ctl<TreeView>(d, "treeView1");
+                list.SelectedNode = list.Nodes[1];
+                Click(d, "DelScreenClick");
+                await Task.Yield();
+            }, "168");
+            TreeView tree = ProgramFixture.Get<TreeView>("treeView1");
+            try
+            {
+                Assert.Equal(new[] { 1, 3 }, ProgramFixture.Run(f => tree.Nodes.Cast<TreeNode>().Select(n => ((LEDScreen)n.Tag).ScreenBasicConfig.ScreenAddress).ToArray()));
+            }
+            finally
+            {
+                ProgramFixture.Run(f => { while (tree.Nodes.Count > 1) ((LEDScreen)tree.Nodes[1].Tag).Dispose(); });
+            }
+        }
+
+        [Fact]
         public void IpConfigurationIsReadAndWritten()
         {
             Job<FormIPSetting>("IPClick", async d =>
@@ -444,6 +467,16 @@ namespace Tests
             });
             Assert.Equal(new[] { "0x1C", "0x1E", "0x1F" }, CardCommands());
             Assert.Equal("LED-XYZ", System.Text.Encoding.ASCII.GetString(Sim.Card.WifiSSID));
+
+            // A '+' in the name reaches the card as typed.
+            Job<FormWifiManage>("WifiManageClick", async d =>
+            {
+                ProgramFixture.OnDialog<FormConnectTcpServer>(w => DialogResult.None);
+                Ctl<TextBox>(d, "textBoxNewSSID").Text = "X+Z";
+                Click(d, "ChangeWifiName");
+                await Until(() => d.Enabled);
+            });
+            Assert.Equal("LED-X+Z", System.Text.Encoding.ASCII.GetString(Sim.Card.WifiSSID));
         }
 
         [Fact]

@@ -103,6 +103,10 @@ namespace Tests
             Assert.Equal("SIM00001", System.Text.Encoding.ASCII.GetString(info.CardNo));
             var cfg = (ScreenBasicConfiguration)results[2].ParsedData;
             Assert.Equal(new object[] { Address, 256, 64, "127.0.0.1", UdpPort }, new object[] { cfg.ScreenAddress, cfg.ScreenWidth, cfg.ScreenHeight, cfg.ScreenIP, cfg.ScreenPort });
+
+            // A reply whose checked bytes sum past 32768 (a long scan table of 0xFF) is accepted too.
+            Sim.Card.Display = Sim.Card.Display.Take(18).Concat(new byte[] { 130 }).Concat(Enumerable.Repeat((byte)0xFF, 130)).ToArray();
+            Assert.All(ReadCfg(), r => Assert.Equal(LedCommunicationResult.Success, r.CommResult.Result));
         }
 
         [Fact]

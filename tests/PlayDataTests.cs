@@ -177,6 +177,8 @@ namespace Tests
             Assert.Equal(1, d[18]);
             Assert.Equal(2, U16(d, 19));
             Assert.Equal(new byte[] { 3, 2, 3, 0, 0, 1 }, d.Skip(21).Take(6));
+            // the image size field: the width of the first bitmap
+            Assert.Equal(20, U16(d, 27));
             // x 3..23 covers bytes 0..2 of each row: 3 * 8 rows
             Assert.Equal(24, U32(d, 29));
             Assert.Equal(60, U16(d, 33));

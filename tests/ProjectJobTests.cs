@@ -261,6 +261,11 @@ namespace Tests
             Assert.Contains(Color.Lime.ToArgb(), Pixels(opened));
             Assert.Equal(fonts.Text, rtb.SelectionFont.Name);
             Assert.Equal(picked.ToArgb(), opened.BgColor.ToArgb());
+
+            // A text file locked by another program skips the save, and the window keeps answering.
+            Run(f => Tree.SelectedNode = opened.Node);
+            using (new FileStream(opened.RtfObj.Path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                Assert.True(System.Threading.Tasks.Task.Run(() => Run(f => rtb.Text = "VVV")).Wait(5000));
         }
 
         [Fact]
@@ -368,6 +373,7 @@ namespace Tests
                 OnPage<ComboBox>("Weather", "comboBoxProvince").SelectedIndex = -1;
                 OnPage<ComboBox>("Weather", "comboBoxProvince").SelectedItem = "广东";
                 OnPage<ComboBox>("Weather", "comboBoxCity").SelectedItem = "深圳";
+                OnPage<ColorButton>("Weather", "colorButtonText").Color = Color.Lime;
                 OnPage<TextBox>("Weather", "textBoxCity").Text = "Shenzhen";
                 Tree.SelectedNode = zones[3].Node;
                 OnPage<ComboBox>("Industry", "comboBoxExSensorNo").SelectedIndex = 7;
@@ -388,12 +394,13 @@ namespace Tests
             Assert.Equal(goal.ToString("yyyy-MM-dd"), OnPage<DateTimePicker>("Count", "dateTimePickerDate").Text);
             Assert.Equal("深圳", ((Zone_Weather)opened[2]).City);
             Assert.StartsWith("Shenzhen", TextOf(((Zone_Weather)opened[2]).RtfObj.Path));
+            Assert.Contains(Color.Lime.ToArgb(), Pixels((Zone_Weather)opened[2]));
             Assert.Equal(7, ((Zone_Industry)opened[3]).SensorNumber);
             Assert.Equal(40, ((Zone_Industry)opened[3]).Alarm);
         }
 
         [Fact]
-        public void PlayDatesAndTypedFontSizesShowAndAreSaved()
+        public void PlayDatesTypedFontSizesAndClockJetLagShowAndAreSaved()
         {
             DateTime begin = DateTime.Today.AddDays(2), end = DateTime.Today.AddDays(9);
             string[] pages = { "DateTime", "Watch", "Lunar", "Count", "Industry" };
@@ -410,6 +417,9 @@ namespace Tests
                     box.SelectedText = "1";
                     box.SelectedText = "4";
                 }
+                // the clock's time difference: the hours alone
+                Tree.SelectedNode = zones[1].Node;
+                OnPage<TextBox>("Watch", "textBoxXJetLagValue").Text = "5";
                 Tree.SelectedNode = ProgramNode;
                 OnPage<CheckBox>("Program", "checkBoxXPlayByDate").Checked = true;
                 OnPage<DateTimePicker>("Program", "dateTimePickerBeginDate").Value = begin;
@@ -421,6 +431,9 @@ namespace Tests
             Open(SaveAs());
             Run(f => Tree.SelectedNode = ProgramNode);
             Assert.All(ProgramNode.Nodes.Cast<TreeNode>(), n => Assert.Equal(14f, size(n.Tag)));
+            JetLag lag; int hours;
+            BITools.FromJetLag(((Zone_Watch)ProgramNode.Nodes[1].Tag).JetLag, out lag, out hours);
+            Assert.Equal(5, hours);
             Assert.Equal(new[] { begin, end }, new[] { Program.BeginDate.Date, Program.EndDate.Date });
             Assert.Equal(new[] { begin, end }.Select(d => d.ToString("yyyy-MM-dd")), new[] { "Begin", "End" }.Select(n => OnPage<DateTimePicker>("Program", "dateTimePicker" + n + "Date").Text));
         }
