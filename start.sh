@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts pellania as its users start it: builds what is missing or out of date, starts the
-# stand-ins under stubs/ on the ports of 009_pellania/App.config (all on 127.0.0.1), runs
-# `MONO_IOMAP=all mono pellania.exe` in 009_pellania/bin/Debug, and stops the stand-ins when the
+# stand-ins under stubs/ on the ports of pellania/App.config (all on 127.0.0.1), runs
+# `MONO_IOMAP=all mono pellania.exe` in pellania/bin/Debug, and stops the stand-ins when the
 # program exits. Needs a display (e.g. `xvfb-run -a ./start.sh`).
 #   CARD_OUT      file the card stand-in writes each transfer to     (default /tmp/pellania-card.bin)
 #   WEATHER_DATA  places of the weather stand-in (see its README)    (default: a small file made here)
@@ -10,11 +10,11 @@
 set -euo pipefail
 root="$(cd "$(dirname "$0")" && pwd)"
 cd "$root"
-bin=009_pellania/bin/Debug
-config=009_pellania/App.config
+bin=pellania/bin/Debug
+config=pellania/App.config
 
 # Build when an output is missing or a source is newer than the last build.
-projects=(009_pellania/pellania.csproj stubs/CardSimulator/CardSimulator.csproj
+projects=(pellania/pellania.csproj stubs/CardSimulator/CardSimulator.csproj
           stubs/WeatherService/WeatherService.csproj stubs/MailServer/MailServer.csproj)
 outputs=("$bin/pellania.exe" stubs/CardSimulator/bin/Debug/CardSimulator.exe
          stubs/WeatherService/bin/Debug/WeatherService.exe stubs/MailServer/bin/Debug/MailServer.exe)
@@ -31,7 +31,7 @@ fi
 setting() { sed -n "s/.*key=\"$1\" value=\"\([^\"]*\)\".*/\1/p" "$config"; }
 port_of() { sed -n 's#.*://[^:/]*:\([0-9]*\)/.*#\1#p'; }
 weather_port=$(setting WeatherServiceUrl | port_of)
-update_port=$(port_of < 009_pellania/res/download/led-ecs.txt)
+update_port=$(port_of < pellania/res/download/led-ecs.txt)
 
 pids=()
 stop() { for p in "${pids[@]}"; do kill "$p" 2>/dev/null || true; done; }

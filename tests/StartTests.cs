@@ -59,7 +59,7 @@ namespace Tests
         /// Writes the default project dft6.pj the program ships with, made by the program itself:
         /// a screen added as screen configuration adds one, its first program, a date/time and a
         /// clock partition side by side, packed as File > Save packs a project. Run only on demand:
-        /// MAKE_DFT6=$PWD/009_pellania/dft6.pj xvfb-run -a dotnet test tests/Tests.csproj --filter MakeDefaultProject
+        /// MAKE_DFT6=$PWD/pellania/dft6.pj xvfb-run -a dotnet test tests/Tests.csproj --filter MakeDefaultProject
         /// </summary>
         [MakeDefaultProjectFact]
         public void MakeDefaultProject()
