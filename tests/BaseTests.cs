@@ -126,7 +126,7 @@ namespace Tests
             Assert.Equal("chinese", MultiLanguage.GetCurrentLanguage);
             Assert.Equal("确定", MultiLanguage.GetString("Ok"));
 
-            // The menu writes the enum name (Form1.6.cs); the next start loads that file.
+            // The menu writes the enum name (Form1.Language.cs); the next start loads that file.
             MultiLanguage.SetCurrentLanguage(LanguageCode.German.ToString());
             MultiLanguage.Load();
             Assert.Equal("Gut", MultiLanguage.GetString("Ok"));

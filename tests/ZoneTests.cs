@@ -54,7 +54,7 @@ namespace Tests
             return zone;
         }
 
-        // Each kind as Form1.3/Form1.4 Add*Click creates it (no swf resources: GetTextSwf/GetBgSwf give null)
+        // Each kind as Form1.Partitions/Form1.Project Add*Click creates it (no swf resources: GetTextSwf/GetBgSwf give null)
         static Partition Create(string kind, LEDProgram program)
         {
             switch (kind)
