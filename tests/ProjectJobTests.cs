@@ -614,7 +614,7 @@ namespace Tests
                 zone = Add<Zone_Richview>("richtext");
                 OnPage<ToolStripItem>("Richview", "toolStripButtonEdit").PerformClick();
             });
-            var nav = Get<Control>("negavator1");
+            var nav = Get<Control>("navigator1");
             Func<string, string> text = n => Of<Control>(nav, n).Text;
             Action<string> press = n => Run(f => Of<Button>(nav, n).PerformClick());
             int pages = zone.GetFrameCount(), hash = Hash(zone);

@@ -150,7 +150,7 @@ namespace pellania
             this.toolStripSeparator24 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripButtonPage = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator27 = new System.Windows.Forms.ToolStripSeparator();
-            this.negavator1 = new pellania.Negavator();
+            this.navigator1 = new pellania.Navigator();
             this.splitContainer4 = new System.Windows.Forms.SplitContainer();
             this.picture_panelEx = new System.Windows.Forms.Panel();
             this.panelExFrame = new System.Windows.Forms.Panel();
@@ -1262,7 +1262,7 @@ namespace pellania
             // 
             // splitContainer6.Panel2
             // 
-            this.splitContainer6.Panel2.Controls.Add(this.negavator1);
+            this.splitContainer6.Panel2.Controls.Add(this.navigator1);
             this.splitContainer6.Size = new System.Drawing.Size(742, 30);
             this.splitContainer6.SplitterDistance = 260;
             this.splitContainer6.TabIndex = 0;
@@ -1366,13 +1366,13 @@ namespace pellania
             this.toolStripSeparator27.Name = "toolStripSeparator27";
             this.toolStripSeparator27.Size = new System.Drawing.Size(6, 25);
             // 
-            // negavator1
+            // navigator1
             // 
-            this.negavator1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.negavator1.Location = new System.Drawing.Point(0, 0);
-            this.negavator1.Name = "negavator1";
-            this.negavator1.Size = new System.Drawing.Size(478, 30);
-            this.negavator1.TabIndex = 0;
+            this.navigator1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.navigator1.Location = new System.Drawing.Point(0, 0);
+            this.navigator1.Name = "navigator1";
+            this.navigator1.Size = new System.Drawing.Size(478, 30);
+            this.navigator1.TabIndex = 0;
             // 
             // splitContainer4
             // 

@@ -676,12 +676,12 @@ namespace pellania
             {
                 // Clearing first makes the next assignment a change even when the same object is
                 // passed again.
-                negavator1.DataSource = null;
-                negavator1.DataSource = bmpNavigationForm;
+                navigator1.DataSource = null;
+                navigator1.DataSource = bmpNavigationForm;
             }
             else
             {
-                negavator1.DataSource = null;
+                navigator1.DataSource = null;
             }
         }
 

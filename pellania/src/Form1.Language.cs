@@ -44,7 +44,7 @@ namespace pellania
             this.page_Movie.ApplyResource();
             this.page_Screen.ApplyResource();
             this.page_Program.ApplyResource();
-            this.negavator1.ApplyResource();
+            this.navigator1.ApplyResource();
             this.ChangeTreeNodesTextLanguage();
             Logger.Log(string.Format("multilanguage:{0}", this.Name));
             MultiLanguage.HandleAllControls(this);

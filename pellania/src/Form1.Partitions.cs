@@ -894,7 +894,7 @@ namespace pellania
             treeView1.Enabled = false;
             tabControl1.Enabled = false;
             panelExFrame.Enabled = false;
-            negavator1.Enabled = false;
+            navigator1.Enabled = false;
 
             toolStripButtonLeft.Enabled = false;
             toolStripButtonRight.Enabled = false;

@@ -31,7 +31,7 @@ namespace pellania
             this.treeView1.Enabled = true;
             this.tabControl1.Enabled = true;
             this.panelExFrame.Enabled = true;
-            this.negavator1.Enabled = true;
+            this.navigator1.Enabled = true;
             this.EnableToolbar();
             this.EnableZoomButton();
         }

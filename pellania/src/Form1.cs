@@ -226,7 +226,7 @@ namespace pellania
         private ToolStripSeparator toolStripSeparator24;
         private ToolStripButton toolStripButtonPage;
         private ToolStripSeparator toolStripSeparator27;
-        private Negavator negavator1;
+        private Navigator navigator1;
         private ToolStripMenuItem russianToolStripMenuItem;
         private ToolStripMenuItem koreanToolStripMenuItem;
         private ToolStripMenuItem japaneseToolStripMenuItem;

@@ -13,15 +13,15 @@ using pellania;
 
 namespace pellania
 {
-    public partial class Negavator : UserControl
+    public partial class Navigator : UserControl
     {
         /// <summary>
         /// Null until DataSource is assigned; every handler checks it first and does nothing
         /// without it.
         /// </summary>
-        private IBmpNavigation iNegivator;
+        private IBmpNavigation navigation;
         private EventSwitchEx eventSwitch = new EventSwitchEx();
-        public Negavator()
+        public Navigator()
         {
             InitializeComponent();
             // Runs the null-source branch so the control starts disabled with page "1" shown.
@@ -42,7 +42,7 @@ namespace pellania
         }
         private void bindingSource1_PositionChanged()
         {
-            if (iNegivator != null)
+            if (navigation != null)
             {
                 // The switch is re-enabled only if TryDisable returned true, so a switch that was
                 // already off stays off.
@@ -50,7 +50,7 @@ namespace pellania
 
                 // BmpFrameIndex is zero-based and the box shows one-based pages, so index 4 shows
                 // "5".
-                this.textBoxXCurrentPage.Text = (iNegivator.BmpFrameIndex + 1).ToString();
+                this.textBoxXCurrentPage.Text = (navigation.BmpFrameIndex + 1).ToString();
 
                 if (rEnebled)
                 {
@@ -62,13 +62,13 @@ namespace pellania
 
         private void DataSourceChanged(object sender, EventArgs e)
         {
-            if (iNegivator != null)
+            if (navigation != null)
             {
                 // Setting this may raise TextChanged and move to frame 0. The position refresh
                 // below then writes the actual index back.
                 this.textBoxXCurrentPage.Text = "1";
                 // Shows the total after the page box, e.g. "/12".
-                this.labelX1.Text = "/" + iNegivator.GetFrameCount().ToString();
+                this.labelX1.Text = "/" + navigation.GetFrameCount().ToString();
                 this.panelEx1.Enabled = true;
                 this.bindingSource1_PositionChanged();
                 this.EnableCtrl();
@@ -86,16 +86,16 @@ namespace pellania
         {
             set
             {
-                iNegivator = value;
+                navigation = value;
                 this.DataSourceChanged(null, null);
             }
         }
 
         private void buttonXPrevPage_Click(object sender, EventArgs e)
         {
-            if (iNegivator != null)
+            if (navigation != null)
             {
-                iNegivator.ShowPrevFrame();
+                navigation.ShowPrevFrame();
                 this.bindingSource1_PositionChanged();
                 this.EnableCtrl();
             }
@@ -103,9 +103,9 @@ namespace pellania
 
         private void buttonXNextPage_Click(object sender, EventArgs e)
         {
-            if (iNegivator != null)
+            if (navigation != null)
             {
-                iNegivator.ShowNextFrame();
+                navigation.ShowNextFrame();
                 this.bindingSource1_PositionChanged();
                 this.EnableCtrl();
             }
@@ -114,7 +114,7 @@ namespace pellania
         private void textBoxXCurrentPage_TextChanged(object sender, EventArgs e)
         {
             // Page numbers the control writes itself (switch off) choose no page.
-            if (iNegivator != null && eventSwitch.Enabled)
+            if (navigation != null && eventSwitch.Enabled)
             {
                 int pgNo = 1;
                 try
@@ -131,17 +131,17 @@ namespace pellania
                 }
                 // Pages above the count clamp to the last frame. With 10 frames, typing 15 selects
                 // index 9 and rewrites the box to "10".
-                if (pgNo >= 1 && pgNo <= iNegivator.GetFrameCount())
+                if (pgNo >= 1 && pgNo <= navigation.GetFrameCount())
                 {
-                    iNegivator.BmpFrameIndex = pgNo - 1;
+                    navigation.BmpFrameIndex = pgNo - 1;
                 }
                 else
                 {
-                    iNegivator.BmpFrameIndex = pgNo < 1 ? 0 : iNegivator.GetFrameCount() - 1;
+                    navigation.BmpFrameIndex = pgNo < 1 ? 0 : navigation.GetFrameCount() - 1;
 
                     bool rEnebled = eventSwitch.TryDisable();
 
-                    this.textBoxXCurrentPage.Text = (iNegivator.BmpFrameIndex + 1).ToString();
+                    this.textBoxXCurrentPage.Text = (navigation.BmpFrameIndex + 1).ToString();
 
                     if (rEnebled)
                     {
@@ -164,9 +164,9 @@ namespace pellania
 
         private void buttonXFirstPage_Click(object sender, EventArgs e)
         {
-            if (iNegivator != null)
+            if (navigation != null)
             {
-                iNegivator.ShowFirstFrame();
+                navigation.ShowFirstFrame();
                 this.bindingSource1_PositionChanged();
                 this.EnableCtrl();
             }
@@ -174,9 +174,9 @@ namespace pellania
 
         private void buttonXLastPage_Click(object sender, EventArgs e)
         {
-            if (iNegivator != null)
+            if (navigation != null)
             {
-                iNegivator.ShowLastFrame();
+                navigation.ShowLastFrame();
                 this.bindingSource1_PositionChanged();
                 this.EnableCtrl();
             }
@@ -187,9 +187,9 @@ namespace pellania
         /// </summary>
         private void EnableCtrl()
         {
-            if (iNegivator != null)
+            if (navigation != null)
             {
-                if (iNegivator.BmpFrameIndex == 0)
+                if (navigation.BmpFrameIndex == 0)
                 {
                     this.buttonXFirstPage.Enabled = false;
                     this.buttonXPrevPage.Enabled = false;
@@ -199,7 +199,7 @@ namespace pellania
                     this.buttonXFirstPage.Enabled = true;
                     this.buttonXPrevPage.Enabled = true;
                 }
-                if (iNegivator.BmpFrameIndex == iNegivator.GetFrameCount() - 1)
+                if (navigation.BmpFrameIndex == navigation.GetFrameCount() - 1)
                 {
                     this.buttonXNextPage.Enabled = false;
                     this.buttonXLastPage.Enabled = false;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace pellania
 {
-    public partial class Negavator : UserControl
+    public partial class Navigator : UserControl
     {
         private System.Windows.Forms.Panel panelEx1;
         private System.Windows.Forms.Label labelX2;
@@ -36,7 +36,7 @@ namespace pellania
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Negavator));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Navigator));
             this.panelEx1 = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
             this.panel1 = new System.Windows.Forms.Panel();
@@ -141,12 +141,12 @@ namespace pellania
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.TabStop = false;
             // 
-            // Negavator
+            // Navigator
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.panelEx1);
-            this.Name = "Negavator";
+            this.Name = "Navigator";
             this.panelEx1.ResumeLayout(false);
             this.panelEx1.PerformLayout();
             this.panel1.ResumeLayout(false);
