@@ -145,6 +145,41 @@ namespace Tests
             Assert.Equal(types, ProgramNode.Nodes.Cast<TreeNode>().Select(n => n.Tag.GetType().Name));
             Assert.EndsWith(path, ProgramFixture.Form.Text);
             Assert.Same(ProgramNode.LastNode, Sel);
+
+            // Save As into a missing folder says so and keeps the path it had.
+            string lost = Path.Combine(dir, "missing", "lost.pj");
+            ChooseFile(lost);
+            Run(f => Click("saveAsToolStripMenuItem"));
+            Assert.Contains(ProgramFixture.LastMessages, m => m.StartsWith(Tools.GetMsgFunc("SaveProjError")));
+            Assert.EndsWith(path, ProgramFixture.Form.Text);
+            Assert.True(LEDCfg.LoadCfg() && LEDCfg.LastSavePath == path);
+
+            // A file that isn't a project, or holds a type from outside the program, is refused with
+            // a message and builds none of its objects.
+            string bad = NewPath();
+            File.WriteAllBytes(bad, new byte[] { 4, 46, 116, 109, 112, 3, 0, 0, 0, 0, 0, 0, 0, 1, 2, 3 });
+            string foreign = NewPath(), tmp = foreign + ".tmp";
+            using (var fs = new FileStream(tmp, FileMode.Create))
+            {
+                var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                Project.Serialize(fs, bf);
+                bf.Serialize(fs, new Foreign());
+            }
+            using (var w = new BinaryWriter(File.Create(foreign))) { w.Write(".tmp"); w.Write(new FileInfo(tmp).Length); w.Write(File.ReadAllBytes(tmp)); }
+            foreach (string file in new[] { bad, foreign })
+            {
+                Open(file);
+                Assert.Contains(ProgramFixture.LastMessages, m => m.StartsWith(Tools.GetMsgFunc("OpenFailed")));
+            }
+            Assert.False(Foreign.Built);
+        }
+
+        [Serializable]
+        class Foreign
+        {
+            public static bool Built;
+            [System.Runtime.Serialization.OnDeserialized]
+            void Done(System.Runtime.Serialization.StreamingContext c) { Built = true; }
         }
 
         [Fact]
@@ -153,6 +188,12 @@ namespace Tests
             string path = NewPath();
             Run(f => { Add<Zone_Lunar>("lunar"); Click("openDirtoolStripMenuItem"); });
             Assert.Empty(ProgramFixture.LastMessages);
+            // The quit question offers Cancel, which keeps the program and saves nothing.
+            int buttons = 0;
+            ProgramFixture.OnDialog<Form>(d => { buttons = d.Controls.OfType<Button>().Count(); return DialogResult.Cancel; });
+            Run(f => Click("exitAppToolStripMenuItem"));
+            Assert.Equal(2, buttons);
+            Assert.False(File.Exists(path));
             // The program keeps running: a later closing handler cancels once Exit has saved.
             FormClosingEventHandler keep = (s, e) => e.Cancel = true;
             Answer(DialogResult.OK);

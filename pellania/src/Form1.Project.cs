@@ -109,7 +109,7 @@ namespace pellania
         }
         private void LoadProject(FileStream fs)
         {
-            BinaryFormatter bf = new BinaryFormatter();
+            BinaryFormatter bf = new BinaryFormatter { Binder = new ProjectFileBinder() };
             Project.Deserialize(fs, bf);
 
             TreeNode node = null;
@@ -144,7 +144,7 @@ namespace pellania
             }
             return tmpPathName;
         }
-        private void PackProject(string path)
+        private bool PackProject(string path)
         {
             Logger.Log("PackProject:" + path);
             try
@@ -175,7 +175,9 @@ namespace pellania
             catch (DirectoryNotFoundException ex)
             {
                 MessageBox.Show(string.Format("{0}:{1}",GetXmlString("SaveProjError"),ex.Message));
+                return false;
             }
+            return true;
         }
         private void SaveProjClick(object sender, EventArgs e)
         {
@@ -192,9 +194,8 @@ namespace pellania
             {
                 path = GetInputProjectName();
             }
-            if (path != null)
+            if (path != null && PackProject(path))
             {
-                PackProject(path);
                 Project.SaveProjectPath(path);
                 ShowFormTitle();
                 MessageBox.Show(GetXmlString("SaveProjectSuccess"), Tools.GetRemindString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -203,7 +204,7 @@ namespace pellania
         }
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (DialogResult.OK == MessageBox.Show(GetXmlString("QuitQuery"), Tools.GetRemindString(), MessageBoxButtons.OK, MessageBoxIcon.Question))
+            if (DialogResult.OK == MessageBox.Show(GetXmlString("QuitQuery"), Tools.GetRemindString(), MessageBoxButtons.OKCancel, MessageBoxIcon.Question))
             {
                 if (!this.toolStripButtonStart.Enabled)
                 {
@@ -220,9 +221,8 @@ namespace pellania
                 {
                     path = GetInputProjectName();
                 }
-                if (path != null)
+                if (path != null && PackProject(path))
                 {                   
-                    PackProject(path);
                     Project.SaveProjectPath(path);
                     ShowFormTitle();
                      MessageBox.Show(GetXmlString("SaveProjectSuccess"), Tools.GetRemindString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -547,9 +547,8 @@ namespace pellania
             {
                 path = GetInputProjectName();
             }
-            if (path != null)
+            if (path != null && PackProject(path))
             {
-                PackProject(path);
                 Project.SaveProjectPath(path);
             }
             else
@@ -709,8 +708,21 @@ namespace pellania
                             SetSubNodeSelected(treeView1.Nodes[treeView1.Nodes.Count - 1]);
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        // as at start: an unreadable project gives way to the default one
+                        MessageBox.Show(string.Format("{0}:{1}", GetXmlString("OpenFailed"), ex.Message));
+                        for (int i = this.treeView1.Nodes.Count - 1; i >= 0; i--)
+                        {
+                            (this.treeView1.Nodes[i].Tag as LEDScreen).Dispose();
+                        }
+                        AddDefaultProject();
+                        ShowFormTitle();
+                        treeView1.ExpandAll();
+                        if (treeView1.Nodes.Count > 0)
+                        {
+                            SetSubNodeSelected(treeView1.Nodes[treeView1.Nodes.Count - 1]);
+                        }
                     }
                 }
             }
@@ -722,9 +734,8 @@ namespace pellania
             string path = null;
 
             path = GetInputProjectName();
-            if (path != null)
+            if (path != null && PackProject(path))
             {
-                PackProject(path);
                 Project.SaveProjectPath(path);
                 ShowFormTitle();
             }
