@@ -807,7 +807,7 @@ namespace LEDPlayData
                     data = r;
                     break;
                 case ScreenColorType.BICOLOR:
-                    if (order == ColorSequence.RG)
+                    if (order == ColorSequence.GR)
                     {
                         data = new byte[g.Length + r.Length];
                         Buffer.BlockCopy(g, 0, data, 0, g.Length);
