@@ -58,10 +58,15 @@ namespace LEDPlayData
                     // The border thickness sent to the controller is the strip height, cast to a
                     // byte; heights above 255 wrap around.
                     attr.height = (byte)TopBmp.Height;
+                    // As the program border: the cell width rounded up to a multiple of 8, one cell.
+                    attr.width = (byte)((TopBmp.Width + 7) / 8 * 8);
+                    attr.count = 1;
                 }
                 else
                 {
                     attr.height = 0;
+                    attr.width = 0;
+                    attr.count = 0;
                 }
             }
         }
