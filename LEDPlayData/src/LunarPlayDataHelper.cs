@@ -113,10 +113,9 @@ namespace LEDPlayData
             if (showNl)
             {
                 // The lunar date's width is estimated as the width of its first character times
-                // its length. This assumes the characters all have equal width, and it throws on
-                // an empty string. ShowItem advances x with the same estimate, so the two stay
-                // consistent.
-                wSum += TextRenderer.MeasureText(g,nl.Substring(0,1), ft, new Size(0, 0), TextFormatFlags.NoPadding).Width * nl.Length;
+                // its length (0 for an empty string). This assumes the characters all have equal
+                // width. ShowItem advances x with the same estimate, so the two stay consistent.
+                wSum += TextRenderer.MeasureText(g,nl.Substring(0,Math.Min(1, nl.Length)), ft, new Size(0, 0), TextFormatFlags.NoPadding).Width * nl.Length;
                 count++;
             }
             if (showJq)
@@ -346,12 +345,12 @@ namespace LEDPlayData
         }
         /// <summary>
         /// Draws one item and moves x past it. The width is again estimated as the first
-        /// character's width times the length, so an empty string throws.
+        /// character's width times the length, so an empty string moves x by 0.
         /// </summary>
         static void ShowItem(string text, ref int x, int y, Graphics g,Color clr)
         {
             TextRenderer.DrawText(g, text, ft, new Point(x, y), clr,TextFormatFlags.Default);
-            x = x + TextRenderer.MeasureText(g, text.Substring(0, 1), ft, new Size(0, 0), TextFormatFlags.NoPadding).Width * text.Length;
+            x = x + TextRenderer.MeasureText(g, text.Substring(0, Math.Min(1, text.Length)), ft, new Size(0, 0), TextFormatFlags.NoPadding).Width * text.Length;
         }
     }
 }
