@@ -111,6 +111,11 @@ namespace Tests
             int libLen = U16(d, 44);
             Assert.Equal(Lib(ChineseWordHelper.LunarWordLib.Length, d[18], d[19]), libLen);
             Assert.Equal(46 + libLen, d.Length);
+            // a day without a solar term: an empty item is drawn as nothing, on one line or three
+            p.Jq = ""; p.Nl = ""; p.ShowJq = true;
+            Assert.Equal(d.Length, Gen(p).Length);
+            p.LineMode = LineMode.TrebleLine;
+            Assert.Equal(d.Length, Gen(p).Length);
         }
 
         [Fact]
@@ -153,6 +158,8 @@ namespace Tests
             Assert.Equal(0x80, d[25]);
             // turned 90 degrees the corner pixel lands at x 3 of the left edge's first row
             Assert.Equal(0x10, d[33]);
+            // a partition border sends the same cell width, height and count
+            Assert.Equal(new byte[] { 16, 4, 1 }, Gen(new PartitionBorderPlayData { TopBmp = top }).Skip(18).Take(3));
         }
 
         static List<Frame> Frames(byte effect, params Bitmap[] bmps)
@@ -198,6 +205,10 @@ namespace Tests
             Assert.Equal(new byte[] { 0xBB, 0xCC, 0xDD, 12 }, d.Take(4));
             Assert.Equal(256, U32(d, 29));
             Assert.True(d.Skip(37).All(b => b == 0xFF));
+            // a bicolour screen sending red then green: the red plane goes first
+            var rg = p.GenerateData(new ScreenBasicConfiguration { ScreenWidth = 64, ScreenHeight = 32, ScreenColor = ScreenColorType.DoubleColor, ScreenGray = 1 }, new DisplayConfiguration { datapolar = DataPolar.Positive, colorsequence = ColorSequence.RG }, 100, 100, 100);
+            Assert.Equal(37 + 512, rg.Length);
+            Assert.Equal(new[] { 0xFF, 0 }, new[] { rg[37], rg[37 + 256] }.Select(b => (int)b));
             var program = new LedProgramPlayData();
             Assert.False(program.BackgroundExist());
             program.Add(p);
