@@ -436,6 +436,18 @@ namespace Tests
             Assert.Equal(5, hours);
             Assert.Equal(new[] { begin, end }, new[] { Program.BeginDate.Date, Program.EndDate.Date });
             Assert.Equal(new[] { begin, end }.Select(d => d.ToString("yyyy-MM-dd")), new[] { "Begin", "End" }.Select(n => OnPage<DateTimePicker>("Program", "dateTimePicker" + n + "Date").Text));
+
+            // Another date-time zone keeps its own time difference and double-line style when its page is changed.
+            Run(f =>
+            {
+                Tree.SelectedNode = ProgramNode.Nodes[0];
+                OnPage<TextBox>("DateTime", "textBoxXJetLagValue").Text = "3";
+                OnPage<ComboBox>("DateTime", "comboBoxExDoubleLineStyle").SelectedIndex = 2;
+                var other = Add<Zone_DateTime>("dateTime");
+                OnPage<CheckBox>("DateTime", "checkBoxXWeek").Checked ^= true;
+                BITools.FromJetLag(other.JetLag, out lag, out hours);
+                Assert.Equal(new object[] { 0, DoubleLineStyle.Style1 }, new object[] { hours, other.DblLineStyle });
+            });
         }
 
         [Fact]

@@ -371,6 +371,12 @@ namespace pellania
 				// Value must lie within 8 to 200. A font size outside that range makes
 				// NumericUpDown throw ArgumentOutOfRangeException.
 				this.numericUpDownFontSize.Value = (decimal)this.dateObj.Ft.Size;
+				this.comboBoxExDoubleLineStyle.SelectedIndex = (int)this.dateObj.DblLineStyle;
+				JetLag jl;
+				int num;
+				LEDCommon.BITools.FromJetLag((int)this.dateObj.JetLag, out jl, out num);
+				this.comboBoxExJetLagType.SelectedIndex = (int)jl;
+				this.textBoxXJetLagValue.Text = num.ToString();
 				LineMode lineMode = this.dateObj.LineMode;
 				LineMode lineMode2 = lineMode;
 				// A LineMode other than Single, Double or Treble leaves the radio buttons as they
