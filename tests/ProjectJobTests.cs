@@ -281,6 +281,11 @@ namespace Tests
                 // A right click on the box opens the menu with the box as its source.
                 ProgramFixture.CallOn(box, "WndProc", Message.Create(box.Handle, 0x7B, box.Handle, (IntPtr)(-1)));
                 foreach (string item in new[] { "SelectAll", "Cut", "Paste", "Paste" }) Click("Rtf" + item + "ToolStripMenuItem");
+                // Text below the size box's least size (8): the caret goes into it and what is typed there is saved.
+                box.SelectAll();
+                box.SelectionFont = new Font(box.Font.FontFamily, 6);
+                box.Select(1, 0);
+                box.SelectedText = "Q";
                 return DialogResult.OK;
             });
             Run(f =>
@@ -288,7 +293,7 @@ namespace Tests
                 zone = Add<Zone_Richview>("richtext");
                 OnPage<ToolStripItem>("Richview", "toolStripButtonEdit").PerformClick();
             });
-            Assert.Equal("XYZXYZ", TextOf(zone.GetItemPath(0)));
+            Assert.Equal("XQYZXYZ", TextOf(zone.GetItemPath(0)));
         }
 
         [Fact]

@@ -375,7 +375,7 @@ namespace pellania
                     // selection and rewriting the file.
                     bool eventSwitchEx = eventSwitchex.TryDisable();                                            //禁止事件
                     comboBoxExFont.Text = Tools.GetOrginFontName(richTextBox1.SelectionFont);            //字体名
-                    numericUpDownFontSize.Value = (decimal)richTextBox1.SelectionFont.Size;      //字体大小
+                    numericUpDownFontSize.Value = Math.Max(numericUpDownFontSize.Minimum, Math.Min(numericUpDownFontSize.Maximum, (decimal)richTextBox1.SelectionFont.Size));      //字体大小
                     numericUpDownFontSize.Text=numericUpDownFontSize.Value.ToString();
                     numericUpDownFontSize.Select(numericUpDownFontSize.Text.Length,0);
                     colorButtonText.Color = richTextBox1.SelectionColor;                //字体颜色
