@@ -402,6 +402,15 @@ namespace Tests
             Assert.Contains(Color.Lime.ToArgb(), Pixels((Zone_Weather)opened[2]));
             Assert.Equal(7, ((Zone_Industry)opened[3]).SensorNumber);
             Assert.Equal(40, ((Zone_Industry)opened[3]).Alarm);
+
+            // Another weather zone keeps its own text when its font style changes.
+            Run(f =>
+            {
+                var other = Add<Zone_Weather>("weather");
+                string text = TextOf(other.RtfObj.Path);
+                OnPage<ToolStripItem>("Weather", "toolStripButtonBold").PerformClick();
+                Assert.Equal(text, TextOf(other.RtfObj.Path));
+            });
         }
 
         [Fact]

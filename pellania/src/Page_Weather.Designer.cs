@@ -1051,6 +1051,7 @@ namespace pellania
             ChangeColor();
             if (weather != null)
             {
+                this.richTextBox1.LoadFile(weather.RtfObj.Path);
                 EffectEventHelper.ReloadAndSetEffect(this.comboBoxExEffect, weather.SupportedEffects, weather.Effect.effect);
                 //左上角坐标,宽度简单的设定
                 weather.UpdatePosAndSizeToTextBox();
