@@ -56,13 +56,14 @@ namespace pellania
             this.pictureBoxGif.Image = global::pellania.Properties.Resources.loading;
         }
         /// <summary>
-        /// The handler belongs to this form only; it detaches itself on completion, so a later
-        /// form's handler is not run after this closed one's.
+        /// The handler belongs to this form only; it detaches itself on completion or when the
+        /// form closes, so a later connection does not reach this closed form.
         /// </summary>
         private void RegControls()
         {
             Form1.TcpClientComm.ConnectCompleted -= TcpClientComm_ConnectCompleted;
             Form1.TcpClientComm.ConnectCompleted += TcpClientComm_ConnectCompleted;
+            this.FormClosed += (s, e) => Form1.TcpClientComm.ConnectCompleted -= TcpClientComm_ConnectCompleted;
             this.Shown += FormConnectTcpServer_Shown;
         }
 
