@@ -322,6 +322,11 @@ namespace Tests
                 // A right click on the box opens the menu with the box as its source.
                 ProgramFixture.CallOn(box, "WndProc", Message.Create(box.Handle, 0x7B, box.Handle, (IntPtr)(-1)));
                 foreach (string item in new[] { "SelectAll", "Cut", "Paste", "Paste" }) Click("Rtf" + item + "ToolStripMenuItem");
+                // Text below the size box's least size (8): the caret goes into it and what is typed there is saved.
+                box.SelectAll();
+                box.SelectionFont = new Font(box.Font.FontFamily, 6);
+                box.Select(1, 0);
+                box.SelectedText = "Q";
                 return DialogResult.OK;
             });
             Run(f =>
@@ -329,7 +334,7 @@ namespace Tests
                 zone = Add<Zone_Richview>("richtext");
                 OnPage<ToolStripItem>("Richview", "toolStripButtonEdit").PerformClick();
             });
-            Assert.Equal("XYZXYZ", TextOf(zone.GetItemPath(0)));
+            Assert.Equal("XQYZXYZ", TextOf(zone.GetItemPath(0)));
         }
 
         [Fact]
@@ -438,6 +443,15 @@ namespace Tests
             Assert.Contains(Color.Lime.ToArgb(), Pixels((Zone_Weather)opened[2]));
             Assert.Equal(7, ((Zone_Industry)opened[3]).SensorNumber);
             Assert.Equal(40, ((Zone_Industry)opened[3]).Alarm);
+
+            // Another weather zone keeps its own text when its font style changes.
+            Run(f =>
+            {
+                var other = Add<Zone_Weather>("weather");
+                string text = TextOf(other.RtfObj.Path);
+                OnPage<ToolStripItem>("Weather", "toolStripButtonBold").PerformClick();
+                Assert.Equal(text, TextOf(other.RtfObj.Path));
+            });
         }
 
         [Fact]
@@ -477,6 +491,18 @@ namespace Tests
             Assert.Equal(5, hours);
             Assert.Equal(new[] { begin, end }, new[] { Program.BeginDate.Date, Program.EndDate.Date });
             Assert.Equal(new[] { begin, end }.Select(d => d.ToString("yyyy-MM-dd")), new[] { "Begin", "End" }.Select(n => OnPage<DateTimePicker>("Program", "dateTimePicker" + n + "Date").Text));
+
+            // Another date-time zone keeps its own time difference and double-line style when its page is changed.
+            Run(f =>
+            {
+                Tree.SelectedNode = ProgramNode.Nodes[0];
+                OnPage<TextBox>("DateTime", "textBoxXJetLagValue").Text = "3";
+                OnPage<ComboBox>("DateTime", "comboBoxExDoubleLineStyle").SelectedIndex = 2;
+                var other = Add<Zone_DateTime>("dateTime");
+                OnPage<CheckBox>("DateTime", "checkBoxXWeek").Checked ^= true;
+                BITools.FromJetLag(other.JetLag, out lag, out hours);
+                Assert.Equal(new object[] { 0, DoubleLineStyle.Style1 }, new object[] { hours, other.DblLineStyle });
+            });
         }
 
         [Fact]
