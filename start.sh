@@ -21,7 +21,7 @@ outputs=("$bin/pellania.exe" stubs/CardSimulator/bin/Debug/CardSimulator.exe
 stamp=$bin/.built
 need=0
 for o in "${outputs[@]}" "$stamp"; do [ -e "$o" ] || need=1; done
-if [ $need = 0 ] && [ -n "$(find 0??_* stubs -path '*/bin' -prune -o -path '*/obj' -prune -o \
+if [ $need = 0 ] && [ -n "$(find LED* pellania stubs -path '*/bin' -prune -o -path '*/obj' -prune -o \
      -newer "$stamp" -type f -print -quit)" ]; then need=1; fi
 if [ $need = 1 ]; then
   for p in "${projects[@]}"; do dotnet build "$p" -v q -nologo; done
