@@ -716,13 +716,9 @@ namespace pellania
                         {
                             (this.treeView1.Nodes[i].Tag as LEDScreen).Dispose();
                         }
-                        AddDefaultProject();
+                        Project.EmptyLastSavePath();
+                        LoadLastProject();
                         ShowFormTitle();
-                        treeView1.ExpandAll();
-                        if (treeView1.Nodes.Count > 0)
-                        {
-                            SetSubNodeSelected(treeView1.Nodes[treeView1.Nodes.Count - 1]);
-                        }
                     }
                 }
             }
